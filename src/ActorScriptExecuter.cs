@@ -1,0 +1,10 @@
+using UnityEngine;
+using System.Runtime.CompilerServices;
+using AssemblyCSharp;
+
+/// <summary>
+/// Empty state behaviour; attaching it to an animator state adds no behaviour.
+/// </summary>
+public class ActorScriptExecuter : StateMachineBehaviour
+{
+}

@@ -1,0 +1,8 @@
+public enum BulletType
+{
+    /// <summary>
+    /// DirectionBullet is value 0, so it is the default bullet type.
+    /// </summary>
+    DirectionBullet,    
+    PointBullet,       
+}

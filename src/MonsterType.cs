@@ -1,0 +1,8 @@
+/// <summary>
+/// Distinguishes ordinary monsters from bosses.
+/// </summary>
+public enum MonsterType
+{
+    SmallMonster,
+    Boss,
+}

@@ -1,0 +1,13 @@
+using UnityEngine;
+
+[SharedBetweenAnimatorsAttribute]
+public class NPCDead : NPCActionBase
+{
+    private void Awake()
+    {
+        // Sets the Run value, so entering this state writes Run to BehaviourIndex.
+        StateBehaviour = NPCBehaviour.Run; 
+    }
+
+
+}

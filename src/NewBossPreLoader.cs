@@ -1,0 +1,6 @@
+/// <summary>
+/// Declares an empty class deriving from PreLoadBase, adding no members.
+/// </summary>
+public class NewBossPreLoader : PreLoadBase
+{
+}

@@ -1,0 +1,17 @@
+using UnityEngine;
+
+/// <summary>
+/// Empty MonoBehaviour with no behaviour of its own.
+/// </summary>
+public class RankLogicManager : MonoBehaviour
+{
+
+	void Start ()
+    {
+	}
+	
+	void Update ()
+    {
+	}
+    
+}

@@ -1,0 +1,9 @@
+public enum SceneThemeType
+{
+    /// <summary>
+    /// None means no theme is applied.
+    /// </summary>
+    None,//无主题
+    ZhongQiuJie,//中秋
+    Halloween,//万圣节
+}
