@@ -1,6 +1,5 @@
 using UnityEngine;
 using System.Runtime.CompilerServices;
-using AssemblyCSharp;
 
 /// <summary>
 /// Empty state behaviour; attaching it to an animator state adds no behaviour.

@@ -3,7 +3,6 @@ using System.Collections;
 using System;
 using System.Collections.Generic;
 using System.Security.Cryptography;
-using xk_System.Security.Authentication;
 using System.Text;
 using Random = UnityEngine.Random;
 using System.Net;

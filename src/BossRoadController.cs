@@ -4,8 +4,6 @@
  * state. It stays on the loop segment until the end trigger, then returns the end segment once and
  * goes back to None.
  */
-using PureMVC.Interfaces;
-using PureMVC.Patterns;
 
 public class BossRoadController
 {

@@ -1,14 +1,8 @@
 using System.Collections;
 using System.Collections.Generic;
 using System;
-using Games.GlobeDefine;
 using UnityEngine;
 using UnityEngine.Experimental.Networking;
-public enum ResType
-{
-    Texture_gift,
-}
-
 public class CDNMgr : PreLoadBase
 {
     public enum LoadState

@@ -1,7 +1,7 @@
+using PathologicalGames;
 using System.Collections;
 using UnityEngine;
 using System.Collections.Generic;
-using SkyNet;
 
 public class CharacterPreLoader : PreLoadBase
 {

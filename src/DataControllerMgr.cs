@@ -6,7 +6,6 @@ using Random = UnityEngine.Random;
 using System.Security.Cryptography.X509Certificates;
 using System.Security.Cryptography;
 using System.Text;
-using xk_System.Security.Authentication;
 using System.Xml.Serialization;
 using UnityEngine.Experimental.Networking;
 

@@ -9,7 +9,6 @@
  */
 using System;
 using System.Collections.Generic;
-using Configs;
 using UnityEngine;
 
 public class DiscountPackageManager

@@ -1,10 +1,6 @@
 using UnityEngine;
 using System.Collections;
 using System.Collections.Generic;
-using ObviLia.Storage;
-using ObviLia.Network.API.ILProtocol;
-using MiniJSON;
-using ObviLia;
 
 /// <summary>
 /// 游戏界面.

@@ -1,5 +1,4 @@
 using UnityEngine;
-using ObviLia.Network.API.ILProtocol;
 using System.Collections.Generic;
 
 public class GamingTaskData

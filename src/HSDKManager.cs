@@ -40,7 +40,7 @@ public class HSDKManager
     /// Handles a login result dictionary. A DATA entry, when present, overwrites the cached version
     /// string before the status is examined.
     /// </summary>
-    private static void onLoginResult(Dictionary<String, Object> dict)
+    private static void onLoginResult(Dictionary<String, object> dict)
     {
         if (dict.ContainsKey(MSG_DATA_KEY))
         {

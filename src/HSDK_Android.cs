@@ -230,13 +230,13 @@ public class HSDK_Android:IHSDK
     /// </summary>
     public void QuerySubscription(BFCallback callback)
     {
-        Dictionary<String,Object> dict = new Dictionary<String, Object> { { "STATUS", "Error" } };
+        Dictionary<String,object> dict = new Dictionary<String, object> { { "STATUS", "Error" } };
         callback(dict);
     }
 
     public void CheckPurchasedItems(BFCallback callback)
     {
-        Dictionary<String, Object> dict = new Dictionary<String, Object> { { "STATUS", "Error" } };
+        Dictionary<String, object> dict = new Dictionary<String, object> { { "STATUS", "Error" } };
         callback(dict);
     }
 

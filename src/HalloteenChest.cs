@@ -7,10 +7,7 @@
 using System;
 using System.Collections;
 using UnityEngine;
-using DataSecurity;
 using System.Collections.Generic;
-using SpaceWarGame;
-using com.brivalor.privilege;
 
 public class HalloteenChest : MonoBehaviour
 {

@@ -1,7 +1,6 @@
 using UnityEngine;
 using System;
 using System.Collections.Generic;
-using GameMessage;
 
 /// <summary>
 /// Owns the home scene root: room instances are cached per scene type and only toggled active,

@@ -1,7 +1,4 @@
 using UnityEngine;
-using ElvivexData;
-using DYCallBackDefineHelper;
-using Core.Extension;
 
 // 家园商店入口点击事件
 public class HomeShopBtnController : MonoBehaviour

@@ -1,5 +1,3 @@
-using ElvivexData;
-using DYCallBackDefineHelper;
 using UnityEngine;
 
 public class HomeShopItem : MonoBehaviour, IUtilityItem

@@ -1,6 +1,4 @@
 using System;
-using ElvivexData;
-using DYCallBackDefineHelper;
 using UnityEngine;
 
 /// <summary>

@@ -1,4 +1,4 @@
-using KXSGCodec;
+using PathologicalGames;
 public abstract class IRoadObject : RoadPoolItem, ITriggerBase
 {
 	/// <summary>

@@ -3,7 +3,6 @@ using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
 using System;
-using SkyNet;
 
 public class ImagePreLoader : SingletonOnAwake<ImagePreLoader>
 {

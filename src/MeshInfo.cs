@@ -1,5 +1,4 @@
 using UnityEngine;
-using LitJson;
 
 /// <summary>
 /// Plain data holder with public fields; toJsonString reads properties only, so these fields are

@@ -3,11 +3,8 @@
  * JSON are replaced with double quotes and method_id is read. An id other than 37, 26, 32 or 7 is
  * replaced by one chosen from the SIM card type.
  */
-using PureMVC.Interfaces;
-using PureMVC.Patterns;
 using MiniJSON;
 using System;
-using Common.Notification;
 using System.Collections.Generic;
 
 public class PayTypeController : ISingleton<PayTypeController>

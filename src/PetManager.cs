@@ -2,13 +2,6 @@ using System;
 using System.Collections.Generic;
 using UnityEngine;
 
-public enum PetSystemState
-{
-    None,
-    Pet,
-    Elf
-}
-
 public class PetManager
 {
     /// <summary>

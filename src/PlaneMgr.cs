@@ -1,3 +1,4 @@
+using PathologicalGames;
 using UnityEngine;
 using System.Collections;
 

@@ -1,3 +1,4 @@
+using PathologicalGames;
 /// <summary>
 /// Holds one shared SpawnPoolsDict for the whole game. POOL_TYPE gives fixed string names for pool
 /// categories such as effects, UI, characters, bosses, monsters and bullets, so that callers name

@@ -1,12 +1,6 @@
 using UnityEngine;
 using System.Collections.Generic;
 
-public enum Road_Base_Type
-{    
-    Normal,
-    AllAngle,
-};
-
 public class RoadData : MonoBehaviour {
 
     //不同类型的路的区别；

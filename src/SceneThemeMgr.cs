@@ -195,9 +195,3 @@ public class SceneThemeMgr : ISingleton<SceneThemeMgr> {
 /// <summary>
 /// The integer values are the themeType codes read from the switch data.
 /// </summary>
-public enum SceneThemeType
-{
-	None = 0,
-	ZhongQiuJie = 1,
-	Halloween = 2
-}

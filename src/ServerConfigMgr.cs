@@ -12,11 +12,7 @@ using System.Linq;
 using System.Collections;
 using System.Collections.Generic;
 using UnityEngine;
-using com.brivalor.game;
-using com.brivalor.privilege;
 using MiniJSON;
-using DataSecurity;
-using BestHTTP;
 
 public class ServerConfigMgr : PreLoadBase
 {

@@ -7,9 +7,6 @@
 using System;
 using System.Collections;
 using UnityEngine;
-using com.brivalor.privilege;
-using com.brivalor.game;
-using BestHTTP;
 
 public class ServerTime
 {

@@ -1,6 +1,5 @@
 using System;
 using UnityEngine;
-using DataCenter;
 
 /// <summary>
 /// 设置界面UI

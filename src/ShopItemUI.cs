@@ -11,7 +11,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using GameEnum;
+using static GameEnum;
 using UnityEngine;
 
 public class ShopItemUI : MonoBehaviour

@@ -9,7 +9,7 @@
  */
 using System;
 using System.Collections.Generic;
-using GameEnum;
+using static GameEnum;
 using UnityEngine;
 
 /// <summary>

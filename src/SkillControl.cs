@@ -1,3 +1,4 @@
+using PathologicalGames;
 /*
  * Spawns pooled visual effects from the skill SpawnPool. Each prefab is loaded from Resources on
  * first use and registered as a PrefabPool keyed by its path. An effect created with no recycle

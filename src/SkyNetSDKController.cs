@@ -1,11 +1,9 @@
 using System.Collections;
 using System.Collections.Generic;
-using Op.Core;
 using System.Text;
 using System.Security.Cryptography;
 using System;
 using UnityEngine;
-using UnityEngine.UI;
 
 public class SkyNetSDKController : PreLoadBase
 {

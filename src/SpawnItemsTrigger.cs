@@ -1,5 +1,5 @@
+using PathologicalGames;
 using UnityEngine;
-using Alsavik.LoadingStatus.DataStatus;
 
 public class SpawnItemsTrigger : TriggerBase {
   

@@ -3,7 +3,6 @@
  * box's spring animation and fires up to three coin animations.
  */
 using UnityEngine;
-using DataSecurity;
 
 public class ThemeBoxControl : MonoBehaviour {
 

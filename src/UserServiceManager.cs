@@ -3,11 +3,6 @@ using System.Collections.Generic;
 using System.Collections;
 using UnityEngine;
 //服务类型
-public enum UserServiceType
-{//1:月卡
-    MonthCard = 1
-}
-
 public class UserServiceManager : MonoBehaviour
 {
     static UserServiceManager _instance;

@@ -7,11 +7,9 @@
  * two steps: first a distinct condition type from the TaskType 2 configs, then the task of that
  * type whose GetPro range holds a 0–9999 roll.
  */
-using GarfieldDataAnalytics.Runtime;
 using System;
 using System.Collections.Generic;
 using UnityEngine;
-using XUtliPoolLib;
 
 public class WeeklyQuestData
 {

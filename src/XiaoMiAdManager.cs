@@ -1,6 +1,5 @@
 using UnityEngine;
 using System.Security.Cryptography;
-using MiniJSON;
 using System;
 
 public class XiaoMiAdManager {
