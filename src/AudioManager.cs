@@ -577,9 +577,9 @@ public class AudioManager : PreLoadBase
     /// </summary>
     public void stopRoleVoice()
     {
-        StopMusic(Sound.Valvavan_Saying_08, SettingType.GameEffectsMusic);
-        StopMusic(Sound.Valvavan_Saying_15, SettingType.GameEffectsMusic);
-        StopMusic(Sound.Valvavan_Saying_52, SettingType.GameEffectsMusic);
-        StopMusic(Sound.Valvavan_Saying_46, SettingType.GameEffectsMusic);
+        StopMusic(Sound.Garfield_Saying_08, SettingType.GameEffectsMusic);
+        StopMusic(Sound.Garfield_Saying_15, SettingType.GameEffectsMusic);
+        StopMusic(Sound.Garfield_Saying_52, SettingType.GameEffectsMusic);
+        StopMusic(Sound.Garfield_Saying_46, SettingType.GameEffectsMusic);
     }
 }

@@ -7,5 +7,6 @@ public partial class ConfigUserNameData : IBaseDataObject
     public static System.Collections.Generic.Dictionary<int,ConfigUserNameData> map = new System.Collections.Generic.Dictionary<int,ConfigUserNameData>();
 
 	private int _id = 0;
+	public string name { get; set; }
 
 }

@@ -90,12 +90,12 @@ public class DiscountPackageManager
                     // The sum is formed as ulong and narrowed to uint to match the dictionary's
                     // value type.
                     GDM.DiscountSaveData.m_arrDiscountPackageSaveTime[sourceElfID] =
-                        (uint)((ulong)ServerTime.Instance.CurrentTimeStamp + displayTimestamp);
+                        (uint)((ulong)ServerTime.Instance.CurrentTimeStamp + (ulong)displayTimestamp);
                 }
                 else
                 {
                     GDM.DiscountSaveData.m_arrDiscountPackageSaveTime.Add(
-                        sourceElfID, (uint)((ulong)ServerTime.Instance.CurrentTimeStamp + displayTimestamp));
+                        sourceElfID, (uint)((ulong)ServerTime.Instance.CurrentTimeStamp + (ulong)displayTimestamp));
                 }
 
                 if (m_kActOnUpdateDiscountEndTime != null)

@@ -331,7 +331,7 @@ public class ElfMgr
     {
         for (int i = 0; i < ConfigItem.datas.Length; i++)
         {
-            if (ConfigItem.datas[i].ItemType == (int)ItemType.Elf &&
+            if (ConfigItem.datas[i].ItemType == (int)PLAYER_ITEM_TYPE.ELF &&
                 ConfigItem.datas[i].ItemValue == elfId)
             {
                 return ConfigItem.datas[i].ItemId;
@@ -350,7 +350,7 @@ public class ElfMgr
     {
         for (int i = 0; i < ConfigItem.datas.Length; i++)
         {
-            if (ConfigItem.datas[i].ItemType == (int)ItemType.Skin &&
+            if (ConfigItem.datas[i].ItemType == (int)PLAYER_ITEM_TYPE.ELF_SKIN &&
                 int.Parse(ConfigItem.datas[i].ItemMode) == skinId)
             {
                 return ConfigItem.datas[i].ItemId;
@@ -443,7 +443,7 @@ public class ElfMgr
 
                 //埋点
                 // 如果升级消耗金豆，E3打2
-                ValvavanDsTrack.CustomEventFlow("role_upgrade_click", data.ElfId.ToString(), nextLevelUpData.CostId != 12001 ? "1" : "2", nextLevelUpData.CostValue.ToString());
+                GarfieldDsTrack.CustomEventFlow("role_upgrade_click", data.ElfId.ToString(), nextLevelUpData.CostId != 12001 ? "1" : "2", nextLevelUpData.CostValue.ToString());
                 AudioManager.Instance.PlayGameEffectsMusic(Sound.Upgrade);
             }
             else
@@ -540,7 +540,7 @@ public class ElfMgr
                             if (success)
                             {
                                 // 消费 
-                                ValvavanDsTrack.MoneyFlow(0, -Mathf.CeilToInt(kShopItemProductInfo.CostPrice),
+                                GarfieldDsTrack.MoneyFlow(0, -Mathf.CeilToInt(kShopItemProductInfo.CostPrice),
                                     reason, 13001);
                                 // 添加奖品
                                 AddPrizeByProductId(kShopItemProductInfo, reason);

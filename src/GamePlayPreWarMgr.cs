@@ -32,7 +32,7 @@ public class GamePlayPreWarMgr : MonoBehaviour
         for (int i = 0; i < ConfigItem.datas.Length; i++ )
         {
             ConfigItem cfgItem = ConfigItem.datas[i];
-            if (cfgItem.ItemType == (int)EnumItemType.EquipItem)
+            if (cfgItem.ItemType == (int)PLAYER_ITEM_TYPE.PREWAR_ITEM)
             {
                 mPreWarItemDataList.Add(cfgItem);
             }

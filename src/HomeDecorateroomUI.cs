@@ -315,7 +315,7 @@ public class HomeDecorateroomUI : HomeRoomUIBase
         //埋点 装饰购买按钮
         ConfigHomeItem selectedItem = m_itemList[m_selectIndex];
         if (selectedItem != null)
-            ValvavanDsTrack.CustomEventFlow("furniturewnd_click", selectedItem.ItemId.ToString(), "20011", string.Empty);
+            GarfieldDsTrack.CustomEventFlow("furniturewnd_click", selectedItem.ItemId.ToString(), "20011", string.Empty);
 
         // Same unlock rule as IsUnlock minus ownership; locked items open the unlock dialog
         // instead of charging currency.

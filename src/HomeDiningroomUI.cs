@@ -159,7 +159,7 @@ public class HomeDiningroomUI : HomeRoomUIBase
         for (int i = 0; i < ConfigHomeItem.datas.Length; i++)
         {
             ConfigHomeItem data = ConfigHomeItem.datas[i];
-            if (data.Type == (int)HomeItemType.Milk || data.Type == (int)HomeItemType.Food)
+            if (data.Type == (int)HOME_ITEM_TYPE.MEDICINE || data.Type == (int)HOME_ITEM_TYPE.FOOD)
             {
                 if (PlayerItemManager.getItemNumById(data.ItemId) > 0)
                 {

@@ -98,17 +98,17 @@ public class HomeRoleBodyPart : MonoBehaviour
 
         // These guards keep a tap from interrupting the faint, grasp/scratch and shake animations
         // while they are the current special animation.
-        if (RoleControl.SpecialAnimName == HomeRoleController.HANDLE_CLICK_HEAD_FAINT_ANIM_NAME)
+        if (RoleControl.SpecialAnimName == HomeRoleAnimName.CLICK_HEAD_FAINT)
         { // 触发的是点击头部的晕倒动画
             return;
         }
 
-        if (RoleControl.SpecialAnimName == HomeRoleController.CLICK_ANY_PART_GRASP_ANIM || RoleControl.SpecialAnimName == HomeRoleController.CLICK_ANY_PART_SCRATCH_ANIM)
+        if (RoleControl.SpecialAnimName == HomeRoleAnimName.CLICK_ANYPART_GRASP || RoleControl.SpecialAnimName == HomeRoleAnimName.CLICK_ANYPART_SCRATCH)
         {
             return;
         }
 
-        if (RoleControl.SpecialAnimName == HomeRoleController.SHAKE_ANIM_NAME)
+        if (RoleControl.SpecialAnimName == HomeRoleAnimName.SHAKE)
         {
             return;
         }
@@ -117,7 +117,7 @@ public class HomeRoleBodyPart : MonoBehaviour
         // guard above blocks further taps.
         if (RoleControl.Bathing)
         { // 洗澡时
-            RoleControl.PlaySpecialAnim(HomeRoleController.SHAKE_ANIM_NAME);
+            RoleControl.PlaySpecialAnim(HomeRoleAnimName.SHAKE);
             return;
         }
 
@@ -147,7 +147,7 @@ public class HomeRoleBodyPart : MonoBehaviour
             { // 通过了点击3次的检验弹出晕倒动画
                 m_clickHeadCount = 0;
                 m_clickHeadTime = 0;
-                RoleControl.PlaySpecialAnim(HomeRoleController.HANDLE_CLICK_HEAD_FAINT_ANIM_NAME);
+                RoleControl.PlaySpecialAnim(HomeRoleAnimName.CLICK_HEAD_FAINT);
                 //特效
                 string str = "Bip001/Bip001 Pelvis/Bip001 Spine/Bip001 Spine1/Bip001 Neck/Bip001 Head";
                 // The faint effect is attached to the head bone found by that hierarchy path under
@@ -203,13 +203,13 @@ public class HomeRoleBodyPart : MonoBehaviour
                 {
                     string clickAnimName = string.Empty;
 
-                    string[] animNameList = new string[] { HomeRoleController.CLICK_ANY_PART_GRASP_ANIM };
+                    string[] animNameList = new string[] { HomeRoleAnimName.CLICK_ANYPART_GRASP };
                     // The list has one entry, so index is always 0.
                     var index = UnityEngine.Random.Range(0, animNameList.Length);
                     clickAnimName = animNameList[index];
 
                     RoleControl.PlaySpecialAnim(clickAnimName);
-                    if (animNameList[index].ToString() == HomeRoleController.CLICK_ANY_PART_SCRATCH_ANIM)
+                    if (animNameList[index].ToString() == HomeRoleAnimName.CLICK_ANYPART_SCRATCH)
                     { // 判断抓挠时关闭UIRoot遮罩
                         UIAdapter.uiRoot.gameObject.SetActive(false);
                     }
@@ -233,14 +233,14 @@ public class HomeRoleBodyPart : MonoBehaviour
         // heart effect is still cleared.
         switch (m_bodyPartType)
         {
-            case BODY_PART_TYPE.HEAD: clickAnim = HomeRoleController.CLICK_HEAD_ANIM; break;
-            case BODY_PART_TYPE.BELLY: clickAnim = HomeRoleController.CLICK_BELLY_ANIM; break;
-            case BODY_PART_TYPE.LEFT_FOOT: clickAnim = HomeRoleController.CLICK_FOOT_ANIM; break;
-            case BODY_PART_TYPE.RIGHT_FOOT: clickAnim = HomeRoleController.CLICK_FOOT_ANIM; break;
-            case BODY_PART_TYPE.TAIL: clickAnim = HomeRoleController.CLICK_TAIL_ANIM; break;
-            case BODY_PART_TYPE.NOSE: clickAnim = HomeRoleController.CLICK_HEAD_ANIM; break;
-            case BODY_PART_TYPE.LEFT_HAND: clickAnim = HomeRoleController.CLICK_HEAD_ANIM; break;
-            case BODY_PART_TYPE.RIGHT_HAND: clickAnim = HomeRoleController.CLICK_HEAD_ANIM; break;
+            case BODY_PART_TYPE.HEAD: clickAnim = HomeRoleAnimName.CLICK_HEAD; break;
+            case BODY_PART_TYPE.BELLY: clickAnim = HomeRoleAnimName.CLICK_BELLY; break;
+            case BODY_PART_TYPE.LEFT_FOOT: clickAnim = HomeRoleAnimName.CLICK_FOOT; break;
+            case BODY_PART_TYPE.RIGHT_FOOT: clickAnim = HomeRoleAnimName.CLICK_FOOT; break;
+            case BODY_PART_TYPE.TAIL: clickAnim = HomeRoleAnimName.CLICK_TAIL; break;
+            case BODY_PART_TYPE.NOSE: clickAnim = HomeRoleAnimName.CLICK_HEAD; break;
+            case BODY_PART_TYPE.LEFT_HAND: clickAnim = HomeRoleAnimName.CLICK_HEAD; break;
+            case BODY_PART_TYPE.RIGHT_HAND: clickAnim = HomeRoleAnimName.CLICK_HEAD; break;
         }
 
         if (!string.IsNullOrEmpty(clickAnim))
@@ -256,10 +256,10 @@ public class HomeRoleBodyPart : MonoBehaviour
             // hands get the head sound.
             switch (clickAnim)
             {
-                case HomeRoleController.CLICK_BELLY_ANIM: sound = Sound.Role_Click01; break;
-                case HomeRoleController.CLICK_HEAD_ANIM:  sound = Sound.Role_Click02; break;
-                case HomeRoleController.CLICK_FOOT_ANIM:
-                case HomeRoleController.CLICK_TAIL_ANIM:  sound = Sound.Role_Click03; break;
+                case HomeRoleAnimName.CLICK_BELLY: sound = Sound.Role_Click01; break;
+                case HomeRoleAnimName.CLICK_HEAD:  sound = Sound.Role_Click02; break;
+                case HomeRoleAnimName.CLICK_FOOT:
+                case HomeRoleAnimName.CLICK_TAIL:  sound = Sound.Role_Click03; break;
             }
             if (sound != Sound.None)
             {
@@ -301,7 +301,7 @@ public class HomeRoleBodyPart : MonoBehaviour
         RoleControl.PlayingClickAnim = false;
         if (RoleControl.Sleeping)
         {
-            RoleControl.PlaySpecialAnim(HomeRoleController.ASLEEP_ANIM_NAME, true);
+            RoleControl.PlaySpecialAnim(HomeRoleAnimName.ASLEEP, true);
         }
     }
     /// <summary>
@@ -329,17 +329,17 @@ public class HomeRoleBodyPart : MonoBehaviour
 
         // Unlike a tap, the faint only blocks dragging once FaintFalldown is set, and scratch is
         // not blocked here.
-        if (RoleControl.SpecialAnimName == HomeRoleController.HANDLE_CLICK_HEAD_FAINT_ANIM_NAME && RoleControl.FaintFalldown)
+        if (RoleControl.SpecialAnimName == HomeRoleAnimName.CLICK_HEAD_FAINT && RoleControl.FaintFalldown)
         { // 触发的是点击头部的晕倒动画且garfield已倒下
             return;
         }
 
-        if (RoleControl.SpecialAnimName == HomeRoleController.CLICK_ANY_PART_GRASP_ANIM)
+        if (RoleControl.SpecialAnimName == HomeRoleAnimName.CLICK_ANYPART_GRASP)
         {
             return;
         }
 
-        if (RoleControl.SpecialAnimName == HomeRoleController.SHAKE_ANIM_NAME)
+        if (RoleControl.SpecialAnimName == HomeRoleAnimName.SHAKE)
         {
             return;
         }
@@ -413,18 +413,18 @@ public class HomeRoleBodyPart : MonoBehaviour
             switch ( HomeSceneMgr.instance.CurSceneType )
             {
                 case HOME_SCENE_TYPE.DININGROOM:
-                    effectType = eEffectType.HomeRoleTouchTummy;
+                    effectType = eEffectType.aixing_EF_Food;
                     break;
                 case HOME_SCENE_TYPE.BATHROOM:
-                    effectType = eEffectType.HomeRoleTouchHead1;
+                    effectType = eEffectType.aixing_EF_WC;
                     break;
                 case HOME_SCENE_TYPE.BEDROOM:
-                    effectType = eEffectType.HomeRoleTouchHead2;
+                    effectType = eEffectType.aixing_EF_Bed;
                     break;
                 case HOME_SCENE_TYPE.LIVINGROOM:
                 case HOME_SCENE_TYPE.GARDEN:
                 default:
-                    effectType = eEffectType.HomeRoleTouchHead;
+                    effectType = eEffectType.aixing_EF_Main;
                     break;
             }
             HomeSceneMgr.instance.currentAiXingEffectType = effectType;
@@ -515,10 +515,10 @@ public class HomeRoleBodyPart : MonoBehaviour
             case BODY_PART_TYPE.RIGHT_FOOT:
             case BODY_PART_TYPE.TAIL:
             case BODY_PART_TYPE.NOSE:
-                animName = HomeRoleController.TOUCH_HEAD_START_ANIM;
+                animName = HomeRoleAnimName.TOUCH_HEAD_START;
                 break;
             case BODY_PART_TYPE.BELLY:
-                animName = HomeRoleController.TOUCH_BELLY_START_ANIM;
+                animName = HomeRoleAnimName.TOUCH_BELLY_START;
                 break;
         }
 
@@ -540,10 +540,10 @@ public class HomeRoleBodyPart : MonoBehaviour
             case BODY_PART_TYPE.RIGHT_FOOT:
             case BODY_PART_TYPE.TAIL:
             case BODY_PART_TYPE.NOSE:
-                animName = HomeRoleController.TOUCH_HEAD_CONTINUE_ANIM;
+                animName = HomeRoleAnimName.TOUCH_HEAD_CONTINUE;
                 break;
             case BODY_PART_TYPE.BELLY:
-                animName = HomeRoleController.TOUCH_BELLY_CONTINUE_ANIM;
+                animName = HomeRoleAnimName.TOUCH_BELLY_CONTINUE;
                 break;
         }
 
@@ -565,10 +565,10 @@ public class HomeRoleBodyPart : MonoBehaviour
             case BODY_PART_TYPE.RIGHT_FOOT:
             case BODY_PART_TYPE.TAIL:
             case BODY_PART_TYPE.NOSE:
-                animName = HomeRoleController.TOUCH_HEAD_END_ANIM;
+                animName = HomeRoleAnimName.TOUCH_HEAD_END;
                 break;
             case BODY_PART_TYPE.BELLY:
-                animName = HomeRoleController.TOUCH_BELLY_END_ANIM;
+                animName = HomeRoleAnimName.TOUCH_BELLY_END;
                 break;
         }
         return animName;
@@ -587,8 +587,8 @@ public class HomeRoleBodyPart : MonoBehaviour
     private bool IsToilet()
     {
         // Any of the three toilet animations blocks both taps and drags.
-        return RoleControl.SpecialAnimName == HomeRoleController.TOILET_ANIM_NAME ||
-            RoleControl.SpecialAnimName == HomeRoleController.TOILET_ANIM_NAME2 ||
-            RoleControl.SpecialAnimName == HomeRoleController.TOILET_ANIM_NAME3;
+        return RoleControl.SpecialAnimName == HomeRoleAnimName.TOILET ||
+            RoleControl.SpecialAnimName == HomeRoleAnimName.TOILET2 ||
+            RoleControl.SpecialAnimName == HomeRoleAnimName.TOILET3;
     }
 }

@@ -185,7 +185,7 @@ public class HomeSceneMgr : MonoBehaviour
                 c1r2 = "8";
                 break;
         }
-        ValvavanDsTrack.CustomEventFlow("homewnd_click", c1r2, BtnID, string.Empty);
+        GarfieldDsTrack.CustomEventFlow("homewnd_click", c1r2, BtnID, string.Empty);
     }
     /// <summary>
     /// Switching to the current type is a no-op. A room is created on first visit and cached even
@@ -573,7 +573,7 @@ public class HomeSceneMgr : MonoBehaviour
     private void ItemAddHandler(int itemId, int count)
     {
         ConfigHomeItem config = ConfigHomeItem.GetByKey(itemId);
-        if(config != null && config.Type == (int)ITEM_TYPE.TYPE_DECORATE)
+        if(config != null && config.Type == (int)HOME_ITEM_TYPE.DECORATE)
         {
             ConfigHomeDecorate decoratCfg = null;
             for(int i = 0; i < ConfigHomeDecorate.datas.Length; ++i)

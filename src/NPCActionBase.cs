@@ -49,7 +49,7 @@ public class NPCActionBase : StateMachineBehaviour
     {
         // Needs a CameraController singleton with its camera set; _t is only assigned in
         // OnStateEnter.
-        _t.LookAt( AssemblyCSharp.SingletonOnAwake<AssemblyCSharp.CameraController>.Instance.mCamera.transform);
+        _t.LookAt( SingletonOnAwake<CameraController>.Instance.mCamera.transform);
     }
 
 

@@ -114,7 +114,7 @@ public class SceneThemeMgr : ISingleton<SceneThemeMgr> {
 				_ZhongQiuJie = _themeScene.GetComponent<ZhongQiuJie>();
 
 				// Effects are on only when the environment is not in daytime.
-				if (EnvironmentMgr.instance.PresentedDaytime == DayTime.Day)
+				if (EnvironmentMgr.instance.PresentedDaytime == EnvironmentDaytime.Day)
 				{
 					SetActiveEffectZhongQiuJie(false);
 				}

@@ -266,10 +266,10 @@ public class SettingUI : BaseUI
         mWeatherFXTog.IsOn = GDM.GameData.EnableWeatherFX;
         mHQGraphicTog.IsOn = GDM.GameData.EnableHQGraphic;
 
-        mAccountIdTxt.text = DataCenter.UserInfoManager.s_Instance.UserUID;
+        mAccountIdTxt.text = UserInfoManager.s_Instance.UserUID;
 
         mVersionTxt.text = GlobalConfig.GetVersion ;
-        mNickNameLab.text = DataCenter.UserInfoManager.s_Instance.NickName;
+        mNickNameLab.text = UserInfoManager.s_Instance.NickName;
         UpdateRenameBtnUI();
 
         CheckIsAllowOpenCDKey();

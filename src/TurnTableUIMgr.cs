@@ -464,7 +464,7 @@ public class TurnTableUIMgr : BaseUI
         List<int> itemIdList = new List<int>();
         for (int i = 0,max = ConfigItem.datas.Length; i < max; ++i)
         {
-            if (ConfigItem.datas[i].ItemType == (int)ItemType.DropItem || ConfigItem.datas[i].ItemType == (int)ItemType.HornItem)
+            if (ConfigItem.datas[i].ItemType == (int)PLAYER_ITEM_TYPE.GAME_PROP || ConfigItem.datas[i].ItemType == (int)PLAYER_ITEM_TYPE.IN_GAME_PROP)
             {
                 itemIdList.Add(ConfigItem.datas[i].ItemId);
             }

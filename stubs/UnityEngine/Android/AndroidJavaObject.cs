@@ -50,3 +50,12 @@ namespace UnityEngine
         public AndroidJavaClass(string className) : base(className, true) { }
     }
 }
+
+namespace UnityEngine
+{
+    // The JNI helper: this process has no Java VM threads to attach.
+    public static class AndroidJNI
+    {
+        public static int AttachCurrentThread() { return 0; }
+    }
+}

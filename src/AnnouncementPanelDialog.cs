@@ -1,0 +1,6 @@
+/*
+ * The announcement window; UIMgr keeps it above the other windows while it is open.
+ */
+public class AnnouncementPanelDialog : BaseUI
+{
+}

@@ -1,0 +1,8 @@
+/// <summary>
+/// Kinds of ConfigTask rows (TaskType). Daily quests are 1; the weekly (2) and friend (5) rows are
+/// still picked out by their plain numbers in WeeklyQuestData and FriendSysNetwork.
+/// </summary>
+public enum TASK_TYPE
+{
+    DAILY = 1,
+}
