@@ -5,4 +5,8 @@ public enum BulletType
     /// </summary>
     DirectionBullet,    
     PointBullet,       
+    /// <summary>
+    /// Flies along its curve without a target point (the bullets' default setting).
+    /// </summary>
+    FlyBullet,
 }

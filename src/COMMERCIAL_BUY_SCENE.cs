@@ -81,4 +81,9 @@ public enum COMMERCIAL_BUY_SCENE
     /// This is the last member. Its value is its position counted from None = 0.
     /// </summary>
     Home_Shop_Not_Enouth,
+
+    /// <summary>
+    /// Buying an elf for money (ElfMgr.BuyElf tracks every such purchase under this scene).
+    /// </summary>
+    Everyday_Dress_Opoen,
 }

@@ -6,6 +6,7 @@
  */
 using System;
 using System.Collections.Generic;
+using System.Xml.Serialization;
 
 [Serializable]
 public class GameData : SaveAble
@@ -29,6 +30,11 @@ public class GameData : SaveAble
     public List<int> UnLockedSkinId = new List<int>();
     public int m_uiCanGetBoxNum;
     #endregion
+
+    /// <summary>
+    /// The owned elves with their level, skins and outfit, and the elf the player runs with.
+    /// </summary>
+    public ElfData ElfData = new ElfData();
 
     #region 帐号
     public string _cache_uid;
@@ -107,5 +113,13 @@ public class GameData : SaveAble
     /// </summary>
     public string OG_LastChange;
     public bool OG_LastChange_Ready;
+    /// <summary>
+    /// The home's save; it is kept in its own file (see HomeData), not in this one.
+    /// </summary>
+    [XmlIgnore]
+    public HomeData HomeData
+    {
+        get { return GDM.HomeData; }
+    }
     #endregion
 }

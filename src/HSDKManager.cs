@@ -33,7 +33,8 @@ public class HSDKManager
 
     public static void Init()
     {
-
+        sdk = new HSDK_Android();
+        sdk.Init();
     }
 
     /// <summary>

@@ -156,7 +156,7 @@ public class HomeRoleBodyPart : MonoBehaviour
                     , 2.92f);
 
                 // Removes any heart effect so it does not linger over the faint.
-                HomeSceneMgr.instance.ClearEffect_aixing();
+                HomeSceneMgr.instance.ClearEffect_aixing(m_touching);
 
                 return;
             }
@@ -213,7 +213,7 @@ public class HomeRoleBodyPart : MonoBehaviour
                     { // 判断抓挠时关闭UIRoot遮罩
                         UIAdapter.uiRoot.gameObject.SetActive(false);
                     }
-                    HomeSceneMgr.instance.ClearEffect_aixing();
+                    HomeSceneMgr.instance.ClearEffect_aixing(m_touching);
                     return;
                 }
             }
@@ -289,7 +289,7 @@ public class HomeRoleBodyPart : MonoBehaviour
 
         // Reached after every tap that got past the guards, except the faint and grasp paths,
         // which clear it themselves before returning.
-        HomeSceneMgr.instance.ClearEffect_aixing(); //清理碰触特效
+        HomeSceneMgr.instance.ClearEffect_aixing(m_touching); //清理碰触特效
     }
     /// <summary>
     /// 功能：点击动画播放回调

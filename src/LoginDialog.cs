@@ -1,8 +1,7 @@
 /*
  * The sign-in window. Opening it starts the SDK's sign-in; the account the SDK reports becomes the
- * player's uid and the game server login runs. When the game server answers, the window closes
- * and the main page opens. When the sign-in or the server fails, the window says so and its
- * button tries again.
+ * player's uid and the game server login runs. When the game server answers, the window closes.
+ * When the sign-in or the server fails, the window says so and its button tries again.
  */
 using UnityEngine;
 
@@ -60,7 +59,6 @@ public class LoginDialog : BaseUI
     private void OnGameServerLoginSuccess()
     {
         CloseAndNoOpenPreWind();
-        UIMgr.Instance.MainPage.Open();
     }
 
     private void OnGameServerLoginFail()

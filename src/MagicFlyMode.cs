@@ -135,7 +135,7 @@ public class MagicFlyMode : GameMode
         }
 
         // Every flight ends with a 3-unit shield effect given to the player.
-        PropItemEffectManager.AddItemEffect<ShieldEffect>(null, 3);
+        PropItemEffectManager.AddItemEffect<ShieldEffect>(null, 3, 0, null);
 
         AudioManager.Instance.StopMusic(Sound.Aircraft_continue, SettingType.GameEffectsMusic);
         AudioManager.Instance.StopMusic(Sound.Wind, SettingType.GameEffectsMusic);

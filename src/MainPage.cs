@@ -1,6 +1,6 @@
 /*
- * The main page: the player's currencies and name, and the buttons that open the other windows.
- * It refreshes whenever it opens.
+ * The main page: the player's currencies and name, the buttons that open the other windows, the
+ * gift icons and the ad button. It refreshes whenever it opens.
  */
 using UnityEngine;
 
@@ -12,11 +12,77 @@ public class MainPage : BaseUI
     private UILabel m_diamondLabel;
     [SerializeField]
     private UILabel m_nameLabel;
+    [SerializeField]
+    private GameObject m_otherBtnRoot;
+    [SerializeField]
+    private GameObject m_giftRoot;
+    [SerializeField]
+    private UIGrid m_giftGrid;
+    [SerializeField]
+    private UIGrid m_giftHomeGrid;
+    [SerializeField]
+    private UIGrid m_giftFloatGrid;
+    [SerializeField]
+    private GameObject m_viewBtn;
+    [SerializeField]
+    private GameObject m_shopRedPoint;
 
     public override void UpdateUI()
     {
         m_beanLabel.text = GDM.GameData.BeanNum.ToString();
         m_diamondLabel.text = GDM.GameData.DiamondNum.ToString();
-        m_nameLabel.text = GDM.GameData.NickName;
+        m_nameLabel.text = UserInfoManager.s_Instance.NickName;
+    }
+
+    /// <summary>
+    /// Shows or hides the window buttons, as the home's dressing room does while it is open.
+    /// </summary>
+    public void ShowOtherBtn(bool show)
+    {
+        m_otherBtnRoot.SetActive(show);
+    }
+
+    public void ShowGift(bool show)
+    {
+        m_giftRoot.SetActive(show);
+    }
+
+    /// <summary>
+    /// The video ad button goes away once today's ad prizes are all given.
+    /// </summary>
+    public void HideViewBtn()
+    {
+        m_viewBtn.SetActive(false);
+    }
+
+    /// <summary>
+    /// The shop button's red dot: a bought privilege has today's reward waiting.
+    /// </summary>
+    public void SetShopRedPoint()
+    {
+        m_shopRedPoint.SetActive(true);
+    }
+
+    // A gift bought from the shop leaves its icon row; the rows close up.
+    public void UpdateGiftPos()
+    {
+        m_giftGrid.Reposition();
+    }
+
+    public void UpdateGiftHomePos()
+    {
+        m_giftHomeGrid.Reposition();
+    }
+
+    public void UpdateGiftFloatPos()
+    {
+        m_giftFloatGrid.Reposition();
+    }
+
+    public void OnClickHomeBtn(HOME_SCENE_TYPE type)
+    {
+        HomeUI home = UIMgr.Get<HomeUI>(UIPage.HomeUI);
+        home.Open();
+        home.GotoRoom(type);
     }
 }

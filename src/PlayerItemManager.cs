@@ -142,7 +142,7 @@ public class PlayerItemManager
 
             case PLAYER_ITEM_TYPE.PET:
                 {
-                    PetManager.Instance.UnLockPet(itemId);
+                    PetManager.Instance.UnLockPet(itemId, null);
                 }
                 break;
 
@@ -593,8 +593,8 @@ public class PlayerItemManager
                                                 if (success == true)
                                                 {
                                                     UIMgr.Get<BuyTipDialog>(UIPage.BuyTipDialog).CloseAndNoOpenPreWind();
-                                                    FlowReason resaon = tType == PLAYER_ITEM_TYPE.BEAN ? FlowReason.CoinBuy :
-                                                                        tType == PLAYER_ITEM_TYPE.DIAMOND ? FlowReason.DiamondBuy : FlowReason.UnKnow;
+                                                    FlowReason resaon = tType == PLAYER_ITEM_TYPE.BEAN ? FlowReason.BuyGoldWithNotEnough :
+                                                                        tType == PLAYER_ITEM_TYPE.DIAMOND ? FlowReason.BuyDiamondWithNotEnough : FlowReason.UnKnow;
                                                     // The money flow logs the product price rounded up
                                                     // and negated, with a balance of 0.
                                                     GarfieldDsTrack.MoneyFlow(0, -Mathf.CeilToInt(productInfo.CostPrice), resaon, 13001);

@@ -183,7 +183,7 @@ public class RankCurrentSeasonUI : RankBaseUI
 					{
 						UpdateMyRankConfig();
 					}
-				}, isUseLoaddingCode: false);
+				}, needShowWaitIcon: false);
 			}
 		}, true, true);
 		mScrollViewTop.ResetPosition();

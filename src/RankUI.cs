@@ -63,10 +63,10 @@ public class RankUI : BaseUI
     void UpdateTroggleStats()
     {
         LEAGUE_STATE activityState = ChampionshipMgr.Instance.CurrentActivityState;
-        // The race tab is chosen by default whenever the league state is neither OPEN_DAY nor
+        // The race tab is chosen by default whenever the league state is neither NONE nor
         // ACTIVITY_END.
         bool isOpenActivity = 
-            activityState != LEAGUE_STATE.OPEN_DAY && 
+            activityState != LEAGUE_STATE.NONE && 
             activityState != LEAGUE_STATE.ACTIVITY_END;
         if (isOpenActivity)
         {

@@ -188,6 +188,37 @@ public class Utils
     }
 
     /// <summary>
+    /// The run's score bonus in percent: the selected elf's level bonus and its special skin
+    /// skill, the current pet's bonus and the home level's bonus, added up.
+    /// </summary>
+    public static float GetScoreAddPercent()
+    {
+        float percent = 0f;
+        if (ElfMgr.ElfData != null)
+        {
+            percent += ElfMgr.GetPointPlus();
+            percent += ElfMgr.GetPointPlusOnDress(ElfMgr.ElfData.selectedElfId);
+        }
+
+        PetManager pets = PetManager.Instance;
+        PetData pet;
+        if (pets.PetData != null && pets.PetData.TryGetValue(pets.CurrentPetId, out pet) && pet != null)
+        {
+            percent += pet.PointPercent;
+        }
+
+        if (HomeDataMgr.instance != null && HomeDataMgr.instance.HomeData != null)
+        {
+            ConfigHome home = ConfigHome.GetByKey(HomeDataMgr.instance.HomeData.Level);
+            if (home != null)
+            {
+                percent += home.ScoreAdd;
+            }
+        }
+        return percent;
+    }
+
+    /// <summary>
     /// The score with the bonus applied, rounded down: 1000 with 15 percent gives 1150.
     /// </summary>
     public static int GetFinalValue(VarInt value, float addPercent)

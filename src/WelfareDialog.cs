@@ -1,21 +1,63 @@
 /*
- * The account welfare window: binding a phone, real-name authentication and binding WeChat/QQ,
- * each of which the SDK reports back through SkyNetSDKController. A result is kept in PlayerPrefs
- * and told to the player.
+ * The account welfare window: binding a phone, real-name authentication and binding WeChat/QQ.
+ * OpenState shows one step; the SDK reports each step's result back through SkyNetSDKController,
+ * and a step done is kept in PlayerPrefs ("bind_phone_flag" for the phone) and told to the player.
+ * The steps need a signed-in account (IsLogin).
  */
 using UnityEngine;
 
 public class WelfareDialog : BaseUI
 {
-    private const string BIND_PHONE_KEY = "WelfareBindPhone";
-    private const string AUTH_KEY = "WelfareAuth";
-    private const string BIND_WQQ_KEY = "WelfareBindWQQ";
+    private const string BIND_PHONE_KEY = "bind_phone_flag";
+    private const string AUTH_KEY = "auth_flag";
+    private const string BIND_WQQ_KEY = "bind_wqq_flag";
 
     public static WelfareDialog Instance;
+
+    [SerializeField]
+    private UILabel m_titleLabel;
+    /// <summary>
+    /// One panel per eWelfareStateType, in the enum's order.
+    /// </summary>
+    [SerializeField]
+    private GameObject[] m_statePanels;
+
+    private eWelfareOpenType m_openType;
+
+    public static bool IsLogin
+    {
+        get { return UserInfoManager.s_Instance != null && UserInfoManager.s_Instance.IsLogin; }
+    }
+
+    public static bool IsBindPhone()
+    {
+        return PlayerPrefs.HasKey(BIND_PHONE_KEY);
+    }
+
+    public static bool IsAuth()
+    {
+        return PlayerPrefs.HasKey(AUTH_KEY);
+    }
+
+    public static bool IsBindWQQ()
+    {
+        return PlayerPrefs.HasKey(BIND_WQQ_KEY);
+    }
 
     void Awake()
     {
         Instance = this;
+    }
+
+    public void OpenState(string title, eWelfareStateType state, eWelfareOpenType openType)
+    {
+        m_openType = openType;
+        m_titleLabel.text = title;
+        for (int i = 0; i < m_statePanels.Length; i++)
+        {
+            m_statePanels[i].SetActive(i == (int)state);
+        }
+        Open();
     }
 
     public void onBindResult(bool success)
@@ -37,9 +79,13 @@ public class WelfareDialog : BaseUI
     {
         if (success)
         {
-            PlayerPrefs.SetInt(key, 1);
+            PlayerPrefs.SetString(key, string.Empty);
             PlayerPrefs.Save();
         }
         UIMgr.Get<DialogPage>(UIPage.DialogPage).OpenOK(action + (success ? "成功！" : "失败！"), "提示", "确定");
+        if (m_openType == eWelfareOpenType.UserCenter && UIMgr.IsPageActive(UIPage.UserCenter))
+        {
+            UIMgr.Get<UserCenterDialog>(UIPage.UserCenter).Refresh();
+        }
     }
 }

@@ -84,7 +84,7 @@ public class XinGeManager
             {
                 GDM.GameData.mLastPushSeerCupXinGeTime = ServerTime.Instance.CurrentTimeStamp;
 
-                if(ChampionshipMgr.Instance.CurrentActivityState != LEAGUE_STATE.ACTIVITY_NOT_OPEN&& ChampionshipMgr.Instance.CurrentActivityState != LEAGUE_STATE.ACTIVITY_END)
+                if(ChampionshipMgr.Instance.CurrentActivityState != LEAGUE_STATE.NONE&& ChampionshipMgr.Instance.CurrentActivityState != LEAGUE_STATE.ACTIVITY_END)
                 {
                     var seerTime = ChampionshipMgr.Instance.ActivityStartTime;
                     DateTime openTime = Utils.GetTime(seerTime.ToString());

@@ -1,0 +1,84 @@
+/*
+ * One player row of the friend pages (a friend, a stranger, or the search result): name, id,
+ * best score, elf level and head picture. setBgIsDouble switches the background of the even rows.
+ * The add button invites the player shown and then refreshes the friend page.
+ */
+using UnityEngine;
+
+public class FriendItem : MonoBehaviour, IUtilityItem
+{
+    /// <summary>
+    /// Shown when a player has no usable head picture, as on the rank rows.
+    /// </summary>
+    const string DEFAULT_HEAD = "icon_tx_jiafei";
+
+    [SerializeField]
+    UILabel mNameLabel;
+    [SerializeField]
+    UILabel mIdLabel;
+    [SerializeField]
+    UILabel mScoreLabel;
+    [SerializeField]
+    UILabel mLevelLabel;
+    [SerializeField]
+    UISprite mHeadPic;
+    [SerializeField]
+    GameObject mDoubleBg;
+
+    FriendData mData;
+
+    public void Setup<D>(D data)
+    {
+        mData = data as FriendData;
+        gameObject.SetActive(true);
+        if (mData == null)
+        {
+            return;
+        }
+        mNameLabel.text = mData.nickname;
+        if (mIdLabel != null)
+        {
+            mIdLabel.text = mData.uid;
+        }
+        if (mScoreLabel != null)
+        {
+            mScoreLabel.text = mData.topScore.ToString();
+        }
+        if (mLevelLabel != null)
+        {
+            mLevelLabel.text = "Lv " + Mathf.Max(1, mData.role_level);
+        }
+        if (mHeadPic != null)
+        {
+            mHeadPic.spriteName = string.IsNullOrEmpty(mData.head) || mData.head == "0" ? DEFAULT_HEAD : mData.head;
+        }
+    }
+
+    public void setBgIsDouble(bool isDouble)
+    {
+        if (mDoubleBg != null)
+        {
+            mDoubleBg.SetActive(isDouble);
+        }
+    }
+
+    public void OnClickAdd()
+    {
+        if (mData == null)
+        {
+            return;
+        }
+        FriendSysNetwork.Instance.Invite(mData.uid, () =>
+        {
+            if (UIMgr.IsPageActive(UIPage.Friend))
+            {
+                UIMgr.Get<FriendUI>(UIPage.Friend).UpdateUI();
+            }
+        });
+    }
+
+    public void CloseSelf()
+    {
+        gameObject.SetActive(false);
+    }
+}

@@ -1,0 +1,68 @@
+/*
+ * Pops a gift offer at a place in the game (GameEnum.GiftPopPos). The offer is the first registered
+ * gift (GiftPopConfMgr) whose HomeViewType names that place, that is not restricted and has not yet
+ * popped its daily number of times (ConfigPopGift.DayPopupNum, counted in GDM.GiftLocalData); its
+ * window is the UIPage named by the gift's GiftCss. Returns whether a window opened, so that the
+ * caller can fall back to its own offer when none did.
+ */
+using System;
+
+public class GiftUIMgr
+{
+    public static bool OpenGiftDialog(GameEnum.GiftPopPos pos, Action closeCallBack, Action<bool> buyCallBack = null)
+    {
+        string posKey = ((int)pos).ToString();
+        int dayPopupMax = GetDayPopupMax();
+        foreach (ConfigGift gift in GiftPopConfMgr.Instance.Gifts)
+        {
+            if (gift.HomeViewType != posKey)
+            {
+                continue;
+            }
+
+            int giftId;
+            if (!int.TryParse(gift.GiftId, out giftId))
+            {
+                continue;
+            }
+
+            if (ShopMgr.ShopData.IsPurchaseRestricted(giftId, GameEnum.PrivilegeIDType.Gift))
+            {
+                continue;
+            }
+
+            int popTimes;
+            GDM.GiftLocalData.m_arrGiftsPopTimes.TryGetValue(giftId, out popTimes);
+            if (dayPopupMax > 0 && popTimes >= dayPopupMax)
+            {
+                continue;
+            }
+
+            UIPage page;
+            if (string.IsNullOrEmpty(gift.GiftCss) || !Enum.TryParse(gift.GiftCss, out page))
+            {
+                continue;
+            }
+
+            GDM.GiftLocalData.m_arrGiftsPopTimes[giftId] = popTimes + 1;
+            GDM.GiftLocalData.Save();
+            UIMgr.Get(page).Open();
+            return true;
+        }
+        return false;
+    }
+
+    /// <summary>
+    /// The daily number of pops per gift; 0 means no limit.
+    /// </summary>
+    private static int GetDayPopupMax()
+    {
+        if (ConfigPopGift.configPopGiftData == null || ConfigPopGift.configPopGiftData.Count == 0)
+        {
+            return 0;
+        }
+        int max;
+        int.TryParse(ConfigPopGift.configPopGiftData[0].DayPopupNum, out max);
+        return max;
+    }
+}

@@ -1,0 +1,141 @@
+/*
+ * The game's start, standing in for the first scene: it makes the objects that scene held (the UI
+ * root with UIMgr, the SDK controller and the preload steps, and after the tables the managers
+ * of the main scene), then runs the preload steps in the order their data needs: the SDK and the save data
+ * first, the config tables through CDNMgr next, then the steps that read them; the sign-in comes
+ * before the steps that ask the game server. When all are done the main page opens. Each step's
+ * end is logged with the overall progress. The back key goes to the front window.
+ */
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using UnityEngine;
+
+public class PreLoadMgr : MonoBehaviour
+{
+    /// <summary>
+    /// The steps that only need local data, in order; CDNMgr fills the tables for those after it.
+    /// </summary>
+    private static readonly Type[] LOCAL_STEPS =
+    {
+        typeof(SkyNetSDKController), typeof(ResourceLoader), typeof(CDNMgr),
+        typeof(CharacterPreLoader), typeof(AudioManager), typeof(HomeAnimationClipPreload),
+    };
+
+    /// <summary>
+    /// The steps that ask the game server, run once the player has logged in.
+    /// </summary>
+    private static readonly Type[] SERVER_STEPS =
+    {
+        typeof(ServerConfigMgr), typeof(RechargeRebateMgr), typeof(UserCenterManager), typeof(UserInfoManager),
+    };
+
+    private readonly Dictionary<Type, PreLoadBase> m_steps = new Dictionary<Type, PreLoadBase>();
+    private int m_doneSteps = 0;
+
+    void Awake()
+    {
+        DontDestroyOnLoad(gameObject);
+        GameObject uiRoot = new GameObject("UIRoot");
+        uiRoot.AddComponent<UIRoot>();
+        GameObject uiMgr = new GameObject("UIMgr");
+        uiMgr.transform.parent = uiRoot.transform;
+        uiMgr.AddComponent<UIMgr>();
+
+        foreach (Type type in LOCAL_STEPS)
+        {
+            AddStep(type);
+        }
+        foreach (Type type in SERVER_STEPS)
+        {
+            AddStep(type);
+        }
+    }
+
+    private void AddStep(Type type)
+    {
+        GameObject go = new GameObject(type.Name);
+        DontDestroyOnLoad(go);
+        m_steps[type] = (PreLoadBase)go.AddComponent(type);
+    }
+
+    IEnumerator Start()
+    {
+        HSDKManager.Init();
+        SkyNetSDKController.Instance.Init();
+        SaveAble.Load(typeof(GameData));
+
+        foreach (Type type in LOCAL_STEPS)
+        {
+            yield return StartCoroutine(RunStep(m_steps[type]));
+        }
+
+        // The managers of the main scene read the tables, so they come once the tables are in.
+        new GameObject("NotificationMgr").AddComponent<NotificationMgr>();
+        new GameObject("ADShowManager").AddComponent<ADShowManager>();
+        new GameObject("SecondPayManager").AddComponent<SecondPayManager>();
+
+        UIMgr.Get<LoginDialog>(UIPage.Login).Open();
+        while (!UserInfoManager.s_Instance.IsLogin)
+        {
+            yield return null;
+        }
+
+        foreach (Type type in SERVER_STEPS)
+        {
+            yield return StartCoroutine(RunStep(m_steps[type]));
+        }
+        GlobalConfig.MyDebugLog("[PreLoad] all steps done, opening the main page", Log_Type.Normal);
+        UIMgr.Instance.MainPage.Open();
+    }
+
+    /// <summary>
+    /// A step that has its own LoadDateNew issues its loads there and is done when all have come
+    /// back; one that only has LoadData runs it to its end. CDNMgr is done when its tables are in.
+    /// </summary>
+    private IEnumerator RunStep(PreLoadBase step)
+    {
+        CDNMgr cdn = step as CDNMgr;
+        bool tablesIn = false;
+        if (cdn != null)
+        {
+            cdn.OnLoadSucess = () => tablesIn = true;
+            cdn.OnLoadFail = () => tablesIn = true;
+        }
+
+        if (step.GetType().GetMethod("LoadDateNew").DeclaringType != typeof(PreLoadBase))
+        {
+            step.LoadDateNew();
+            while (!step.IsLoadDone)
+            {
+                yield return null;
+            }
+        }
+        else
+        {
+            yield return StartCoroutine(step.LoadData());
+        }
+
+        while (cdn != null && !tablesIn)
+        {
+            yield return null;
+        }
+        if (cdn != null && GDM.GameData.ItemData.m_itemNumber == null)
+        {
+            // A new player: every configured item starts at zero.
+            GDM.GameData.ItemData.Init();
+            GDM.SaveGameData();
+        }
+
+        m_doneSteps++;
+        GlobalConfig.MyDebugLog(string.Format("[PreLoad] {0} done ({1}/{2})", step.GetType().Name, m_doneSteps, m_steps.Count), Log_Type.Normal);
+    }
+
+    void Update()
+    {
+        if (Input.GetKeyDown(KeyCode.Escape) && UIMgr.m_kFrontUI != null)
+        {
+            UIMgr.m_kFrontUI.OnEscape();
+        }
+    }
+}

@@ -1,0 +1,130 @@
+// Stand-in for the Java side of the Android SDKs that the game calls through AndroidJavaObject:
+// the Unity activity with the SDK's sign-in, billing and device checks, and the ad, data-log and
+// forum managers. Sign-in answers with a local guest account whose id stays the same from one
+// start to the next; billing always answers unpaid, through the game's own failure callback; a
+// rewarded ad plays to its end; SIM and network checks say there is a network; the data log and
+// the rest write one line a call. Answers reach the game as UnitySendMessage does on Android.
+using System;
+using System.IO;
+using UnityEngine;
+
+public static class JavaSide
+{
+    const string Activity = "com.unity3d.player.UnityPlayerActivity";
+    const string Package = "np.dalnorex.horizonchase.";
+    // The object that receives the SDK's answers (SkyNetSDKController's).
+    const string Receiver = "SkyNetSDKController";
+
+    public static void Register()
+    {
+        AndroidJavaRegistry.Register("com.unity3d.player.UnityPlayer", UnityPlayer);
+        AndroidJavaRegistry.Register(Activity, UnityActivity);
+        AndroidJavaRegistry.Register(Package + "VedioAdManager", VideoAds);
+        AndroidJavaRegistry.Register(Package + "InterstitalAdManager", Manager("InterstitalAdManager"));
+        AndroidJavaRegistry.Register(Package + "DlogManager", Manager("DlogManager"));
+        AndroidJavaRegistry.Register(Package + "BbsManager", Manager("BbsManager"));
+        AndroidJavaRegistry.Register(Package + "ClipboardTools", Manager("ClipboardTools"));
+    }
+
+    static object UnityPlayer(string method, object[] args)
+    {
+        return method == "currentActivity" ? new AndroidJavaObject(Activity) : AndroidJavaRegistry.NotHandled;
+    }
+
+    static object UnityActivity(string method, object[] args)
+    {
+        switch (method)
+        {
+            case "<init>":
+                return null;
+            case "initSkyNetSDK":
+            case "Init" when args.Length == 0:
+                return Log(method, args);
+            case "Init":
+            case "Login":
+                Log(method, args);
+                AndroidJavaRegistry.UnitySendMessage(Receiver, "OnLoginSuccess", GuestAccount());
+                return null;
+            case "purchaseProduct":
+            case "Pay":
+            case "ChannelPay":
+            case "LedouPay":
+                Log(method, args);
+                AndroidJavaRegistry.UnitySendMessage(Receiver, "OnPurchasedFail", ProductId(method, args));
+                return null;
+            case "IsSdkInitializeCompleted":
+            case "IsNativeInited":
+            case "hasSimCard":
+                return true;
+            case "getSimCardType":
+            case "GetSimCardOperator":
+                return 1;
+            case "hasCheatedSoftware":
+            case "IsWXAppInstalled":
+            case "CanShowWeChatInvite":
+            case "getAboutPayTag":
+                return false;
+            case "GetVersion":
+            case "getGameVersion":
+                return Application.version;
+            case "GetChannelId":
+            case "getChannelId":
+                return "0";
+            case "getMobileModel":
+                return SystemInfo.deviceModel;
+            default:
+                return Log(method, args);
+        }
+    }
+
+    // A rewarded video is always ready and always watched to its end.
+    static object VideoAds(string method, object[] args)
+    {
+        switch (method)
+        {
+            case "getInstance": return new AndroidJavaObject(Package + "VedioAdManager");
+            case "<init>": return null;
+            case "IsVedioCached": return true;
+            case "ShowVideo":
+                Log("VedioAdManager." + method, args);
+                AndroidJavaRegistry.UnitySendMessage(Receiver, "OnGetRewards", "YES");
+                return null;
+            default: return Log("VedioAdManager." + method, args);
+        }
+    }
+
+    static Func<string, object[], object> Manager(string name)
+    {
+        return (method, args) =>
+        {
+            if (method == "getInstance") return new AndroidJavaObject(Package + name);
+            if (method == "<init>") return null;
+            return Log(name + "." + method, args);
+        };
+    }
+
+    static object Log(string call, object[] args)
+    {
+        Debug.Log("[Java] " + call + "(" + string.Join(", ", Array.ConvertAll(args, a => a is AndroidJavaObject ? "activity" : Convert.ToString(a))) + ")");
+        return null;
+    }
+
+    static string ProductId(string method, object[] args)
+    {
+        // purchaseProduct(productId[, extra]) or purchaseProduct(payType, productId, extra); the
+        // Pay calls take a callback id first.
+        if (method == "purchaseProduct") return Convert.ToString(args.Length == 3 ? args[1] : args[0]);
+        return args.Length > 1 ? Convert.ToString(args[1]) : string.Empty;
+    }
+
+    // The guest account of this device, kept beside the game's data so that it stays the same.
+    static string GuestAccount()
+    {
+        string file = Path.Combine(Application.persistentDataPath, "guest_account");
+        if (File.Exists(file)) return File.ReadAllText(file).Trim();
+        string uid = "guest" + Guid.NewGuid().ToString("N").Substring(0, 12);
+        Directory.CreateDirectory(Application.persistentDataPath);
+        File.WriteAllText(file, uid);
+        return uid;
+    }
+}
