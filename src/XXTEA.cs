@@ -1,9 +1,9 @@
 /*
  * Encrypts and decrypts byte arrays with the XXTEA block cipher over 32-bit words. The public
  * methods pack bytes into little-endian words, run the word rounds with a four-word key and unpack
- * the result. Encryption adds the plaintext byte length as an extra word before enciphering. Every
- * method returns null instead of throwing when anything fails, such as a null array, so callers
- * must check for null.
+ * the result. Encryption adds the plaintext byte length as an extra word before enciphering, and
+ * decryption cuts the result back to that length. Every method returns null instead of throwing
+ * when anything fails, such as a null array, so callers must check for null.
  */
 using System;
 
@@ -38,7 +38,7 @@ internal class XXTEA
             {
                 return Data;
             }
-            return ToByteArray(Decrypt(ToUInt32Array(Data, false), ToUInt32Array(Key, false)), false);
+            return ToByteArray(Decrypt(ToUInt32Array(Data, false), ToUInt32Array(Key, false)), true);
         }
         catch (Exception)
         {

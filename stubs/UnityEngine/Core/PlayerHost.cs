@@ -1,6 +1,8 @@
 // Part of the Unity engine stand-in: the small public entry that the host program and the tests
 // use to do the Unity player's part: set the folders, run frames, and act as a person would.
 using System.Collections.Generic;
+using System.Diagnostics;
+using System.Threading;
 
 namespace UnityEngine
 {
@@ -12,10 +14,18 @@ namespace UnityEngine
             Resources.Root = resourcesPath;
         }
 
+        // Frames run as fast as they can, but while a web request is out each frame takes its real
+        // 1/30 s, so that the game's time never outruns the network's.
         public static void RunFrames(int count)
         {
+            Stopwatch clock = new Stopwatch();
             for (int i = 0; i < count && !Application.QuitRequested; i++)
+            {
+                clock.Restart();
                 Engine.Frame();
+                while (HttpJob.ActiveCount > 0 && clock.Elapsed.TotalSeconds < Time.Step)
+                    Thread.Sleep(1);
+            }
         }
 
         public static bool QuitRequested { get { return Application.QuitRequested; } }

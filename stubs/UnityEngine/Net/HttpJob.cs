@@ -13,6 +13,10 @@ namespace UnityEngine
     internal sealed class HttpJob
     {
         static readonly HttpClient s_Client = new HttpClient();
+        static int s_Active;
+
+        // Transfers still running: while there are any, frames keep to real time (PlayerHost).
+        internal static int ActiveCount { get { return Volatile.Read(ref s_Active); } }
 
         readonly CancellationTokenSource m_Cancel = new CancellationTokenSource();
         volatile bool m_Done;
@@ -38,6 +42,7 @@ namespace UnityEngine
         public static HttpJob Start(string url, byte[] body, Dictionary<string, string> headers)
         {
             HttpJob job = new HttpJob();
+            Interlocked.Increment(ref s_Active);
             Task.Run(() => job.Run(url, body, headers));
             return job;
         }
@@ -104,6 +109,7 @@ namespace UnityEngine
             {
                 if (bytes == null) bytes = new byte[0];
                 m_Done = true;
+                Interlocked.Decrement(ref s_Active);
             }
         }
     }
