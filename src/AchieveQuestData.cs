@@ -24,14 +24,4 @@ public class AchieveQuestData : SingleTon<AchieveQuestData>
             mProgress[type] = Mathf.Max(current, intValue);
         }
     }
-
-    /// <summary>
-    /// The progress of a quest type so far (0 before any event).
-    /// </summary>
-    public int GetProgress(DAILY_QUEST_TYPE type)
-    {
-        int value;
-        mProgress.TryGetValue(type, out value);
-        return value;
-    }
 }

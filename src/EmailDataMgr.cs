@@ -31,8 +31,6 @@ public class EmailDataMgr
     /// <summary>
     /// The mail count that "message/number" last answered (0 offline).
     /// </summary>
-    public int EmailNumber { get { return mEmailNumber; } }
-
     public void UpdateEmailNumber(int count)
     {
         mEmailNumber = count;

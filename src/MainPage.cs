@@ -1,6 +1,6 @@
 /*
- * The main page: the player's currencies and name, the buttons that open the other windows, the
- * gift icons and the ad button. It refreshes whenever it opens.
+ * The main page: the player's currencies, name and selected elf, the buttons that open the other
+ * windows, the gift icons and the ad button. It refreshes whenever it opens.
  */
 using UnityEngine;
 
@@ -12,6 +12,8 @@ public class MainPage : BaseUI
     private UILabel m_diamondLabel;
     [SerializeField]
     private UILabel m_nameLabel;
+    [SerializeField]
+    private UILabel m_elfLabel;
     [SerializeField]
     private GameObject m_otherBtnRoot;
     [SerializeField]
@@ -32,6 +34,8 @@ public class MainPage : BaseUI
         m_beanLabel.text = GDM.GameData.BeanNum.ToString();
         m_diamondLabel.text = GDM.GameData.DiamondNum.ToString();
         m_nameLabel.text = UserInfoManager.s_Instance.NickName;
+        ConfigElfInitData elf = ConfigElfInitData.GetByKey(ElfMgr.ElfData.selectedElfId);
+        m_elfLabel.text = elf == null ? string.Empty : elf.ElfName;
     }
 
     /// <summary>
@@ -77,6 +81,42 @@ public class MainPage : BaseUI
     public void UpdateGiftFloatPos()
     {
         m_giftFloatGrid.Reposition();
+    }
+
+    public void OnClickSetting()
+    {
+        UIMgr.Get<SettingUI>(UIPage.SettingUI).Open();
+    }
+
+    public void OnClickEmail()
+    {
+        UIMgr.Get<EmailUI>(UIPage.Email).Open();
+    }
+
+    public void OnClickRank()
+    {
+        UIMgr.Get<RankUI>(UIPage.RankUI).Open();
+    }
+
+    public void OnClickShop()
+    {
+        m_shopRedPoint.SetActive(false);
+        UIMgr.Get<ShopUI>(UIPage.ShopPage).Open();
+    }
+
+    public void OnClickElf()
+    {
+        UIMgr.Get<ElfUI>(UIPage.ElfUI).Open();
+    }
+
+    public void OnClickFriend()
+    {
+        UIMgr.Get<FriendUI>(UIPage.Friend).Open();
+    }
+
+    public void OnClickTurnTable()
+    {
+        UIMgr.Get<TurnTableUIMgr>(UIPage.TurnTablePage).Open();
     }
 
     public void OnClickHomeBtn(HOME_SCENE_TYPE type)

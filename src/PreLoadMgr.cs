@@ -126,6 +126,11 @@ public class PreLoadMgr : MonoBehaviour
             GDM.GameData.ItemData.Init();
             GDM.SaveGameData();
         }
+        if (cdn != null)
+        {
+            // ElfMgr works on the elves part of the saved game data.
+            ElfMgr.ElfData = GDM.GameData.ElfData;
+        }
 
         m_doneSteps++;
         GlobalConfig.MyDebugLog(string.Format("[PreLoad] {0} done ({1}/{2})", step.GetType().Name, m_doneSteps, m_steps.Count), Log_Type.Normal);
