@@ -49,6 +49,14 @@ public class ElfUI : BaseUI
         UpdateUI();
     }
 
+    /// <summary>
+    /// A skin button of SkinMgr: each is named after its skin id.
+    /// </summary>
+    public void OnClickSkinBtn(GameObject btn)
+    {
+        OnClickSkinBtnForId(int.Parse(btn.name));
+    }
+
     public void OnClickLeft()
     {
         int count = ConfigElfInitData.datas.Length;
