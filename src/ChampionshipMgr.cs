@@ -125,17 +125,7 @@ public class ChampionshipMgr : SingleTon<ChampionshipMgr>
                 m_strActivityHelp = data["help"] != null ? data["help"].ToString() : string.Empty;
                 m_arrLeagueRewardList = new List<LeagueReward>();
                 ArrayList rewards = jr.GetArrayFromRawArrayWithType(data["rewards"] as ArrayList, typeof(LeagueReward));
-                if (rewards != null)
-                {
-                    foreach (object each in rewards)
-                    {
-                        LeagueReward reward = each as LeagueReward;
-                        if (reward != null)
-                        {
-                            m_arrLeagueRewardList.Add(reward);
-                        }
-                    }
-                }
+                ApplyListArrayUtils.ApplyAllItem<LeagueReward>(rewards, m_arrLeagueRewardList.Add);
             }
             else
             {
@@ -176,17 +166,7 @@ public class ChampionshipMgr : SingleTon<ChampionshipMgr>
                 m_kMySelfRankData = jr.GetObjectFromHashtableWithType(data["myRank"] as Hashtable, typeof(LeagueRankDataStruct)) as LeagueRankDataStruct;
                 m_nearestLeagueRankList = new List<LeagueRankDataStruct>();
                 ArrayList rank = jr.GetArrayFromRawArrayWithType(data["rank"] as ArrayList, typeof(LeagueRankDataStruct));
-                if (rank != null)
-                {
-                    foreach (object each in rank)
-                    {
-                        LeagueRankDataStruct row = each as LeagueRankDataStruct;
-                        if (row != null)
-                        {
-                            m_nearestLeagueRankList.Add(row);
-                        }
-                    }
-                }
+                ApplyListArrayUtils.ApplyAllItem<LeagueRankDataStruct>(rank, m_nearestLeagueRankList.Add);
             }
             else
             {

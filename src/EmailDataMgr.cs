@@ -43,17 +43,7 @@ public class EmailDataMgr
     public void UpdateEmailDataList(ArrayList emailList)
     {
         List<EmailData> newList = new List<EmailData>();
-        if (emailList != null)
-        {
-            foreach (object each in emailList)
-            {
-                EmailData data = each as EmailData;
-                if (data != null)
-                {
-                    newList.Add(data);
-                }
-            }
-        }
+        ApplyListArrayUtils.ApplyAllItem<EmailData>(emailList, newList.Add);
 
         for (int i = 0; i < mEmailDataList.Count; i++)
         {
@@ -111,18 +101,7 @@ public class EmailDataMgr
     public void UpdateRecvEmailDataList(ArrayList recvList)
     {
         mEmailGainItems = new List<GainItemData>();
-        if (recvList == null)
-        {
-            return;
-        }
-        foreach (object each in recvList)
-        {
-            RecvEmailData data = each as RecvEmailData;
-            if (data != null)
-            {
-                mEmailGainItems.Add(new GainItemData(data.prize_id, data.prize_count));
-            }
-        }
+        ApplyListArrayUtils.ApplyAllItem<RecvEmailData>(recvList, data => mEmailGainItems.Add(new GainItemData(data.prize_id, data.prize_count)));
     }
 
     void ReIndex()

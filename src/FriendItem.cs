@@ -1,6 +1,6 @@
 /*
- * One player row of the friend pages (a friend, a stranger, or the search result): name, id,
- * best score, elf level and head picture. setBgIsDouble switches the background of the even rows.
+ * One player row of the friend pages (a friend, a stranger, the search result, or an invitation):
+ * name, id and, where the row has them, best score, elf level and head picture. setBgIsDouble switches the background of the even rows.
  * The add button invites the player shown and then refreshes the friend page.
  */
 using UnityEngine;
@@ -25,7 +25,7 @@ public class FriendItem : MonoBehaviour, IUtilityItem
     [SerializeField]
     GameObject mDoubleBg;
 
-    FriendData mData;
+    protected FriendData mData;
 
     public void Setup<D>(D data)
     {

@@ -1,44 +1,12 @@
 /*
- * One row of the invitations the player has received: the inviter's name and id, with accept and
- * ignore buttons. Either answer goes to the server, then the friend list is asked for again and the
- * friend page and the invitation list are redrawn from it.
+ * One row of the invitations the player has received: a player row (the inviter's name and id)
+ * with accept and ignore buttons. Either answer goes to the server, then the friend list is asked
+ * for again and the friend page and the invitation list are redrawn from it.
  */
 using UnityEngine;
 
-public class InvitedItem : MonoBehaviour, IUtilityItem
+public class InvitedItem : FriendItem
 {
-    [SerializeField]
-    UILabel mNameLabel;
-    [SerializeField]
-    UILabel mIdLabel;
-    [SerializeField]
-    GameObject mDoubleBg;
-
-    FriendData mData;
-
-    public void Setup<D>(D data)
-    {
-        mData = data as FriendData;
-        gameObject.SetActive(true);
-        if (mData == null)
-        {
-            return;
-        }
-        mNameLabel.text = mData.nickname;
-        if (mIdLabel != null)
-        {
-            mIdLabel.text = mData.uid;
-        }
-    }
-
-    public void setBgIsDouble(bool isDouble)
-    {
-        if (mDoubleBg != null)
-        {
-            mDoubleBg.SetActive(isDouble);
-        }
-    }
-
     public void OnClickAccept()
     {
         if (mData != null)
@@ -69,10 +37,5 @@ public class InvitedItem : MonoBehaviour, IUtilityItem
                 UIMgr.Get<FriendUI>(UIPage.Friend).UpdateUI();
             }
         });
-    }
-
-    public void CloseSelf()
-    {
-        gameObject.SetActive(false);
     }
 }

@@ -87,9 +87,9 @@ namespace UnityEngine
             {
                 foreach (Component c in t.gameObject.m_Components.ToArray())
                 {
-                    if (!(c is MonoBehaviour) || c.m_Destroyed) continue;
-                    if (Engine.FindMethod(c.GetType(), go.m_ClickMethod, 0) == null && Engine.FindMethod(c.GetType(), go.m_ClickMethod, 1) == null) continue;
-                    Engine.InvokeMessage(c, go.m_ClickMethod, Engine.FindMethod(c.GetType(), go.m_ClickMethod, 0) == null ? go : null);
+                    // A handler with no parameter or one taking the tapped object.
+                    if (!(c is MonoBehaviour) || c.m_Destroyed || Engine.FindMethod(c.GetType(), go.m_ClickMethod, 1) == null) continue;
+                    Engine.InvokeMessage(c, go.m_ClickMethod, go);
                     return;
                 }
             }
