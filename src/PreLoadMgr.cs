@@ -131,6 +131,18 @@ public class PreLoadMgr : MonoBehaviour
             // ElfMgr works on the elves part of the saved game data.
             ElfMgr.ElfData = GDM.GameData.ElfData;
         }
+        if (cdn != null && ElfMgr.ElfData.unlockElfs.Count == 0)
+        {
+            // A new player owns the elves that cost nothing to unlock and runs with the first.
+            foreach (ConfigElfInitData elf in ConfigElfInitData.datas)
+            {
+                if (elf.UnlockValue == 0 && ElfMgr.UnLock(elf.ElfId) && ElfMgr.ElfData.selectedElfId == 0)
+                {
+                    ElfMgr.ElfData.selectedElfId = elf.ElfId;
+                }
+            }
+            GDM.SaveGameData();
+        }
 
         m_doneSteps++;
         GlobalConfig.MyDebugLog(string.Format("[PreLoad] {0} done ({1}/{2})", step.GetType().Name, m_doneSteps, m_steps.Count), Log_Type.Normal);

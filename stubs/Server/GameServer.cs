@@ -34,7 +34,21 @@ public partial class GameServer : IDisposable
         m_Paths["common/prop"] = ServerConfig;
         m_Paths["game/getPrivilegeList"] = PrivilegeList;
         m_Paths["message/number"] = MailNumber;
+        AddRunPaths();
+        AddShopPaths();
+        AddSocialPaths();
+        AddElfPaths();
+        AddHomePaths();
+        AddPlatformPaths();
     }
+
+    // Each group of the game's jobs adds its paths in a file of its own.
+    partial void AddRunPaths();
+    partial void AddShopPaths();
+    partial void AddSocialPaths();
+    partial void AddElfPaths();
+    partial void AddHomePaths();
+    partial void AddPlatformPaths();
 
     public void Start()
     {
