@@ -119,7 +119,8 @@ public class GameControl : ISingleton<GameControl>
     }
 
     /// <summary>
-    /// Prepares the round while the runner runs up to the track: one step a frame.
+    /// Prepares the round while the runner runs up to the track: one step a frame. The revive
+    /// offers and the dress's free revives start again.
     /// </summary>
     public IEnumerator PreStartGame()
     {
@@ -127,6 +128,9 @@ public class GameControl : ISingleton<GameControl>
         m_bPausedGame = false;
         BossRoadController.OnStartGame();
         DizzyController.OnStartGame();
+        RevivePushPackageMgr.ResetData();
+        RevivePushCharacterMgr.ResetData();
+        PlayerProperty.mReviveAdd_Dress.Value = ElfMgr.GetReviveTimeByDress(ElfMgr.ElfData.selectedElfId);
         PlayerProperty.mMoveSpeed.Value = 0;
         yield return null;
         GameRoundInfo.Init();
@@ -234,7 +238,11 @@ public class GameControl : ISingleton<GameControl>
             return;
         }
 
-        GameRoundInfo.OnUpdate();
+        // Time, distance and score go on only while the runner runs (not in death, revive or the result).
+        if (IsCurrentModeType(GAME_MODE_TYPE.Running) || IsCurrentModeType(GAME_MODE_TYPE.MagicFly))
+        {
+            GameRoundInfo.OnUpdate();
+        }
         DizzyController.OnUpdate(Time.deltaTime);
         if (RoadController.Instance != null)
         {

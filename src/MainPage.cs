@@ -119,6 +119,27 @@ public class MainPage : BaseUI
         UIMgr.Get<TurnTableUIMgr>(UIPage.TurnTablePage).Open();
     }
 
+    /// <summary>
+    /// Starts a run with the selected elf: its model runs in the runner, and the pre-game mode
+    /// takes the round from the run-up to the start.
+    /// </summary>
+    public void OnClickStart()
+    {
+        CloseAndNoOpenPreWind();
+        CharacterAnimModel kAnimModel = PlayerController.Instance.mCharacterAnimModel;
+        int iElfId = ElfMgr.ElfData.selectedElfId;
+        if (kAnimModel.mChacheModelGo != null && kAnimModel.mChacheModelGo.Config.ElfId != iElfId)
+        {
+            CharacterPreLoader.Instance.RecycleElfModel(kAnimModel.mChacheModelGo);
+            kAnimModel.mChacheModelGo = null;
+        }
+        if (kAnimModel.mChacheModelGo == null)
+        {
+            kAnimModel.mChacheModelGo = CharacterPreLoader.Instance.CreatElfModel(iElfId, false, false, kAnimModel.transform);
+        }
+        ISingleton<GameControl>.Instance.ChangeMode(GAME_MODE_TYPE.PreGame, null);
+    }
+
     public void OnClickHomeBtn(HOME_SCENE_TYPE type)
     {
         HomeUI home = UIMgr.Get<HomeUI>(UIPage.HomeUI);

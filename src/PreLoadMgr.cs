@@ -19,7 +19,7 @@ public class PreLoadMgr : MonoBehaviour
     private static readonly Type[] LOCAL_STEPS =
     {
         typeof(SkyNetSDKController), typeof(ResourceLoader), typeof(CDNMgr),
-        typeof(CharacterPreLoader), typeof(AudioManager), typeof(HomeAnimationClipPreload),
+        typeof(CharacterPreLoader), typeof(AudioManager), typeof(HomeAnimationClipPreload), typeof(RoadPreLoader),
     };
 
     /// <summary>
@@ -74,6 +74,8 @@ public class PreLoadMgr : MonoBehaviour
         new GameObject("NotificationMgr").AddComponent<NotificationMgr>();
         new GameObject("ADShowManager").AddComponent<ADShowManager>();
         new GameObject("SecondPayManager").AddComponent<SecondPayManager>();
+        // The world of the run: the game control and its modes, the runner, camera, road and environment.
+        DontDestroyOnLoad(Instantiate(Resources.Load("Prefabs/StartScene/GameScene")));
 
         UIMgr.Get<LoginDialog>(UIPage.Login).Open();
         while (!UserInfoManager.s_Instance.IsLogin)

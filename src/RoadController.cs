@@ -41,7 +41,7 @@ public class RoadController : MonoBehaviour {
 
     /// <summary>
     /// Clears all pieces, then creates pieces until the built road reaches 250 units ahead of the
-    /// player, yielding one frame after each piece.
+    /// player, yielding one frame after each piece; then the run may start (PreGameMode.READY_2_RUN).
     /// </summary>
     public IEnumerator InitData(bool bTutorial = false)
 	{
@@ -66,6 +66,7 @@ public class RoadController : MonoBehaviour {
                 yield return null;
             }
 		}
+		PreGameMode.READY_2_RUN = true;
 	}
 
     /// <summary>
