@@ -352,9 +352,9 @@ public class EnvironmentMgr : MonoBehaviour
 
     int GetRandomeByWeightList()
     {
-        // The int overload excludes the upper bound, so _rand is in [1, _weightSum-1]. With
-        // "6,2,2" a roll of 1..6 returns 0, 7..8 returns 1 and 9 returns 2.
-        int _rand = UnityEngine.Random.Range(1, _weightSum);
+        // The int overload excludes the upper bound, so _rand is in [1, _weightSum]. With
+        // "6,2,2" a roll of 1..6 returns 0, 7..8 returns 1 and 9..10 returns 2.
+        int _rand = UnityEngine.Random.Range(1, _weightSum + 1);
         int _i = 0;
         for (; _i < _weightlist.Length; _i++)
         {

@@ -352,8 +352,6 @@ public class GamePlayPage : MonoBehaviour
         VarInt score = new VarInt((int)GameRoundInfo.Score.Value);
         pointLabel.text = Utils.GetFinalValue(score, pointAddPercent).ToString();
         currentScore = Utils.GetFinalValue(score, pointAddPercent);
-        // Any score change hides the free-revive notice early, before its 3-second timer ends.
-        mFreeReviveLabel.gameObject.SetActive(false);
     }
 
     private void OnChangeDistance(float newValue)

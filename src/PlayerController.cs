@@ -55,6 +55,8 @@ public class PlayerController : MonoBehaviour
     private float m_dVelocityY;
     private bool m_bJumping;
     private float m_dSlideRestTime;
+    private Vector3 m_vctBodySize;
+    private Vector3 m_vctBodyCenter;
     private Dictionary<eEffectType, Transform> m_dicGameEffects = new Dictionary<eEffectType, Transform>();
 
     /// <summary>
@@ -84,6 +86,12 @@ public class PlayerController : MonoBehaviour
         if (mCharacterAnimModel == null)
         {
             mCharacterAnimModel = GetComponentInChildren<CharacterAnimModel>();
+        }
+        BoxCollider kBody = m_kBodyCollider as BoxCollider;
+        if (kBody != null)
+        {
+            m_vctBodySize = kBody.size;
+            m_vctBodyCenter = kBody.center;
         }
     }
 
@@ -135,6 +143,14 @@ public class PlayerController : MonoBehaviour
         if (m_dSlideRestTime > 0)
         {
             m_dSlideRestTime -= Time.deltaTime;
+        }
+        // While sliding the body is half as high, so that it passes under what hangs over the track.
+        BoxCollider kBody = m_kBodyCollider as BoxCollider;
+        if (kBody != null)
+        {
+            float dBodyRatio = IsSliding ? 0.5f : 1f;
+            kBody.size = new Vector3(m_vctBodySize.x, m_vctBodySize.y * dBodyRatio, m_vctBodySize.z);
+            kBody.center = new Vector3(m_vctBodyCenter.x, m_vctBodyCenter.y * dBodyRatio, m_vctBodyCenter.z);
         }
 
         Vector3 vctLeft = Vector3.Cross(mCurrentFoward, Vector3.up).normalized;

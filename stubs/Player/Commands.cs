@@ -110,7 +110,7 @@ public class Commands
         PlayerHost.RunFrames(1);
     }
 
-    // Every active object's path, with what its widgets show.
+    // Every active object's path, with what its widgets show, and where the runner is.
     public static string Screen()
     {
         StringBuilder sb = new StringBuilder();
@@ -131,6 +131,13 @@ public class Commands
         if (toggle != null) sb.Append("  toggle=").Append(toggle.value);
         UIInput input = go.GetComponent<UIInput>();
         if (input != null) sb.Append("  input=\"").Append(input.value).Append('"');
+        PlayerController runner = go.GetComponent<PlayerController>();
+        if (runner != null)
+        {
+            Vector3 p = go.transform.position;
+            sb.Append("  lane=").Append(runner.mTrack_X_State).Append(" height=").Append(runner.mOffsetY.ToString("0.00"))
+                .Append(runner.IsSliding ? " sliding" : "").Append(string.Format(" position=({0:0.00}, {1:0.00}, {2:0.00})", p.x, p.y, p.z));
+        }
         sb.Append('\n');
         foreach (Transform child in go.transform)
             Describe(child.gameObject, sb);
