@@ -176,6 +176,9 @@ public class GameControl : ISingleton<GameControl>
         {
             SingletonOnAwake<SkyBoxManager>.Instance.OnEndGame();
         }
+        // The death muted the music; the environment's music of the main page plays again.
+        AudioManager.Instance.MuteBGM(false);
+        EnvironmentMgr.instance.PlayEnvironmentBGM();
     }
 
     /// <summary>

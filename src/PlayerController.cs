@@ -4,7 +4,7 @@
  * beside it: sideways on its lane (mTrack_X_State, g_MaxOffsetX apart, eased over a few frames)
  * and mOffsetY above it. MoveToTrack_Y, stepped once a frame by the game mode, runs jumps and
  * gravity on mOffsetY; Slide ducks for a moment (or drops fast from a jump). The camera follows
- * the point GetFollowMeTransVec gives.
+ * the point GetFollowMeTransVec gives. The body collider meets the obstacles (OnTriggerEnter).
  */
 using System.Collections;
 using System.Collections.Generic;
@@ -281,6 +281,27 @@ public class PlayerController : MonoBehaviour
             vctPos.y -= mOffsetY * (1 - FOLLOW_JUMP_RATIO);
         }
         return vctPos;
+    }
+
+    /// <summary>
+    /// The body runs into an obstacle while running: a shield takes the hit; otherwise the first
+    /// hit makes the runner dizzy, and a hit while still dizzy kills.
+    /// </summary>
+    void OnTriggerEnter(Collider kOther)
+    {
+        ObstacleItem kObstacle = kOther.GetComponentInParent<ObstacleItem>();
+        GameControl kGameControl = ISingleton<GameControl>.Instance;
+        if (kObstacle == null || kObstacle.m_kBelongTrackPiece == null || !kGameControl.IsCurrentModeType(GAME_MODE_TYPE.Running))
+        {
+            return;
+        }
+        if (!PropItemEffectManager.ShouldHit() || !DizzyController.Dizzy2Death())
+        {
+            return;
+        }
+        DeathMode.mDeathType = DEATH_TYPE.DeathBounce;
+        GameRoundInfo.OneRoundDeathCount.Value += 1;
+        kGameControl.ChangeMode(GAME_MODE_TYPE.Death, null);
     }
 
     /// <summary>

@@ -547,8 +547,19 @@ public class PlayerItemManager
                             ConfigProductInfo productInfo = FindSuitableProductId(needNum, itemData.ItemId, ref boughtCount);
                             if (productInfo == null)
                             {
-                                UIMgr.Get<DialogPage>(UIPage.DialogPage).OpenOK("找不到物品ID！:" + itemData.ItemId, "提示", "确定");
+                                UIMgr.Get<DialogPage>(UIPage.DialogPage).OpenOK("找不到物品ID！:" + itemData.ItemId, "提示", "确定",
+                                    (bool isClickOk) =>
+                                    {
+                                        if (callBack != null)
+                                        {
+                                            callBack(false, curItemNum);
+                                        }
+                                    });
                                 return;
+                            }
+                            if (callBack != null)
+                            {
+                                callBack(false, curItemNum);
                             }
                         });
 
@@ -630,7 +641,8 @@ public class PlayerItemManager
                                 };
                                 // The dialog shows the product's price and name and the item's
                                 // name, and its choice goes to type1ChoiceCallBack. When no
-                                // product was found, no dialog opens.
+                                // product was found, no dialog opens and the caller hears of the
+                                // failure.
                                 UIMgr.Get<NotEnoughDialogMgr>(UIPage.NotEnoughDialogPage).OpenDialog(
                                 productInfo.CostPrice.ToString(),
                                 "购买" + productInfo.CostName+"?",
@@ -639,6 +651,10 @@ public class PlayerItemManager
                                 "取消",
                                 type1ChoiceCallBack);
 
+                            }
+                            else if (callBack != null)
+                            {
+                                callBack(false, curItemNum);
                             }
                         }
                     }
