@@ -72,7 +72,6 @@ public class PreLoadMgr : MonoBehaviour
 
         // The managers of the main scene read the tables, so they come once the tables are in.
         new GameObject("NotificationMgr").AddComponent<NotificationMgr>();
-        new GameObject("ADShowManager").AddComponent<ADShowManager>();
         new GameObject("SecondPayManager").AddComponent<SecondPayManager>();
 
         UIMgr.Get<LoginDialog>(UIPage.Login).Open();
@@ -85,6 +84,8 @@ public class PreLoadMgr : MonoBehaviour
         {
             yield return StartCoroutine(RunStep(m_steps[type]));
         }
+        // The ad manager reads the server's ad switch when it wakes.
+        new GameObject("ADShowManager").AddComponent<ADShowManager>();
         GlobalConfig.MyDebugLog("[PreLoad] all steps done, opening the main page", Log_Type.Normal);
         UIMgr.Instance.MainPage.Open();
     }

@@ -160,7 +160,9 @@ public class ServerConfigMgr : PreLoadBase
 			Hashtable ht = new Hashtable();
 			ht.Add("key", saved_key);
 			ht.Add ("uid", UserInfoManager.s_Instance.UserUID);
-			DatacontrollerMgr.shareInstance().PostMessage(ServerConfig_Url, DelegateServerConfigData, ht, false, 12f, false);
+			// The preload step is done once the reply (or its failure) has been handled.
+			_preloadCount++;
+			DatacontrollerMgr.shareInstance().PostMessage(ServerConfig_Url, reply => { DelegateServerConfigData(reply); _doneCount++; }, ht, false, 12f, false);
 			// The flag is set after posting. DelegateServerConfigData clears it whatever the
 			// response.
 			isDownloading = true;
@@ -239,6 +241,14 @@ public class ServerConfigMgr : PreLoadBase
 								ArrayList arr = new ArrayList(xx.dataList);
 								GiftPopConfMgr.Instance.AddGiftsConfig(arr);
 							}
+						}
+
+						// The server's feature switches (PublicSwitch reads them) replace the list
+						// when the response has one.
+						ArrayList arrSwitch = data["switch"] as ArrayList;
+						if (arrSwitch != null)
+						{
+							SwitchConfig.datas = jr.GetArrayFromRawArrayWithType(arrSwitch, typeof(SwitchConfig)).Cast<SwitchConfig>().ToList();
 						}
 
 						// The whole response becomes the new cache only when shop or gift entries

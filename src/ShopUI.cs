@@ -62,6 +62,8 @@ public class ShopUI : BaseUI
                 GameObject go = NGUITools.AddChild(mGrid.gameObject, mItemPrefab.gameObject);
                 m_kRows.Add(go.GetComponent<ShopItemUI>());
             }
+            // Each row is named after its goods, so that a row can be found by its id.
+            m_kRows[i].name = "Item" + goods[i].GoodsId;
             m_kRows[i].OpenMe(goods[i], ThirdPaymentMgr.DEFAULT_PAYMENT_ID, 100);
         }
         for (int i = goods.Count; i < m_kRows.Count; i++)

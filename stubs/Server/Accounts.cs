@@ -1,5 +1,5 @@
 // Part of the game server's stand-in: the accounts and the paths of the sign-in, the profile, the
-// daily reset, the server config, the privileges and the mail count.
+// daily reset, the privileges and the mail count.
 using System;
 using System.Collections.Generic;
 
@@ -71,12 +71,6 @@ public partial class GameServer
     Reply Reset(Dictionary<string, string> p)
     {
         return Find(p) == null ? Reply.Error(1002, "not logged in") : Reply.Ok(null);
-    }
-
-    // The shop and gift lists are the server's to send; it holds none, so it sends a key only.
-    Reply ServerConfig(Dictionary<string, string> p)
-    {
-        return Reply.Ok(new Dictionary<string, object> { { "key", m_Accounts.Count.ToString() } });
     }
 
     Reply PrivilegeList(Dictionary<string, string> p)
