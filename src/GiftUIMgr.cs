@@ -2,8 +2,8 @@
  * Pops a gift offer at a place in the game (GameEnum.GiftPopPos). The offer is the first registered
  * gift (GiftPopConfMgr) whose HomeViewType names that place, that is not restricted and has not yet
  * popped its daily number of times (ConfigPopGift.DayPopupNum, counted in GDM.GiftLocalData); its
- * window is the UIPage named by the gift's GiftCss. Returns whether a window opened, so that the
- * caller can fall back to its own offer when none did.
+ * window is the UIPage named by the gift's GiftCss, shown with the gift and the caller's callbacks.
+ * Returns whether a window opened, so that the caller can fall back to its own offer when none did.
  */
 using System;
 
@@ -38,18 +38,36 @@ public class GiftUIMgr
                 continue;
             }
 
-            UIPage page;
-            if (string.IsNullOrEmpty(gift.GiftCss) || !Enum.TryParse(gift.GiftCss, out page))
+            if (!OpenGift(gift, closeCallBack, buyCallBack))
             {
                 continue;
             }
 
             GDM.GiftLocalData.m_arrGiftsPopTimes[giftId] = popTimes + 1;
             GDM.GiftLocalData.Save();
-            UIMgr.Get(page).Open();
             return true;
         }
         return false;
+    }
+
+    /// <summary>
+    /// Opens the window of the gift (the UIPage its GiftCss names) with the gift and the callbacks;
+    /// false when the gift names no window.
+    /// </summary>
+    public static bool OpenGift(ConfigGift gift, Action closeCallBack, Action<bool> buyCallBack)
+    {
+        UIPage page;
+        if (string.IsNullOrEmpty(gift.GiftCss) || !Enum.TryParse(gift.GiftCss, out page))
+        {
+            return false;
+        }
+        GiftDialog dialog = UIMgr.Get(page) as GiftDialog;
+        if (dialog == null)
+        {
+            return false;
+        }
+        dialog.OpenGift(gift, closeCallBack, buyCallBack);
+        return true;
     }
 
     /// <summary>

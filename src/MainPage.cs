@@ -25,6 +25,8 @@ public class MainPage : BaseUI
     [SerializeField]
     private UIGrid m_giftFloatGrid;
     [SerializeField]
+    private GameObject m_giftIconTemplate;
+    [SerializeField]
     private GameObject m_viewBtn;
     [SerializeField]
     private GameObject m_shopRedPoint;
@@ -36,6 +38,7 @@ public class MainPage : BaseUI
         m_nameLabel.text = UserInfoManager.s_Instance.NickName;
         ConfigElfInitData elf = ConfigElfInitData.GetByKey(ElfMgr.ElfData.selectedElfId);
         m_elfLabel.text = elf == null ? string.Empty : elf.ElfName;
+        UpdateGiftPos();
     }
 
     /// <summary>
@@ -67,9 +70,31 @@ public class MainPage : BaseUI
         m_shopRedPoint.SetActive(true);
     }
 
-    // A gift bought from the shop leaves its icon row; the rows close up.
+    /// <summary>
+    /// The gift icons: one per served gift for the main page that is not restricted (a bought gift
+    /// leaves its row and the rows close up); a tap opens the gift's window.
+    /// </summary>
     public void UpdateGiftPos()
     {
+        foreach (ConfigGift gift in GiftPopConfMgr.Instance.Gifts)
+        {
+            if (gift.HomeViewType != ((int)GameEnum.GiftPopPos.MainPage).ToString())
+            {
+                continue;
+            }
+            int giftId;
+            int.TryParse(gift.GiftId, out giftId);
+            Transform icon = m_giftGrid.transform.Find("Gift" + gift.GiftId);
+            if (icon == null)
+            {
+                ConfigGift iconGift = gift;
+                icon = NGUITools.AddChild(m_giftGrid.gameObject, m_giftIconTemplate).transform;
+                icon.name = "Gift" + gift.GiftId;
+                icon.GetComponent<UISprite>().spriteName = gift.GiftIcon;
+                UIEventListener.Get(icon.gameObject).onClick = (go) => GiftUIMgr.OpenGift(iconGift, null, null);
+            }
+            icon.gameObject.SetActive(!ShopMgr.ShopData.IsPurchaseRestricted(giftId, GameEnum.PrivilegeIDType.Gift));
+        }
         m_giftGrid.Reposition();
     }
 
