@@ -1,6 +1,7 @@
 /*
  * One card of the flip-card panel (CardPanelHandle). Reset turns it face down and marks whether it
- * is the VIP card; ShowCard turns it face up with a prize (item icon and count).
+ * is the VIP card; ShowCard turns it face up with a prize (item icon and count), OpenCard as the
+ * card the player flipped. A tap goes to the panel.
  */
 using UnityEngine;
 
@@ -33,6 +34,17 @@ public class CardItemHandle : MonoBehaviour
         NGUITools.SetActive(m_backObj, true);
         NGUITools.SetActive(m_frontObj, false);
         NGUITools.SetActive(m_vipMark, isVip);
+    }
+
+    void OnClick()
+    {
+        GetComponentInParent<CardPanelHandle>().OnClickCard(this);
+    }
+
+    public void OpenCard(int itemId, int count)
+    {
+        m_bOpened = true;
+        ShowCard(itemId, count);
     }
 
     public void ShowCard(int itemId, int count)

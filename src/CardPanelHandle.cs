@@ -234,8 +234,49 @@ public class CardPanelHandle : BaseUI
     }
     #endregion
 
+    /// <summary>
+    /// A tap on a face-down card: a free flip, or the VIP card while the month card runs, turns it
+    /// up with a prize drawn from the pack's contents and grants it. Once no flip is left, the other
+    /// cards show the pack's contents and the buy button its price.
+    /// </summary>
+    public void OnClickCard(CardItemHandle card)
+    {
+        if (card.m_bOpened || (card.Vip ? HasNotVipToOpen : HasNotFreeToOpen))
+        {
+            return;
+        }
+        List<KeyValuePair<int, int>> prizes = new List<KeyValuePair<int, int>>(PlayerItemManager.GetItemsListByPrizeId(m_dBuyRewardId));
+        if (prizes.Count == 0)
+        {
+            return;
+        }
+        KeyValuePair<int, int> prize = prizes[UnityEngine.Random.Range(0, prizes.Count)];
+        card.OpenCard(prize.Key, prize.Value);
+        if (!card.Vip)
+        {
+            m_dRestFreeCount--;
+        }
+        UIMgr.Get<GainItemDialog>(UIPage.GainItemDialog).OpenGainItemDialog(prize.Key, prize.Value, FlowReason.LotteryOne);
+
+        if (HasNotFreeToOpen && HasNotVipToOpen)
+        {
+            ShowAllCard();
+            NGUITools.SetActive(mBuyRMBButton, true);
+            mBuyRMBPrice.text = string.Format(GameLocalization.GiftBtnTypeXXYuanDesc, m_kBuyProductInfo.CostPrice);
+        }
+    }
+
     #region 活动
     private ConfigProductInfo m_kBuyProductInfo;
     private int m_dBuyRewardId;
+
+    /// <summary>
+    /// The pack that the panel sells after the flips; the cards' prizes come from its reward.
+    /// </summary>
+    public void SetBuyProduct(ConfigProductInfo productInfo)
+    {
+        m_kBuyProductInfo = productInfo;
+        m_dBuyRewardId = productInfo.RewardID;
+    }
     #endregion
 }

@@ -6,6 +6,11 @@ using UnityEngine;
 
 public class MainPage : BaseUI
 {
+    /// <summary>
+    /// The pack that the card flip sells (a ConfigProductInfo CostID).
+    /// </summary>
+    private const int LOTTERY_PRODUCT_ID = 1021;
+
     [SerializeField]
     private UILabel m_beanLabel;
     [SerializeField]
@@ -142,6 +147,18 @@ public class MainPage : BaseUI
     public void OnClickTurnTable()
     {
         UIMgr.Get<TurnTableUIMgr>(UIPage.TurnTablePage).Open();
+    }
+
+    public void OnClickMonthCard()
+    {
+        UIMgr.Get<MonthCardPanel>(UIPage.MonthCard).Open();
+    }
+
+    public void OnClickLottery()
+    {
+        CardPanelHandle lottery = UIMgr.Get<CardPanelHandle>(UIPage.Lottery);
+        lottery.Open(null);
+        lottery.SetBuyProduct(ConfigProductInfo.GetByKey(LOTTERY_PRODUCT_ID));
     }
 
     public void OnClickHomeBtn(HOME_SCENE_TYPE type)

@@ -86,6 +86,8 @@ public class PreLoadMgr : MonoBehaviour
         }
         // The ad manager reads the server's ad switch when it wakes.
         new GameObject("ADShowManager").AddComponent<ADShowManager>();
+        // The month card's state is asked for once the player has logged in.
+        new GameObject("UserServiceManager").AddComponent<UserServiceManager>().LoadData();
         GlobalConfig.MyDebugLog("[PreLoad] all steps done, opening the main page", Log_Type.Normal);
         UIMgr.Instance.MainPage.Open();
     }

@@ -291,6 +291,12 @@ public class UserServiceManager : MonoBehaviour
     //请求服务状态
     private void RequestServiceState(UserServiceType kType)
     {
+        Hashtable ht = new Hashtable();
+        ht.Add("uid", UserInfoManager.s_Instance.UserUID);
+        ht.Add("cardType", (int)kType);
+        DatacontrollerMgr.shareInstance().PostMessage(m_strReadUserService,
+            new DelegatePesponse(DelegateReadUserService),
+            ht, false, 12, false);
     }
 
     private void DelegateReadUserService(Hashtable ht)
