@@ -72,7 +72,6 @@ public class PreLoadMgr : MonoBehaviour
 
         // The managers of the main scene read the tables, so they come once the tables are in.
         new GameObject("NotificationMgr").AddComponent<NotificationMgr>();
-        new GameObject("ADShowManager").AddComponent<ADShowManager>();
         new GameObject("SecondPayManager").AddComponent<SecondPayManager>();
         // The world of the run: the game control and its modes, the runner, camera, road and environment.
         DontDestroyOnLoad(Instantiate(Resources.Load("Prefabs/StartScene/GameScene")));
@@ -87,6 +86,10 @@ public class PreLoadMgr : MonoBehaviour
         {
             yield return StartCoroutine(RunStep(m_steps[type]));
         }
+        // The ad manager reads the server's ad switch when it wakes.
+        new GameObject("ADShowManager").AddComponent<ADShowManager>();
+        // The month card's state is asked for once the player has logged in.
+        new GameObject("UserServiceManager").AddComponent<UserServiceManager>().LoadData();
         GlobalConfig.MyDebugLog("[PreLoad] all steps done, opening the main page", Log_Type.Normal);
         UIMgr.Instance.MainPage.Open();
     }
