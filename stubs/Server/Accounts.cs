@@ -10,6 +10,7 @@ public partial class GameServer
         public string Uid;
         public string Nickname = "";
         public int Logins;
+        public int BestScore;
         public readonly List<object> Mails = new List<object>();
         // gold, diamond, doubleGold, freeRevive: bought or not, until when, last reward taken.
         public readonly Dictionary<string, Privilege> Privileges = new Dictionary<string, Privilege>
