@@ -1,7 +1,9 @@
 /*
  * One player row of the friend pages (a friend, a stranger, the search result, or an invitation):
  * name, id and, where the row has them, best score, elf level and head picture. setBgIsDouble switches the background of the even rows.
- * The add button invites the player shown and then refreshes the friend page.
+ * The add button invites the player shown and then refreshes the friend page; on a friend's row the
+ * gold button (shown while the friend has gold to take) takes it and the delete button ends the
+ * friendship, each then asking for the friend list again.
  */
 using UnityEngine;
 
@@ -24,6 +26,8 @@ public class FriendItem : MonoBehaviour, IUtilityItem
     UISprite mHeadPic;
     [SerializeField]
     GameObject mDoubleBg;
+    [SerializeField]
+    GameObject mGetGoldBtn;
 
     protected FriendData mData;
 
@@ -52,6 +56,10 @@ public class FriendItem : MonoBehaviour, IUtilityItem
         {
             mHeadPic.spriteName = string.IsNullOrEmpty(mData.head) || mData.head == "0" ? DEFAULT_HEAD : mData.head;
         }
+        if (mGetGoldBtn != null)
+        {
+            mGetGoldBtn.SetActive(mData.goldAwardNum > 0);
+        }
     }
 
     public void setBgIsDouble(bool isDouble)
@@ -69,6 +77,39 @@ public class FriendItem : MonoBehaviour, IUtilityItem
             return;
         }
         FriendSysNetwork.Instance.Invite(mData.uid, () =>
+        {
+            if (UIMgr.IsPageActive(UIPage.Friend))
+            {
+                UIMgr.Get<FriendUI>(UIPage.Friend).UpdateUI();
+            }
+        });
+    }
+
+    public void OnClickGetGold()
+    {
+        if (mData == null)
+        {
+            return;
+        }
+        FriendSysNetwork.Instance.GetGold(mData.uid, () =>
+        {
+            GDM.SaveGameData();
+            RefreshFriendPage();
+        });
+    }
+
+    public void OnClickDelete()
+    {
+        if (mData == null)
+        {
+            return;
+        }
+        FriendSysNetwork.Instance.DeleteFriend(mData.uid, RefreshFriendPage);
+    }
+
+    void RefreshFriendPage()
+    {
+        FriendSysNetwork.Instance.RequestFriendList(() =>
         {
             if (UIMgr.IsPageActive(UIPage.Friend))
             {

@@ -56,7 +56,7 @@ public class FriendSysNetwork
             ht.Add("uid", uid);
             ht.Add("awardCount", rewardNum);
             ht.Add("awardId", rewardId);
-            DatacontrollerMgr.shareInstance().PostMessage(UPLOAD_FRIEND_REWARD, null, ht, false, 12f, false);
+            DatacontrollerMgr.shareInstance().PostMessage(UPLOAD_FRIEND_REWARD, delegate { }, ht, false, 12f, false);
         }
     }
 
