@@ -137,10 +137,16 @@ public class ChampionshipMgr : SingleTon<ChampionshipMgr>
             GlobalConfig.MyDebugLog("load league error. no network !", Log_Type.Error);
         }
 
-        CheckStateChange(ComputeState(ServerTime.Instance.CurrentTimeStamp));
+        LEAGUE_STATE state = ComputeState(ServerTime.Instance.CurrentTimeStamp);
+        CheckStateChange(state);
         Action callback = mOnLoadData;
         mOnLoadData = null;
-        if (callback != null)
+        // A league with a ranking loads the ranking before the caller hears back.
+        if (state == LEAGUE_STATE.ACTIVITI_ING || state == LEAGUE_STATE.PRIZE_ING)
+        {
+            LoadRankData(callback);
+        }
+        else if (callback != null)
         {
             callback();
         }

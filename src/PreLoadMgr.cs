@@ -85,6 +85,7 @@ public class PreLoadMgr : MonoBehaviour
         {
             yield return StartCoroutine(RunStep(m_steps[type]));
         }
+        ChampionshipMgr.Instance.LoadData(null);
         GlobalConfig.MyDebugLog("[PreLoad] all steps done, opening the main page", Log_Type.Normal);
         UIMgr.Instance.MainPage.Open();
     }

@@ -272,8 +272,12 @@ public class RaceRankUI : RankBaseUI
 		activityRuleInfoPanel.SetUpContent(ChampionshipMgr.Instance.m_strActivityHelp);
 	}
 
+	/// <summary>
+	/// The prize's delivery form (name, phone, address).
+	/// </summary>
 	public void OnClickGetBtn()
 	{
+		UIMgr.Get(UIPage.UploadUserInfo).Open();
 	}
 
 	public void ShowRuleHandler(GameObject go)

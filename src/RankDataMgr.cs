@@ -223,10 +223,11 @@ public class RankDataMgr
 	/// <summary>
 	/// Finds the tier whose score range contains the player's score. The start is inclusive and the
 	/// end exclusive. An end of 0 means there is no upper bound. The first match in list order
-	/// wins.
+	/// wins. The score is this season's unless another rank row (last season's) is given.
 	/// </summary>
-	public EndlessRankConfig GetMyRankConfig()
+	public EndlessRankConfig GetMyRankConfig(RankData data = null)
 	{
+		RankData MyRankData = data ?? this.MyRankData;
 		for (int i = 0; i < EndlessRankConfigList.Count; i++)
 		{
 			if (EndlessRankConfigList[i].RewardEndNum == 0)

@@ -51,7 +51,7 @@ public class ScoreRankLastSeasonUI : BaseUI
         RankData myLastRankData = RankDataMgr.s_Instance.MyLastRankData;
         // Rank 0 means the player was not ranked last season.
         m_myRankLabel.text = "我的名次：" + (myLastRankData.rank == 0 ? "未上榜" : myLastRankData.rank.ToString());
-        EndlessRankConfig config = RankDataMgr.s_Instance.GetMyRankConfig();
+        EndlessRankConfig config = RankDataMgr.s_Instance.GetMyRankConfig(myLastRankData);
         // The tier name is hidden when unranked, even if a config is found.
         if (config != null && myLastRankData.rank != 0)
         {

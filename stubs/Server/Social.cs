@@ -56,7 +56,7 @@ public partial class GameServer
         m_Paths["user/endlessRankByScore"] = SeasonRank;
         m_Paths["user/endlessRankConfig"] = p => Reply.Ok(new List<object>
         {
-            RankTier("新手组", 0, 2000, 2001), RankTier("精英组", 2000, 5000, 2002), RankTier("大师组", 5000, 0, 2003),
+            RankTier("新手组", 0, 10000, 2001), RankTier("精英组", 10000, 50000, 2002), RankTier("大师组", 50000, 0, 2003),
         });
         m_Paths["user/leagueInfo"] = LeagueInfo;
         m_Paths["user/leagueRank"] = LeagueRank;
