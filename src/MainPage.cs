@@ -119,6 +119,11 @@ public class MainPage : BaseUI
         UIMgr.Get<TurnTableUIMgr>(UIPage.TurnTablePage).Open();
     }
 
+    public void OnClickTask()
+    {
+        UIMgr.Get<ActivityUI>(UIPage.Activity).Open();
+    }
+
     public void OnClickHomeBtn(HOME_SCENE_TYPE type)
     {
         HomeUI home = UIMgr.Get<HomeUI>(UIPage.HomeUI);
