@@ -182,6 +182,11 @@ public class MainPage : BaseUI
         lottery.SetBuyProduct(ConfigProductInfo.GetByKey(LOTTERY_PRODUCT_ID));
     }
 
+    public void OnClickTask()
+    {
+        UIMgr.Get<ActivityUI>(UIPage.Activity).Open();
+    }
+
     public void OnClickHomeBtn(HOME_SCENE_TYPE type)
     {
         HomeUI home = UIMgr.Get<HomeUI>(UIPage.HomeUI);

@@ -90,6 +90,7 @@ public class PreLoadMgr : MonoBehaviour
         new GameObject("ADShowManager").AddComponent<ADShowManager>();
         // The month card's state is asked for once the player has logged in.
         new GameObject("UserServiceManager").AddComponent<UserServiceManager>().LoadData();
+        ChampionshipMgr.Instance.LoadData(null);
         GlobalConfig.MyDebugLog("[PreLoad] all steps done, opening the main page", Log_Type.Normal);
         UIMgr.Instance.MainPage.Open();
     }
