@@ -1,6 +1,7 @@
 /*
  * The main page: the player's currencies, name and selected elf, the buttons that open the other
- * windows, the gift icons and the ad button. It refreshes whenever it opens.
+ * windows, the gift icons and the ad button. Its labels follow the save every frame, so a purchase,
+ * a reward or a select shows at once.
  */
 using UnityEngine;
 
@@ -28,6 +29,11 @@ public class MainPage : BaseUI
     private GameObject m_viewBtn;
     [SerializeField]
     private GameObject m_shopRedPoint;
+
+    void Update()
+    {
+        UpdateUI();
+    }
 
     public override void UpdateUI()
     {
