@@ -2,7 +2,10 @@
  * The elves window: one elf at a time (ElfTable shows its model and select button, SkinMgr its
  * skins), browsed with the arrow buttons. cursorShowElfSkinId is the skin on show; an owned elf
  * opens on the skin it wears, a locked one on its first configured skin. Selecting runs with the
- * elf in the skin on show, when both are owned.
+ * elf in the skin on show, when both are owned. A locked elf shows its price and the unlock button;
+ * an owned one its level bars and the upgrade and one-key max level buttons, and the skin buy
+ * button while the skin on show is not owned. The skill group shows the elf's skill, the skin
+ * panel the bonuses of the skin on show, and the tips bubble says when the level is at its limit.
  */
 using UnityEngine;
 
@@ -12,6 +15,24 @@ public class ElfUI : BaseUI
     private ElfTable mElfTable;
     [SerializeField]
     private SkinMgr mSkinMgr;
+    [SerializeField]
+    private ElfProGroup m_levelGroup;
+    [SerializeField]
+    private ElfSkillGroup m_skillGroup;
+    [SerializeField]
+    private SkinMiniUI m_skinMiniUI;
+    [SerializeField]
+    private ElfTips m_tips;
+    [SerializeField]
+    private GameObject m_unlockBtn;
+    [SerializeField]
+    private UILabel m_priceLabel;
+    [SerializeField]
+    private GameObject m_upgradeBtn;
+    [SerializeField]
+    private GameObject m_maxLevelBtn;
+    [SerializeField]
+    private GameObject m_skinBuyBtn;
 
     /// <summary>
     /// The skin the window shows for the current elf.
@@ -41,6 +62,44 @@ public class ElfUI : BaseUI
         ConfigElfInitData data = ConfigElfInitData.datas[m_iElfIndex];
         mElfTable.UpdateUI(data);
         mSkinMgr.UpdateUI(data);
+
+        bool owned = ElfMgr.IsUnLock(data.ElfId);
+        int lv = owned ? ElfMgr.GetLevel(data.ElfId) : 0;
+        m_levelGroup.gameObject.SetActive(owned);
+        if (owned)
+        {
+            m_levelGroup.SetValue(lv, lv + 1, lv.ToString(), lv, data.LevelLimit);
+        }
+        m_unlockBtn.SetActive(!owned);
+        m_priceLabel.text = data.UnlockValue + ConfigItem.GetByKey(data.UnlockID).ItemName;
+        m_upgradeBtn.SetActive(owned);
+        m_maxLevelBtn.SetActive(owned && lv < data.LevelLimit);
+        m_skinBuyBtn.SetActive(owned && !ElfMgr.IsUnLockSkin(data.ElfId, cursorShowElfSkinId));
+
+        ConfigSkill skill = ConfigSkill.GetByKey(data.SpecialSkillId);
+        m_skillGroup.SetValue(skill.IconId, skill.SkillName, skill.SkillDescribe);
+        m_skinMiniUI.SetValue(cursorShowElfSkinId);
+    }
+
+    public void OnClickUnlock()
+    {
+        ElfMgr.BuyElf(ConfigElfInitData.datas[m_iElfIndex].ElfId, result => UpdateUI(), FlowReason.BuyElfFromElfUI);
+    }
+
+    public void OnClickUpgrade()
+    {
+        ConfigElfInitData data = ConfigElfInitData.datas[m_iElfIndex];
+        if (ElfMgr.GetLevel(data.ElfId) >= data.LevelLimit)
+        {
+            m_tips.text = "已经是最高等级！";
+            m_tips.Play();
+        }
+        ElfMgr.ElfLevelUp(data.ElfId, result => UpdateUI());
+    }
+
+    public void OnClickMaxLevel()
+    {
+        ElfMgr.ShowConfirmElfMaxLevel(ConfigElfInitData.datas[m_iElfIndex].ElfId, result => UpdateUI(), COMMERCIAL_BUY_SCENE.Elf_Page);
     }
 
     public void OnClickSkinBtnForId(int skinId)
