@@ -115,8 +115,7 @@ public class BossPushGiftIcon  : MonoBehaviour
         ISingleton<GameControl>.Instance.PauseGame();
         if (m_bMaxLevel)
         {
-            int iCurrentElfIndex = ElfMgr.IndexOf(ElfMgr.ElfData.selectedElfId);
-            ElfMgr.ShowConfirmElfMaxLevel(iCurrentElfIndex, (bool bPurchaseSuccess) =>
+            ElfMgr.ShowConfirmElfMaxLevel(ElfMgr.ElfData.selectedElfId, (bool bPurchaseSuccess) =>
             {
                 if (bPurchaseSuccess)
                 {

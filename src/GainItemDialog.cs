@@ -23,7 +23,7 @@ public class GainItem : MonoBehaviour, IUtilityItem
             mIconSpr.enabled = false;
             mPokexIcon.enabled = true;
             mNumgerLab.text = "1";
-            var item = ConfigElfhandbook.GetByKey(ginInfo.nItemId);
+            var item = ConfigElfhandbook.GetByKey(ginInfo.nNumber);
             mName.text = item.ElfhandbookName;
             mPokexIcon.spriteName = item.HandbookIcon;
         }
