@@ -125,6 +125,11 @@ public class MainPage : BaseUI
         UIMgr.Get<TurnTableUIMgr>(UIPage.TurnTablePage).Open();
     }
 
+    public void OnClickPet()
+    {
+        UIMgr.Get<PetPage>(UIPage.PetPage).Open();
+    }
+
     public void OnClickHomeBtn(HOME_SCENE_TYPE type)
     {
         HomeUI home = UIMgr.Get<HomeUI>(UIPage.HomeUI);

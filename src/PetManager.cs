@@ -120,18 +120,15 @@ public class PetManager
                 break;
             case PetOpeationType.UpgradeMax:
                 var productPrice = ElfMgr.GetPetMaxLevelProductInfo();
-                // The callback fires only after the purchase succeeds; a refusal or a failed
-                // payment never calls it.
+                // The callback gets the purchase's result; a refusal in the confirm dialog never
+                // calls it.
                 Action<bool> yesCallBack = obj =>
                 {
                     if (obj)
                     {
                         ThirdPaymentMgr.PurchaseProduct(productPrice, (success) =>
                         {
-                            if (success)
-                            {
-                                callback(true);
-                            }
+                            callback(success);
                         }, 100001, 100, false);
                     }
                 };
