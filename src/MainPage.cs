@@ -130,6 +130,11 @@ public class MainPage : BaseUI
         UIMgr.Get<PetPage>(UIPage.PetPage).Open();
     }
 
+    public void OnClickPokedex()
+    {
+        UIMgr.Get<PokedexPage>(UIPage.PokedexPage).Open();
+    }
+
     public void OnClickHomeBtn(HOME_SCENE_TYPE type)
     {
         HomeUI home = UIMgr.Get<HomeUI>(UIPage.HomeUI);
