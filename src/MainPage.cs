@@ -83,6 +83,29 @@ public class MainPage : BaseUI
         m_giftFloatGrid.Reposition();
     }
 
+    /// <summary>
+    /// The back key asks to leave the game: the SDK shows its own exit page where the channel has
+    /// one and answers OK once the player leaves; otherwise the game asks.
+    /// </summary>
+    public override void OnEscape()
+    {
+        HSDKManager.ShowExit(data =>
+        {
+            if (HSDKFlag.MSG_STATUS_OK.Equals(data[HSDKFlag.MSG_STATUS_KEY] as string))
+            {
+                Application.Quit();
+                return;
+            }
+            UIMgr.Get<DialogPage>(UIPage.DialogPage).OpenYesNo("确定要退出游戏吗？", "退出游戏", "退出", "取消", leave =>
+            {
+                if (leave)
+                {
+                    Application.Quit();
+                }
+            });
+        });
+    }
+
     public void OnClickSetting()
     {
         UIMgr.Get<SettingUI>(UIPage.SettingUI).Open();

@@ -150,9 +150,11 @@ public class PreLoadMgr : MonoBehaviour
 
     void Update()
     {
-        if (Input.GetKeyDown(KeyCode.Escape) && UIMgr.m_kFrontUI != null)
+        // With no window over it, the main page is in front.
+        BaseUI front = UIMgr.m_kFrontUI ?? UIMgr.GetOpenUI<MainPage>(UIPage.MainPage);
+        if (Input.GetKeyDown(KeyCode.Escape) && front != null)
         {
-            UIMgr.m_kFrontUI.OnEscape();
+            front.OnEscape();
         }
     }
 }

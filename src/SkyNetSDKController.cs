@@ -323,6 +323,12 @@ public class SkyNetSDKController : PreLoadBase
         SkyNet.SkyNetDebugLog("OnVideoAdReady:" + adReady);
     }
 
+    //SDK 以回调编号应答的结果
+    public void OnSDKCallback(string dataJson)
+    {
+        HCallbackHelper.HandleCallbacks(dataJson);
+    }
+
     //视频播放完成
     public void OnGetRewards(string msg)
     {

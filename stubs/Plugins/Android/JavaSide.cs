@@ -2,8 +2,8 @@
 // the Unity activity with the SDK's sign-in, billing and device checks, and the ad, data-log and
 // forum managers. Sign-in answers with a local guest account whose id stays the same from one
 // start to the next; billing always answers unpaid, through the game's own failure callback; a
-// rewarded ad plays to its end; SIM and network checks say there is a network; the data log and
-// the rest write one line a call. Answers reach the game as UnitySendMessage does on Android.
+// rewarded ad plays to its end; the channel has no exit page of its own; SIM and network checks
+// say there is a network; the data log and the rest write one line a call. Answers reach the game as UnitySendMessage does on Android.
 using System;
 using System.IO;
 using UnityEngine;
@@ -51,6 +51,11 @@ public static class JavaSide
             case "LedouPay":
                 Log(method, args);
                 AndroidJavaRegistry.UnitySendMessage(Receiver, "OnPurchasedFail", ProductId(method, args));
+                return null;
+            case "ShowExit":
+                // This channel has no exit page of its own: the answer leaves the asking to the game.
+                Log(method, args);
+                AndroidJavaRegistry.UnitySendMessage(Receiver, "OnSDKCallback", "{\"callbackKey\":\"" + args[0] + "\",\"response\":{\"STATUS\":\"Error\",\"REASON\":\"NoExitPage\"}}");
                 return null;
             case "IsSdkInitializeCompleted":
             case "IsNativeInited":
