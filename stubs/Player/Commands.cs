@@ -131,6 +131,8 @@ public class Commands
         if (toggle != null) sb.Append("  toggle=").Append(toggle.value);
         UIInput input = go.GetComponent<UIInput>();
         if (input != null) sb.Append("  input=\"").Append(input.value).Append('"');
+        foreach (AudioSource source in go.GetComponents<AudioSource>())
+            if (source.clip != null) sb.Append("  audio=").Append(source.clip.name).Append(" playing=").Append(source.isPlaying);
         sb.Append('\n');
         foreach (Transform child in go.transform)
             Describe(child.gameObject, sb);

@@ -1,6 +1,6 @@
 // Part of the Unity engine stand-in: Resources. A view is src/Resources/<path>.prefab.json, a text
 // asset is <path>.txt/.json/.bytes; anything else is missing art and loads as a blank placeholder
-// of the asked type named after the path's last part.
+// of the asked type named after the path's last part (a clip for an untyped load under Sound/).
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -86,6 +86,8 @@ namespace UnityEngine
             Object asset;
             if (s_Cache.TryGetValue(key, out asset)) return asset;
             string name = path.Substring(path.LastIndexOf('/') + 1);
+            // The game keeps its sounds under Sound/: an untyped load there is a clip.
+            if (type == typeof(Object) && path.StartsWith("Sound/")) type = typeof(AudioClip);
             if (type == typeof(Object) || type == typeof(GameObject) || typeof(Component).IsAssignableFrom(type))
             {
                 GameObject go = new GameObject(name, false);
