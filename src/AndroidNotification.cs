@@ -16,12 +16,10 @@ public class AndroidNotification : SingleTon<AndroidNotification>
 
     public void RemoveAllActiveNotification()
     {
-        Array notificationArray = Enum.GetValues(typeof(NotificationType));
-        for (int i = 0; i < notificationArray.Length; ++i)
+        // The ids registered are those of the notification table.
+        foreach (ConfigNotification ntf in ConfigNotification.datas)
         {
-            // Uses each enum position from 0 up to the count minus 1 as the id, not the enum
-            // values themselves.
-            Unregister(i);
+            Unregister(ntf.NotificationID);
         }
     }
 

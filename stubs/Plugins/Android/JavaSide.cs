@@ -3,7 +3,9 @@
 // forum managers. Sign-in answers with a local guest account whose id stays the same from one
 // start to the next; billing always answers unpaid, through the game's own failure callback; a
 // rewarded ad plays to its end; the channel has no exit page of its own; SIM and network checks
-// say there is a network; the data log and the rest write one line a call. Answers reach the game as UnitySendMessage does on Android.
+// say there is a network; local notifications are logged with the time they are due; the data
+// log and the rest write one line a call. Answers reach the game as UnitySendMessage does on
+// Android.
 using System;
 using System.IO;
 using UnityEngine;
@@ -24,6 +26,22 @@ public static class JavaSide
         AndroidJavaRegistry.Register(Package + "DlogManager", Manager("DlogManager"));
         AndroidJavaRegistry.Register(Package + "BbsManager", Manager("BbsManager"));
         AndroidJavaRegistry.Register(Package + "ClipboardTools", Manager("ClipboardTools"));
+        AndroidJavaRegistry.Register("com.dalnorex.mygarfield.NotificationService", Notifications("NotificationService", 4));
+        AndroidJavaRegistry.Register(Package + "notification.LocalNotificationsManager", Notifications("LocalNotificationsManager", 0));
+    }
+
+    // Local notifications: each call is logged, a scheduled one with the clock time it is due at
+    // (its delay in seconds is the argument at delayIndex).
+    static Func<string, object[], object> Notifications(string name, int delayIndex)
+    {
+        return (method, args) =>
+        {
+            if (method == "<init>") return null;
+            Log(name + "." + method, args);
+            if (method.StartsWith("Register") || method.StartsWith("Set"))
+                Debug.Log("[Java] " + name + ": notification due at " + DateTime.Now.AddSeconds(Convert.ToDouble(args[delayIndex])).ToString("yyyy-MM-dd HH:mm:ss"));
+            return null;
+        };
     }
 
     static object UnityPlayer(string method, object[] args)
