@@ -4,7 +4,8 @@
  * of the main scene), then runs the preload steps in the order their data needs: the SDK and the save data
  * first, the config tables through CDNMgr next, then the steps that read them; the sign-in comes
  * before the steps that ask the game server. When all are done the main page opens. Each step's
- * end is logged with the overall progress. The back key goes to the front window.
+ * end is logged with the overall progress, and the loading time goes to the data log. The back key
+ * goes to the front window; a pause is reported to the data log.
  */
 using System;
 using System.Collections;
@@ -86,7 +87,19 @@ public class PreLoadMgr : MonoBehaviour
             yield return StartCoroutine(RunStep(m_steps[type]));
         }
         GlobalConfig.MyDebugLog("[PreLoad] all steps done, opening the main page", Log_Type.Normal);
+        HSDKManager.DlogLoadingCompleted((int)(Time.realtimeSinceStartup * 1000));
         UIMgr.Instance.MainPage.Open();
+    }
+
+    /// <summary>
+    /// The data log hears which view was in front when the app went to the background.
+    /// </summary>
+    void OnApplicationPause(bool pause)
+    {
+        if (pause)
+        {
+            DlogPauseCollectionHelper.OnApplicationPause();
+        }
     }
 
     /// <summary>
