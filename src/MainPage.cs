@@ -36,6 +36,7 @@ public class MainPage : BaseUI
         m_nameLabel.text = UserInfoManager.s_Instance.NickName;
         ConfigElfInitData elf = ConfigElfInitData.GetByKey(ElfMgr.ElfData.selectedElfId);
         m_elfLabel.text = elf == null ? string.Empty : elf.ElfName;
+        m_viewBtn.SetActive(ADShowManager.Instance != null && ADShowManager.Instance.IsShowMainVideo);
     }
 
     /// <summary>
@@ -104,6 +105,18 @@ public class MainPage : BaseUI
                 }
             });
         });
+    }
+
+    /// <summary>
+    /// The video button plays a rewarded video; watched to its end, it gives the day's next prize.
+    /// </summary>
+    public void OnClickViewBtn()
+    {
+        if (ADShowManager.Instance.IsShowMainVideo)
+        {
+            DataStatisticsMgr.Instance.ReportedData(DataStatisticsType.Andorid_Video_Ad, (int)VIDEO_AD_EVENT_TYPE.Click_Main_Page_Video_Button);
+            ADShowManager.Instance.ShowVideo(true);
+        }
     }
 
     public void OnClickSetting()

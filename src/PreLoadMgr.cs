@@ -73,7 +73,6 @@ public class PreLoadMgr : MonoBehaviour
 
         // The managers of the main scene read the tables, so they come once the tables are in.
         new GameObject("NotificationMgr").AddComponent<NotificationMgr>();
-        new GameObject("ADShowManager").AddComponent<ADShowManager>();
         new GameObject("SecondPayManager").AddComponent<SecondPayManager>();
 
         UIMgr.Get<LoginDialog>(UIPage.Login).Open();
@@ -86,6 +85,8 @@ public class PreLoadMgr : MonoBehaviour
         {
             yield return StartCoroutine(RunStep(m_steps[type]));
         }
+        // The ads read their switch once, so they come once the server config has brought it.
+        new GameObject("ADShowManager").AddComponent<ADShowManager>();
         GlobalConfig.MyDebugLog("[PreLoad] all steps done, opening the main page", Log_Type.Normal);
         HSDKManager.DlogLoadingCompleted((int)(Time.realtimeSinceStartup * 1000));
         UIMgr.Instance.MainPage.Open();
