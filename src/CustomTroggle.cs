@@ -1,8 +1,8 @@
 /*
  * An on/off switch of the settings page. IsOn shows the state (the "on" or the "off" look) without
  * touching the setting; a tap flips it and applies the setting the switch stands for: the two
- * sound channels through AudioManager.SetMusicState (which saves), the weather effects and the
- * high quality graphics straight into the saved game data.
+ * sound channels through AudioManager.SetMusicState (which saves), the weather effects (which
+ * the environment follows) and the high quality graphics straight into the saved game data.
  */
 using UnityEngine;
 
@@ -57,6 +57,19 @@ public class CustomTroggle : MonoBehaviour
             case SettingType.WeatherFX:
                 GDM.GameData.EnableWeatherFX = mIsOn;
                 GDM.SaveGameData();
+                // The environment turns itself off when the setting is off, and runs again once
+                // it is on.
+                if (EnvironmentMgr.instance != null)
+                {
+                    if (mIsOn)
+                    {
+                        EnvironmentMgr.instance.gameObject.SetActive(true);
+                    }
+                    else
+                    {
+                        EnvironmentMgr.instance.ApplyGameSetting();
+                    }
+                }
                 break;
             case SettingType.HQGraphic:
                 GDM.GameData.EnableHQGraphic = mIsOn;

@@ -215,12 +215,18 @@ public class EnvironmentMgr : MonoBehaviour
         {
             StartCoroutine(DayNightShifting(_daytime, _shifting));
 			// On the first start the weather roll happens at once instead of after
-			// WeatherInterval. A successful roll stops the day/night coroutine started just above.
+			// WeatherInterval. A successful roll stops the day/night coroutine started just above;
+			// a roll of no weather sets a new countdown, which the weather routine runs down.
 			if (!NewGuideMgr.Instance.IsTriggerNewGuide(EnumGuideType.Max) && _firstStart == true)
 			{
 				_firstStart = false;
+				_wintrvl = 0;
 				ChangeWeahter();
 				PlayEnvironmentBGM();
+				if (_wintrvl > 0)
+				{
+					StartCoroutine(WeatherRutine());
+				}
 				return;
 			}
             // Reading the RandomFloat here draws a new countdown for each cycle.
