@@ -3,9 +3,10 @@
  * root with UIMgr, the SDK controller and the preload steps, and after the tables the managers
  * of the main scene), then runs the preload steps in the order their data needs: the SDK and the save data
  * first, the config tables through CDNMgr next, then the steps that read them; the sign-in comes
- * before the steps that ask the game server. When all are done the main page opens. Each step's
- * end is logged with the overall progress, and the loading time goes to the data log. The back key
- * goes to the front window; a pause is reported to the data log.
+ * before the steps that ask the game server. When all are done (and a newer version served has
+ * been answered) the main page opens. Each step's end is logged with the overall progress, and the
+ * loading time goes to the data log. The back key goes to the front window; a pause is reported to
+ * the data log.
  */
 using System;
 using System.Collections;
@@ -85,6 +86,8 @@ public class PreLoadMgr : MonoBehaviour
         {
             yield return StartCoroutine(RunStep(m_steps[type]));
         }
+        yield return StartCoroutine(CheckVersion());
+
         // The ads read their switch once, so they come once the server config has brought it.
         new GameObject("ADShowManager").AddComponent<ADShowManager>();
         GlobalConfig.MyDebugLog("[PreLoad] all steps done, opening the main page", Log_Type.Normal);
@@ -100,6 +103,27 @@ public class PreLoadMgr : MonoBehaviour
         if (pause)
         {
             DlogPauseCollectionHelper.OnApplicationPause();
+        }
+    }
+
+    /// <summary>
+    /// When the server serves a newer version than this one, the update prompt shows its message
+    /// and the start goes on once it is cancelled (a forced update quits instead).
+    /// </summary>
+    private IEnumerator CheckVersion()
+    {
+        Hashtable data = PublicSwitch.Instance.GetSwitchData(SwitchType.Version);
+        if (!PublicSwitch.Instance.IsSwitchOpen(SwitchType.Version) || data == null
+            || new Version(data["version"].ToString()) <= new Version(Application.version))
+        {
+            yield break;
+        }
+        bool checkComplete = false;
+        GameObject prompt = Instantiate(Resources.Load<GameObject>("Prefabs/UI/VersionOperation"), UIMgr.Instance.transform);
+        prompt.GetComponent<VersionOperation>().CheckVersion(Convert.ToInt32(data["updateType"]), data, () => checkComplete = true);
+        while (!checkComplete)
+        {
+            yield return null;
         }
     }
 
