@@ -21,7 +21,7 @@ public class PreLoadMgr : MonoBehaviour
     private static readonly Type[] LOCAL_STEPS =
     {
         typeof(SkyNetSDKController), typeof(ResourceLoader), typeof(CDNMgr),
-        typeof(CharacterPreLoader), typeof(AudioManager), typeof(HomeAnimationClipPreload),
+        typeof(CharacterPreLoader), typeof(AudioManager), typeof(HomeAnimationClipPreload), typeof(RoadPreLoader),
     };
 
     /// <summary>
@@ -75,6 +75,8 @@ public class PreLoadMgr : MonoBehaviour
         // The managers of the main scene read the tables, so they come once the tables are in.
         new GameObject("NotificationMgr").AddComponent<NotificationMgr>();
         new GameObject("SecondPayManager").AddComponent<SecondPayManager>();
+        // The world of the run: the game control and its modes, the runner, camera, road and environment.
+        DontDestroyOnLoad(Instantiate(Resources.Load("Prefabs/StartScene/GameScene")));
 
         UIMgr.Get<LoginDialog>(UIPage.Login).Open();
         while (!UserInfoManager.s_Instance.IsLogin)
@@ -90,6 +92,8 @@ public class PreLoadMgr : MonoBehaviour
 
         // The ads read their switch once, so they come once the server config has brought it.
         new GameObject("ADShowManager").AddComponent<ADShowManager>();
+        // The month card's state is asked for once the player has logged in.
+        new GameObject("UserServiceManager").AddComponent<UserServiceManager>().LoadData();
         GlobalConfig.MyDebugLog("[PreLoad] all steps done, opening the main page", Log_Type.Normal);
         HSDKManager.DlogLoadingCompleted((int)(Time.realtimeSinceStartup * 1000));
         UIMgr.Instance.MainPage.Open();
