@@ -69,9 +69,19 @@ public class HomeUI : BaseUI
         HideDecorateUI();
     }
 
+    /// <summary>
+    /// The pet's needs fall by the minute while the home is shown.
+    /// </summary>
+    private void Update()
+    {
+        HomeDataMgr.instance.CalculateTimeValueChange(ElfMgr.ElfData.selectedElfId);
+    }
+
     public override void CloseAndNoOpenPreWind()
     {
         base.CloseAndNoOpenPreWind();
+        UIMgr.Instance.MainPage.ShowOtherBtn(true);
+        UIMgr.Instance.MainPage.ShowGift(true);
         if (HomeSceneMgr.instance != null)
         {
             HomeSceneMgr.instance.CloseScene();

@@ -119,10 +119,19 @@ public class MainPage : BaseUI
         UIMgr.Get<TurnTableUIMgr>(UIPage.TurnTablePage).Open();
     }
 
+    public void OnClickHome()
+    {
+        OnClickHomeBtn(HOME_SCENE_TYPE.LIVINGROOM);
+    }
+
     public void OnClickHomeBtn(HOME_SCENE_TYPE type)
     {
         HomeUI home = UIMgr.Get<HomeUI>(UIPage.HomeUI);
-        home.Open();
+        // Already in the home (the sleeping pet's move to the bedroom), only the room changes.
+        if (UIMgr.GetOpenUI<HomeUI>(UIPage.HomeUI) == null)
+        {
+            home.Open();
+        }
         home.GotoRoom(type);
     }
 }
