@@ -28,6 +28,17 @@ public class GuidePage : BaseUI
         CameraDepth = UIMgr.LaseUICameraDepth() + 3;
     }
 
+    /// <summary>
+    /// The finger, tip and skip button show while a guide runs.
+    /// </summary>
+    public override void UpdateUI()
+    {
+        bool guide = NewGuideMgr.Instance.IsTriggerNewGuide(EnumGuideType.Max);
+        SetActiveFinger(guide);
+        SetActiveTips(guide);
+        SetActiveSkipBtn(guide);
+    }
+
     public void SetActiveFinger(bool active)
     {
         m_finger.SetActive(active);

@@ -59,9 +59,13 @@ public class HomeUI : BaseUI
         scene.InitRole(ElfMgr.ElfData.selectedElfId);
         scene.InitPet(false);
 
-        // During the home guide only the rooms it has reached show their buttons.
+        // During the home guide only the rooms it has reached show their buttons; it starts with
+        // feeding in the dining room.
         bool guide = NewGuideMgr.Instance.IsTriggerNewGuide(EnumGuideType.Home);
-        SetActive(m_diningroomItem, !guide);
+        if (guide)
+        {
+            GuidePage.Instance.Open();
+        }
         SetActive(m_bathroomItem, !guide);
         SetActive(m_bedroomItem, !guide);
 

@@ -126,9 +126,10 @@ public class MainPage : BaseUI
 
     public void OnClickHomeBtn(HOME_SCENE_TYPE type)
     {
-        HomeUI home = UIMgr.Get<HomeUI>(UIPage.HomeUI);
         // Already in the home (the sleeping pet's move to the bedroom), only the room changes.
-        if (UIMgr.GetOpenUI<HomeUI>(UIPage.HomeUI) == null)
+        bool open = UIMgr.IsPageActive(UIPage.HomeUI);
+        HomeUI home = UIMgr.Get<HomeUI>(UIPage.HomeUI);
+        if (!open)
         {
             home.Open();
         }

@@ -75,6 +75,7 @@ public class PreLoadMgr : MonoBehaviour
         new GameObject("ADShowManager").AddComponent<ADShowManager>();
         new GameObject("SecondPayManager").AddComponent<SecondPayManager>();
 
+        UIMgr.PreLoadPage(UIPage.GuidePage);
         UIMgr.Get<LoginDialog>(UIPage.Login).Open();
         while (!UserInfoManager.s_Instance.IsLogin)
         {
