@@ -297,6 +297,7 @@ public class CDNMgr : PreLoadBase
                 dataBytes.Add(data.name, data.bytes);
             }
             Setup<ConfigAd>(ref dataBytes, ref ConfigAd.map, ref ConfigAd.datas);
+            Setup<ConfigDress>(ref dataBytes, ref ConfigDress.map, ref ConfigDress.datas);
             Setup<ConfigElfInitData>(ref dataBytes, ref ConfigElfInitData.map, ref ConfigElfInitData.datas);
             Setup<ConfigGuide>(ref dataBytes, ref ConfigGuide.map, ref ConfigGuide.datas);
             Setup<ConfigHomeItem>(ref dataBytes, ref ConfigHomeItem.map, ref ConfigHomeItem.datas);

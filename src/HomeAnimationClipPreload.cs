@@ -68,9 +68,9 @@ public class HomeAnimationClipPreload : PreLoadBase {
     }
 
     void LoadAnimations() {
-        // The first config rows supply both the clip names and the folder they load from.
+        // The first actor row supplies the clip names; the selected elf's folder the clips.
         ConfigActorAnimation actor = ConfigActorAnimation.datas[0];
-        animPath = ConfigElfInitData.datas[0].AnimPath;
+        animPath = ConfigElfInitData.GetByKey(ElfMgr.ElfData.selectedElfId).AnimPath;
         clipCount = 0;
 
         LoadAnim("HomeIdle", actor.HomeIdle);

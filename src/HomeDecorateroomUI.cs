@@ -271,6 +271,7 @@ public class HomeDecorateroomUI : HomeRoomUIBase
         m_buyBtn.SetActive(!hasItem);
         m_descBg.SetActive(!hasItem && !isEquipment);
         m_decorateOnBtn.SetActive(hasItem && !isEquipment);
+        m_decorateOffBtn.SetActive(isEquipment && selectedItem.ItemId != m_selectedDecorate.DecorateInfo.DefaultItem);
     }
 
     /// <summary>

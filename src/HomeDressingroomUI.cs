@@ -148,14 +148,6 @@ public class HomeDressingroomUI : HomeRoomUIBase
     {
         ConfigDress selectedDress = m_dressList[m_selectIndex];
         bool hasDress = PlayerItemManager.getItemNumById(selectedDress.DressId) > 0;
-        // This runs on every refresh of an owned outfit, including browsing and dressing, so each
-        // call adds one to the daily quest progress.
-        if (hasDress) 
-        {
-            FashionableDress_Number++;
-            //更新每日任务进度
-            DailyQuestData.Instance.FinishQuest(DAILY_QUEST_TYPE.Addive_FashionableDress_Number, 1);
-        }
         m_lockIcon.SetActive(!hasDress);
         m_buyBtn.SetActive(!hasDress);
         m_dressOnBtn.SetActive(hasDress && ElfMgr.GetElfStatus(RoleControl.RoleId).dressId != selectedDress.DressId);
@@ -197,6 +189,9 @@ public class HomeDressingroomUI : HomeRoomUIBase
                 HomeDataMgr.instance.AddHomeExp(selectedDress.HomeExp);
                 PlayerItemManager.AddItem(selectedDress.DressId, 1, FlowReason.HomeDress);
                 ElfMgr.DressOn(RoleControl.RoleId,selectedDress.DressId);
+                FashionableDress_Number++;
+                //更新每日任务进度
+                DailyQuestData.Instance.FinishQuest(DAILY_QUEST_TYPE.Addive_FashionableDress_Number, 1);
                 UpdateUnlock();
             }
         }
