@@ -13,9 +13,10 @@ public class HomeRoleAnimModel : MonoBehaviour
     /// </summary>
     private const string ROLE_POS_NAME = "RolePos";
     /// <summary>
-    /// Length used for a state whose clip was not loaded, so the idle loop still waits.
+    /// Length used for a state whose clip was not loaded, so the idle loop still waits; longer
+    /// than the controller's timed cues within a clip (the shake's wash at 1 s).
     /// </summary>
-    private const float DEFAULT_ANIM_TIME = 1f;
+    private const float DEFAULT_ANIM_TIME = 1.5f;
 
     private int m_roleId;
     private string m_modelPath;
