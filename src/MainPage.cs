@@ -6,6 +6,11 @@ using UnityEngine;
 
 public class MainPage : BaseUI
 {
+    /// <summary>
+    /// The pack that the card flip sells (a ConfigProductInfo CostID).
+    /// </summary>
+    private const int LOTTERY_PRODUCT_ID = 1021;
+
     [SerializeField]
     private UILabel m_beanLabel;
     [SerializeField]
@@ -25,6 +30,8 @@ public class MainPage : BaseUI
     [SerializeField]
     private UIGrid m_giftFloatGrid;
     [SerializeField]
+    private GameObject m_giftIconTemplate;
+    [SerializeField]
     private GameObject m_viewBtn;
     [SerializeField]
     private GameObject m_shopRedPoint;
@@ -36,6 +43,7 @@ public class MainPage : BaseUI
         m_nameLabel.text = UserInfoManager.s_Instance.NickName;
         ConfigElfInitData elf = ConfigElfInitData.GetByKey(ElfMgr.ElfData.selectedElfId);
         m_elfLabel.text = elf == null ? string.Empty : elf.ElfName;
+        UpdateGiftPos();
     }
 
     /// <summary>
@@ -67,9 +75,31 @@ public class MainPage : BaseUI
         m_shopRedPoint.SetActive(true);
     }
 
-    // A gift bought from the shop leaves its icon row; the rows close up.
+    /// <summary>
+    /// The gift icons: one per served gift for the main page that is not restricted (a bought gift
+    /// leaves its row and the rows close up); a tap opens the gift's window.
+    /// </summary>
     public void UpdateGiftPos()
     {
+        foreach (ConfigGift gift in GiftPopConfMgr.Instance.Gifts)
+        {
+            if (gift.HomeViewType != ((int)GameEnum.GiftPopPos.MainPage).ToString())
+            {
+                continue;
+            }
+            int giftId;
+            int.TryParse(gift.GiftId, out giftId);
+            Transform icon = m_giftGrid.transform.Find("Gift" + gift.GiftId);
+            if (icon == null)
+            {
+                ConfigGift iconGift = gift;
+                icon = NGUITools.AddChild(m_giftGrid.gameObject, m_giftIconTemplate).transform;
+                icon.name = "Gift" + gift.GiftId;
+                icon.GetComponent<UISprite>().spriteName = gift.GiftIcon;
+                UIEventListener.Get(icon.gameObject).onClick = (go) => GiftUIMgr.OpenGift(iconGift, null, null);
+            }
+            icon.gameObject.SetActive(!ShopMgr.ShopData.IsPurchaseRestricted(giftId, GameEnum.PrivilegeIDType.Gift));
+        }
         m_giftGrid.Reposition();
     }
 
@@ -117,6 +147,44 @@ public class MainPage : BaseUI
     public void OnClickTurnTable()
     {
         UIMgr.Get<TurnTableUIMgr>(UIPage.TurnTablePage).Open();
+    }
+
+    /// <summary>
+    /// Starts a run with the selected elf: its model runs in the runner, and the pre-game mode
+    /// takes the round from the run-up to the start.
+    /// </summary>
+    public void OnClickStart()
+    {
+        CloseAndNoOpenPreWind();
+        CharacterAnimModel kAnimModel = PlayerController.Instance.mCharacterAnimModel;
+        int iElfId = ElfMgr.ElfData.selectedElfId;
+        if (kAnimModel.mChacheModelGo != null && kAnimModel.mChacheModelGo.Config.ElfId != iElfId)
+        {
+            CharacterPreLoader.Instance.RecycleElfModel(kAnimModel.mChacheModelGo);
+            kAnimModel.mChacheModelGo = null;
+        }
+        if (kAnimModel.mChacheModelGo == null)
+        {
+            kAnimModel.mChacheModelGo = CharacterPreLoader.Instance.CreatElfModel(iElfId, false, false, kAnimModel.transform);
+        }
+        ISingleton<GameControl>.Instance.ChangeMode(GAME_MODE_TYPE.PreGame, null);
+    }
+
+    public void OnClickMonthCard()
+    {
+        UIMgr.Get<MonthCardPanel>(UIPage.MonthCard).Open();
+    }
+
+    public void OnClickLottery()
+    {
+        CardPanelHandle lottery = UIMgr.Get<CardPanelHandle>(UIPage.Lottery);
+        lottery.Open(null);
+        lottery.SetBuyProduct(ConfigProductInfo.GetByKey(LOTTERY_PRODUCT_ID));
+    }
+
+    public void OnClickTask()
+    {
+        UIMgr.Get<ActivityUI>(UIPage.Activity).Open();
     }
 
     public void OnClickHome()

@@ -4,7 +4,7 @@
  * beside it: sideways on its lane (mTrack_X_State, g_MaxOffsetX apart, eased over a few frames)
  * and mOffsetY above it. MoveToTrack_Y, stepped once a frame by the game mode, runs jumps and
  * gravity on mOffsetY; Slide ducks for a moment (or drops fast from a jump). The camera follows
- * the point GetFollowMeTransVec gives.
+ * the point GetFollowMeTransVec gives. The body collider meets the obstacles (OnTriggerEnter).
  */
 using System.Collections;
 using System.Collections.Generic;
@@ -55,6 +55,8 @@ public class PlayerController : MonoBehaviour
     private float m_dVelocityY;
     private bool m_bJumping;
     private float m_dSlideRestTime;
+    private Vector3 m_vctBodySize;
+    private Vector3 m_vctBodyCenter;
     private Dictionary<eEffectType, Transform> m_dicGameEffects = new Dictionary<eEffectType, Transform>();
 
     /// <summary>
@@ -84,6 +86,12 @@ public class PlayerController : MonoBehaviour
         if (mCharacterAnimModel == null)
         {
             mCharacterAnimModel = GetComponentInChildren<CharacterAnimModel>();
+        }
+        BoxCollider kBody = m_kBodyCollider as BoxCollider;
+        if (kBody != null)
+        {
+            m_vctBodySize = kBody.size;
+            m_vctBodyCenter = kBody.center;
         }
     }
 
@@ -135,6 +143,14 @@ public class PlayerController : MonoBehaviour
         if (m_dSlideRestTime > 0)
         {
             m_dSlideRestTime -= Time.deltaTime;
+        }
+        // While sliding the body is half as high, so that it passes under what hangs over the track.
+        BoxCollider kBody = m_kBodyCollider as BoxCollider;
+        if (kBody != null)
+        {
+            float dBodyRatio = IsSliding ? 0.5f : 1f;
+            kBody.size = new Vector3(m_vctBodySize.x, m_vctBodySize.y * dBodyRatio, m_vctBodySize.z);
+            kBody.center = new Vector3(m_vctBodyCenter.x, m_vctBodyCenter.y * dBodyRatio, m_vctBodyCenter.z);
         }
 
         Vector3 vctLeft = Vector3.Cross(mCurrentFoward, Vector3.up).normalized;
@@ -265,6 +281,27 @@ public class PlayerController : MonoBehaviour
             vctPos.y -= mOffsetY * (1 - FOLLOW_JUMP_RATIO);
         }
         return vctPos;
+    }
+
+    /// <summary>
+    /// The body runs into an obstacle while running: a shield takes the hit; otherwise the first
+    /// hit makes the runner dizzy, and a hit while still dizzy kills.
+    /// </summary>
+    void OnTriggerEnter(Collider kOther)
+    {
+        ObstacleItem kObstacle = kOther.GetComponentInParent<ObstacleItem>();
+        GameControl kGameControl = ISingleton<GameControl>.Instance;
+        if (kObstacle == null || kObstacle.m_kBelongTrackPiece == null || !kGameControl.IsCurrentModeType(GAME_MODE_TYPE.Running))
+        {
+            return;
+        }
+        if (!PropItemEffectManager.ShouldHit() || !DizzyController.Dizzy2Death())
+        {
+            return;
+        }
+        DeathMode.mDeathType = DEATH_TYPE.DeathBounce;
+        GameRoundInfo.OneRoundDeathCount.Value += 1;
+        kGameControl.ChangeMode(GAME_MODE_TYPE.Death, null);
     }
 
     /// <summary>

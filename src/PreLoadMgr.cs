@@ -19,7 +19,7 @@ public class PreLoadMgr : MonoBehaviour
     private static readonly Type[] LOCAL_STEPS =
     {
         typeof(SkyNetSDKController), typeof(ResourceLoader), typeof(CDNMgr),
-        typeof(CharacterPreLoader), typeof(AudioManager), typeof(HomeAnimationClipPreload),
+        typeof(CharacterPreLoader), typeof(AudioManager), typeof(HomeAnimationClipPreload), typeof(RoadPreLoader),
     };
 
     /// <summary>
@@ -72,8 +72,9 @@ public class PreLoadMgr : MonoBehaviour
 
         // The managers of the main scene read the tables, so they come once the tables are in.
         new GameObject("NotificationMgr").AddComponent<NotificationMgr>();
-        new GameObject("ADShowManager").AddComponent<ADShowManager>();
         new GameObject("SecondPayManager").AddComponent<SecondPayManager>();
+        // The world of the run: the game control and its modes, the runner, camera, road and environment.
+        DontDestroyOnLoad(Instantiate(Resources.Load("Prefabs/StartScene/GameScene")));
 
         UIMgr.PreLoadPage(UIPage.GuidePage);
         UIMgr.Get<LoginDialog>(UIPage.Login).Open();
@@ -86,6 +87,11 @@ public class PreLoadMgr : MonoBehaviour
         {
             yield return StartCoroutine(RunStep(m_steps[type]));
         }
+        // The ad manager reads the server's ad switch when it wakes.
+        new GameObject("ADShowManager").AddComponent<ADShowManager>();
+        // The month card's state is asked for once the player has logged in.
+        new GameObject("UserServiceManager").AddComponent<UserServiceManager>().LoadData();
+        ChampionshipMgr.Instance.LoadData(null);
         GlobalConfig.MyDebugLog("[PreLoad] all steps done, opening the main page", Log_Type.Normal);
         UIMgr.Instance.MainPage.Open();
     }
