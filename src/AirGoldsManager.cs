@@ -11,7 +11,7 @@ public class AirGoldsManager : ISingleton<AirGoldsManager>
     private const string GOLD_PREFAB = "Prefabs/Prop/GoldItem";
     private const float GOLD_SPACING = 4f;              // 金币间隔
 
-    private List<RoadPropItem> m_arrGolds = new List<RoadPropItem>();
+    private List<RoadGoldItem> m_arrGolds = new List<RoadGoldItem>();
 
     public void Init(float dBeginZ, float dLength, float dHeight)
     {
@@ -20,7 +20,7 @@ public class AirGoldsManager : ISingleton<AirGoldsManager>
         float dGroundY = PlayerController.Instance != null ? PlayerController.Instance.mCurrentPos.y : 0;
         for (float d = 0; d <= dLength; d += GOLD_SPACING)
         {
-            RoadPropItem kGold = RoadPackage.GenerateItem<RoadPropItem>(GOLD_PREFAB, kTrack, null);
+            RoadGoldItem kGold = RoadPackage.GenerateItem<RoadGoldItem>(GOLD_PREFAB, kTrack, null);
             if (kGold == null)
             {
                 break;

@@ -55,6 +55,32 @@ public class PropItemEffectManager
 		return itemEffect;
 	}
 
+	/// <summary>
+	/// Starts the effect that a prop row's PropType names, for as long as the selected elf keeps
+	/// it (magnet, shield, flight, double coins), else for the row's own time.
+	/// </summary>
+	public static BasePropItemEffect AddItemEffect(ConfigProp kPropConfig)
+	{
+		switch (kPropConfig.PropType)
+		{
+			case "Magnet":
+				return AddItemEffect<MagnetItemEffect>(kPropConfig, ElfMgr.GetMagnetTime(), kPropConfig.PropValue, null);
+			case "MagicShield":
+				return AddItemEffect<ShieldEffect>(kPropConfig, ElfMgr.GetHelmetTime(), kPropConfig.PropValue, null);
+			case "MagicFly":
+				return AddItemEffect<MagicFlyItemEffect>(kPropConfig, ElfMgr.GetFlightTime(), kPropConfig.PropValue, null);
+			case "MagicGold":
+				return AddItemEffect<MagicGoldEffect>(kPropConfig, ElfMgr.GetDoubleCoinTime(), kPropConfig.PropValue, null);
+			case "MultiPoint":
+				return AddItemEffect<MultiPointEffect>(kPropConfig, kPropConfig.PropLastTime, kPropConfig.PropValue, null);
+			case "MagicJump":
+				return AddItemEffect<MagicJumpItemEffect>(kPropConfig, kPropConfig.PropLastTime, kPropConfig.PropValue, null);
+			case "MagicEnergy":
+				return AddItemEffect<MagicEnergyEffect>(kPropConfig, kPropConfig.PropLastTime, kPropConfig.PropValue, null);
+		}
+		return null;
+	}
+
 	public static void RemoveItemEffect<T>()
 		where T : BasePropItemEffect
 	{

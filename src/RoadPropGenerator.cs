@@ -77,9 +77,9 @@ public class RoadPropGenerator : IRoadObject
 
 				if (m_kMagicFlyContainer != null)
 				{
-					// MagicFly can only be picked when the gap is at least 800. Below that its
-					// weight is 0 for this draw.
-					if (LastInitZ - this.transform.position.z >= 800f)
+					// MagicFly can only be picked at least 800 behind the last MagicFly. Below that
+					// its weight is 0 for this draw.
+					if (LastGenerateMagicFlyInitZ - this.transform.position.z >= 800f)
 					{
 						m_kMagicFlyContainer.Weight = m_kMagicFlyPropConfig.PropWeight;
 					}
@@ -127,6 +127,7 @@ public class RoadPropGenerator : IRoadObject
 					if (rpItem != null)
 					{
                         rpItem.m_bWelfareExchange = bPickAsWelfareExchange;
+                        rpItem.m_kPropConfig = configProp;
 					}
 				}
 				else

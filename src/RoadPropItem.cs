@@ -1,7 +1,7 @@
 /*
  * A pick-up on the road (a coin, or a power-up when it carries a prop id). The player's pick
  * colliders (CharacterPickItemController) take it when their trigger type matches; taking it
- * counts it and takes it off the road. SetGoldMeshRotation turns the visible mesh only, so
+ * counts it, starts the power-up of its ConfigProp, if it has one, and takes it off the road. SetGoldMeshRotation turns the visible mesh only, so
  * coins laid out in a curve can face different ways.
  */
 using UnityEngine;
@@ -16,6 +16,10 @@ public class RoadPropItem : RoadPoolItem
     // 是否作为福利兑换道具拾取
     [HideInInspector]
     public bool m_bWelfareExchange;
+
+    // 道具配置（RoadPropGenerator生成时赋值）
+    [HideInInspector]
+    public ConfigProp m_kPropConfig;
 
     public TriggerType PickTriggerType
     {
@@ -51,6 +55,11 @@ public class RoadPropItem : RoadPoolItem
         if (m_bWelfareExchange)
         {
             GameRoundInfo.PickExchangeNum.Value += 1;
+        }
+        if (m_kPropConfig != null)
+        {
+            PropItemEffectManager.AddItemEffect(m_kPropConfig);
+            DailyQuestData.Instance.FinishQuest(DAILY_QUEST_TYPE.Addive_Get_Prop, 1);
         }
     }
 }
