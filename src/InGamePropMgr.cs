@@ -1,6 +1,7 @@
 /*
  * The in-game prop bar of the game play page: one slot per in-game prop the config lists, with
- * its icon and how many the player has.
+ * its icon and how many the player has. A tap on a slot uses one of that prop and starts its
+ * power-up (the prop row that the item's ItemValue names); without one, the not-enough dialog.
  */
 using System.Collections.Generic;
 using UnityEngine;
@@ -12,10 +13,13 @@ public class InGamePropMgr : MonoBehaviour
     [SerializeField]
     private UILabel[] mCountLabels;
 
+    private List<ConfigItem> m_kProps = new List<ConfigItem>();
+
     public void OnShow()
     {
         NGUITools.SetActive(gameObject, true);
-        List<ConfigItem> kProps = new List<ConfigItem>();
+        List<ConfigItem> kProps = m_kProps;
+        kProps.Clear();
         if (ConfigItem.datas != null)
         {
             for (int i = 0; i < ConfigItem.datas.Length; i++)
@@ -43,5 +47,26 @@ public class InGamePropMgr : MonoBehaviour
                 mCountLabels[i].text = bShow ? PlayerItemManager.getItemNumById(kProps[i].ItemId).ToString() : string.Empty;
             }
         }
+    }
+
+    public void OnClickProp(GameObject go)
+    {
+        int iSlot = System.Array.IndexOf(mIcons, go.GetComponent<UISprite>());
+        if (iSlot < 0 || iSlot >= m_kProps.Count)
+        {
+            return;
+        }
+        ConfigItem kItem = m_kProps[iSlot];
+        PlayerItemManager.MinusItem(kItem.ItemId, 1, false, false, FlowReason.UseInGameProp, (bSuccess) =>
+        {
+            if (!bSuccess)
+            {
+                UIMgr.Get<DialogPage>(UIPage.DialogPage).OpenOK(string.Format(GameLocalization.NotEnough, kItem.ItemName), string.Empty, "确定");
+                return;
+            }
+            GDM.SaveGameData();
+            PropItemEffectManager.AddItemEffect(ConfigProp.GetByKey(kItem.ItemValue));
+            OnShow();
+        }, COMMERCIAL_BUY_SCENE.InGame_Prop_Not_Enough);
     }
 }

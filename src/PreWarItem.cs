@@ -1,5 +1,6 @@
 /*
- * One pre-run boost slot: the boost's icon and name, and how many of it the player has.
+ * One pre-run boost slot: the boost's icon and name, and how many of it the player has. A tap
+ * uses one and starts the boost (PreWarPropManager); without one, the not-enough dialog.
  */
 using UnityEngine;
 
@@ -43,5 +44,25 @@ public class PreWarItem : MonoBehaviour
         }
         NGUITools.SetActive(mCountLabel.gameObject, m_bShowCount);
         mCountLabel.text = m_kConfig != null ? PlayerItemManager.getItemNumById(m_kConfig.ItemId).ToString() : "0";
+    }
+
+    public void OnClickUse()
+    {
+        if (m_kConfig == null)
+        {
+            return;
+        }
+        ConfigItem kItem = m_kConfig;
+        PlayerItemManager.MinusItem(kItem.ItemId, 1, false, false, FlowReason.UseInGameProp, (bSuccess) =>
+        {
+            if (!bSuccess)
+            {
+                UIMgr.Get<DialogPage>(UIPage.DialogPage).OpenOK(string.Format(GameLocalization.NotEnough, kItem.ItemName), string.Empty, "确定");
+                return;
+            }
+            GDM.SaveGameData();
+            PreWarPropManager.UsePreWarProp((PRE_WAR_TYPE)kItem.ItemValue);
+            UpdateRestPropCount();
+        }, COMMERCIAL_BUY_SCENE.PreWarProp_Not_Enough);
     }
 }
