@@ -47,6 +47,8 @@ public class GamePlayPage : MonoBehaviour
     [SerializeField]
     private InGamePropMgr mInGamePropMgr;
     [SerializeField]
+    private NewGamingTaskUIMgr mGamingTask;
+    [SerializeField]
     private UISprite mWarningIcon;
     [SerializeField]
     private UILabel mBossName;
@@ -275,6 +277,10 @@ public class GamePlayPage : MonoBehaviour
             mRedPacket.OnStartGame();
             mDragonBoat.gameObject.SetActive(!IsNewGame);
             mDragonBoat.OnStartGame();
+            //局内目标
+            GamingTaskData.InitGamingTaskData();
+            mGamingTask.SetActive(false);
+            mGamingTask.OnStartGame();
         }
         
         CloseBossShow();
@@ -352,6 +358,7 @@ public class GamePlayPage : MonoBehaviour
         VarInt score = new VarInt((int)GameRoundInfo.Score.Value);
         pointLabel.text = Utils.GetFinalValue(score, pointAddPercent).ToString();
         currentScore = Utils.GetFinalValue(score, pointAddPercent);
+        mGamingTask.UpdateScore(GameRoundInfo.Score.Value);
     }
 
     private void OnChangeDistance(float newValue)

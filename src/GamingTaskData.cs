@@ -8,7 +8,8 @@ public class GamingTaskData
     private static PlayerProperty mPlayerProperty;   
 
     /// <summary>
-    /// Always leaves an empty, non-null list.
+    /// Sets up a run's goals: the ConfigTask rows of the in-run type, in table order, from the
+    /// first one.
     /// </summary>
     public static void InitGamingTaskData()
     {        
@@ -24,6 +25,17 @@ public class GamingTaskData
         {
             mGamingTaskDataList = new List<ConfigGamingTask>();
         } 
+
+        for (int i = 0; i < ConfigTask.datas.Length; i++)
+        {
+            if (ConfigTask.datas[i].TaskType == (int)TASK_TYPE.GAMING)
+            {
+                ConfigGamingTask kTask = new ConfigGamingTask();
+                kTask.m_kConfigTask = ConfigTask.datas[i];
+                mGamingTaskDataList.Add(kTask);
+            }
+        }
+        m_dCurGamingTaskItemIndex = 0;
     }
 
 

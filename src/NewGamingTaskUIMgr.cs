@@ -69,11 +69,12 @@ public class NewGamingTaskUIMgr : MonoBehaviour
                 int index = GamingTaskData.CurrentTaskIndex;
                 List<ConfigGamingTask> mGamingTaskDataList = GamingTaskData.mGamingTaskDataList;
                 ConfigGamingTask mCurrentTask = mGamingTaskDataList[index];
-                // The reward is granted right away, before the animations; the index then moves
-                // forward so the next goal is shown after the prize dialog closes.
+                // The reward is granted and saved right away, before the animations; the index then
+                // moves forward so the next goal is shown after the prize dialog closes.
                 PlayerItemManager.AddItem(mCurrentTask.m_kConfigTask.TaskRewardId,
                     mCurrentTask.m_kConfigTask.TaskRewardNum,
                     FlowReason.FinishTask);
+                GDM.SaveGameData();
                 mGamingTaskUIDialog.hide(() =>
                 {
                     mGamingPrizeDialog.Show(mCurrentTask, OnHidePrizeDialogFinish);
