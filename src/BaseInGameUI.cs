@@ -1,6 +1,6 @@
 /*
  * The in-game window (prefab BaseGamingUI): holds the game play page (score, distance, power-up
- * bars) and the collect-letters strip.
+ * bars) and the collect-letters strip. The back key and the app's pause hold the round.
  */
 using UnityEngine;
 
@@ -31,6 +31,37 @@ public class BaseInGameUI : BaseUI
         {
             NGUITools.SetActive(mCollectLetterIngameUI.gameObject, true);
             mCollectLetterIngameUI.onShow();
+        }
+    }
+
+    /// <summary>
+    /// The back key holds the round, and again goes on with it.
+    /// </summary>
+    public override void OnEscape()
+    {
+        GameControl kGameControl = ISingleton<GameControl>.Instance;
+        if (kGameControl.HasPausedGame)
+        {
+            kGameControl.UnPauseGame();
+        }
+        else
+        {
+            kGameControl.PauseGame();
+        }
+    }
+
+    /// <summary>
+    /// The round holds while the app is in the background and goes on when it comes back.
+    /// </summary>
+    public override void OnApplicationPauseHandle(bool pause)
+    {
+        if (pause)
+        {
+            ISingleton<GameControl>.Instance.PauseGame();
+        }
+        else
+        {
+            ISingleton<GameControl>.Instance.UnPauseGame();
         }
     }
 

@@ -26,9 +26,13 @@ public class NewGuideMgr
     private ConfigNewGuideGroup m_kCurrentGroup;
     private int m_iCurrentStepIndex;
 
+    /// <summary>
+    /// A guide type with no ConfigNewGuideGroup row has nothing to go through: it counts as finished.
+    /// </summary>
     public bool IsFinishNewGuide(EnumGuideType type)
     {
-        return PlayerPrefs.GetInt(FINISH_KEY + (int)type, 0) == 1;
+        return PlayerPrefs.GetInt(FINISH_KEY + (int)type, 0) == 1
+            || ConfigNewGuideGroup.map == null || !ConfigNewGuideGroup.map.ContainsKey((int)type);
     }
 
     /// <summary>
