@@ -1,0 +1,186 @@
+// A run as a person plays it: from the main page's start button through the world the start
+// made, swipes, coins, hits, the revive offers and the result, against the server stand-in.
+using System;
+using UnityEngine;
+using Xunit;
+
+[Collection("Game")]
+public class RunTests
+{
+    const string UI = "UIRoot/UIMgr/";
+    readonly StartedGame m_Game;
+
+    public RunTests(StartedGame game) { m_Game = game; }
+
+    static GameControl Control { get { return ISingleton<GameControl>.Instance; } }
+
+    static void Click(string path)
+    {
+        GameObject go = PlayerHost.Find(UI + path);
+        Assert.True(go != null, "nothing at " + path);
+        PlayerHost.Click(go);
+        PlayerHost.RunFrames(1);
+    }
+
+    static string Label(string path)
+    {
+        return PlayerHost.Find(UI + path).GetComponent<UILabel>().text;
+    }
+
+    static void RunUntil(Func<bool> done, int maxFrames)
+    {
+        for (int i = 0; i < maxFrames && !done(); i++)
+            PlayerHost.RunFrames(1);
+        Assert.True(done());
+    }
+
+    static void Swipe(float dx, float dy)
+    {
+        Vector2 from = new Vector2(Screen.width / 2f, Screen.height / 2f);
+        for (int i = 0; i <= 4; i++)
+        {
+            PlayerHost.SetPointer(true, from + new Vector2(dx, dy) * i);
+            PlayerHost.RunFrames(1);
+        }
+        PlayerHost.SetPointer(false, from);
+        PlayerHost.RunFrames(1);
+    }
+
+    static float RunnerZ { get { return PlayerController.Instance.transform.position.z; } }
+
+    static bool ReviveOffered { get { return PlayerHost.Find(UI + "MoneyReviveUI*/ReviveBtn") != null; } }
+
+    static bool ResultShown { get { return PlayerHost.Find(UI + "NewGameResultUI*/HomeBtn") != null; } }
+
+    static void StartRun()
+    {
+        Click("MainPage*/Buttons/StartBtn");
+        RunUntil(() => Control.IsCurrentModeType(GAME_MODE_TYPE.Running), 200);
+    }
+
+    static void GiveUpAndGoHome()
+    {
+        RunUntil(() => ReviveOffered || ResultShown, 400);
+        if (ReviveOffered)
+            Click("MoneyReviveUI*/GiveUpBtn");
+        Click("NewGameResultUI*/HomeBtn");
+        Assert.Same(UIMgr.Instance.MainPage, UIMgr.m_kFrontUI);
+    }
+
+    [Fact]
+    public void ARunFromTheStartButtonEndsInTheResultWithTheCoinsSavedAndTheScoreUploaded()
+    {
+        int iBeans = GDM.GameData.BeanNum;
+        StartRun();
+        Assert.Equal("BaseGamingUI(Clone)", UIMgr.m_kFrontUI.name);
+        Swipe(-60, 0);
+        Assert.Equal(eTrack_X_State.Left, PlayerController.Instance.mTrack_X_State);
+        RunUntil(() => GameRoundInfo.GoldNum.Value == 5, 90);
+        Swipe(60, 0);
+        RunUntil(() => ReviveOffered, 200);
+        Assert.Equal("1", Label("MoneyReviveUI*/NeedGem"));
+        int iScore = int.Parse(Label("BaseGamingUI*/GamePlayPage/Score"));
+        Click("MoneyReviveUI*/GiveUpBtn");
+
+        Assert.Equal(iScore.ToString(), Label("NewGameResultUI*/Score"));
+        Assert.Equal("5", Label("NewGameResultUI*/Gold"));
+        Assert.Equal(iBeans + 5, GDM.GameData.BeanNum);
+        RunUntil(() => m_Game.ServerLog.ToString().Contains("user/updateEndlessScore"), 60);
+        Assert.Contains("endlessScore=" + iScore + ",", m_Game.ServerLog.ToString());
+        Assert.True(GDM.GameData.nServiceBestScore >= iScore);
+        Click("NewGameResultUI*/HomeBtn");
+        Assert.Equal((iBeans + 5).ToString(), Label("MainPage*/TopBar/Bean"));
+    }
+
+    [Fact]
+    public void SwipesJumpAndSlideUnderALowerBodyAndTheScoreStopsWhilePaused()
+    {
+        StartRun();
+        Swipe(0, 60);
+        Assert.True(PlayerController.Instance.mOffsetY > 1);
+        RunUntil(() => PlayerController.Instance.IsOnGround, 60);
+        float dHeight = PlayerController.Instance.GetComponent<BoxCollider>().size.y;
+        Swipe(0, -60);
+        Assert.True(PlayerController.Instance.IsSliding);
+        Assert.Equal(dHeight / 2, PlayerController.Instance.GetComponent<BoxCollider>().size.y, 3);
+
+        PlayerHost.Pause(true);
+        float dScore = GameRoundInfo.Score.Value, dZ = RunnerZ;
+        PlayerHost.RunFrames(60);
+        Assert.Equal(dScore, GameRoundInfo.Score.Value);
+        Assert.Equal(dZ, RunnerZ);
+        PlayerHost.Pause(false);
+        PlayerHost.RunFrames(5);
+        Assert.True(GameRoundInfo.Score.Value > dScore);
+        GiveUpAndGoHome();
+    }
+
+    [Fact]
+    public void AShieldTakesTheHitsTheFirstHitDizziesAndTheSecondKills()
+    {
+        StartRun();
+        PropItemEffectManager.AddItemEffect<ShieldEffect>(null, 100, 0, null);
+        RunUntil(() => RunnerZ < -45, 200);
+        Assert.False(DizzyController.m_bDizzy);
+        Assert.True(Control.IsCurrentModeType(GAME_MODE_TYPE.Running));
+
+        PropItemEffectManager.RemoveItemEffect<ShieldEffect>();
+        RunUntil(() => RunnerZ < -82, 200);
+        Assert.True(DizzyController.m_bDizzy);
+        Assert.True(Control.IsCurrentModeType(GAME_MODE_TYPE.Running));
+        RunUntil(() => Control.IsCurrentModeType(GAME_MODE_TYPE.Death), 60);
+        Assert.Equal(DEATH_TYPE.DeathBounce, DeathMode.mDeathType);
+        Assert.Equal(1, GameRoundInfo.OneRoundDeathCount.Value);
+        GiveUpAndGoHome();
+    }
+
+    [Fact]
+    public void RevivesCostDoublingDiamondsAndWithoutThemTheCountdownEndsInTheResult()
+    {
+        PlayerItemManager.AddItem(12001, 3);
+        StartRun();
+        RunUntil(() => ReviveOffered, 400);
+        Assert.Equal("1", Label("MoneyReviveUI*/NeedGem"));
+        Click("MoneyReviveUI*/ReviveBtn");
+        Assert.False(ReviveOffered);
+        Assert.Equal(2, GDM.GameData.DiamondNum);
+        RunUntil(() => Control.IsCurrentModeType(GAME_MODE_TYPE.Running), 60);
+
+        RunUntil(() => ReviveOffered, 600);
+        Assert.Equal("2", Label("MoneyReviveUI*/NeedGem"));
+        Click("MoneyReviveUI*/ReviveBtn");
+        Assert.Equal(0, GDM.GameData.DiamondNum);
+
+        RunUntil(() => ReviveOffered, 600);
+        Assert.Equal("4", Label("MoneyReviveUI*/NeedGem"));
+        Click("MoneyReviveUI*/ReviveBtn");
+        Assert.False(MoneyReviveUI.stopCountDown);
+        RunUntil(() => ResultShown, 200);
+        Assert.Equal(0, GDM.GameData.DiamondNum);
+        Click("NewGameResultUI*/HomeBtn");
+    }
+
+    [Fact]
+    public void ThePrivilegeRevivesOnceForFreeAndADressRevivesWithoutTheOffer()
+    {
+        int iDiamonds = GDM.GameData.DiamondNum;
+        GDM.GameData.isBuyFreeRevive = true;
+        StartRun();
+        GDM.GameData.isBuyFreeRevive = false;
+        RunUntil(() => ReviveOffered, 400);
+        Assert.Equal("0", Label("MoneyReviveUI*/NeedGem"));
+        Click("MoneyReviveUI*/ReviveBtn");
+        RunUntil(() => Control.IsCurrentModeType(GAME_MODE_TYPE.Running), 60);
+        Assert.Equal(iDiamonds, GDM.GameData.DiamondNum);
+
+        PlayerProperty.mReviveAdd_Dress.Value = 1;
+        RunUntil(() => Control.IsCurrentModeType(GAME_MODE_TYPE.Death), 600);
+        RunUntil(() => Control.IsCurrentModeType(GAME_MODE_TYPE.Running), 120);
+        Assert.False(ReviveOffered);
+        Assert.Equal(0, PlayerProperty.mReviveAdd_Dress.Value);
+
+        RunUntil(() => ReviveOffered, 600);
+        Assert.Equal("1", Label("MoneyReviveUI*/NeedGem"));
+        GiveUpAndGoHome();
+    }
+}
