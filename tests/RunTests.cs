@@ -154,6 +154,8 @@ public class RunTests
         RunUntil(() => ReviveOffered, 600);
         Assert.Equal("4", Label("MoneyReviveUI*/NeedGem"));
         Click("MoneyReviveUI*/ReviveBtn");
+        Assert.True(MoneyReviveUI.stopCountDown);
+        Click("NotEnoughDialogPage*/OkBtn");
         Assert.False(MoneyReviveUI.stopCountDown);
         RunUntil(() => ResultShown, 200);
         Assert.Equal(0, GDM.GameData.DiamondNum);
