@@ -239,10 +239,20 @@ public class MainPage : BaseUI
         UIMgr.Get<PokedexPage>(UIPage.PokedexPage).Open();
     }
 
+    public void OnClickHome()
+    {
+        OnClickHomeBtn(HOME_SCENE_TYPE.LIVINGROOM);
+    }
+
     public void OnClickHomeBtn(HOME_SCENE_TYPE type)
     {
+        // Already in the home (the sleeping pet's move to the bedroom), only the room changes.
+        bool open = UIMgr.IsPageActive(UIPage.HomeUI);
         HomeUI home = UIMgr.Get<HomeUI>(UIPage.HomeUI);
-        home.Open();
+        if (!open)
+        {
+            home.Open();
+        }
         home.GotoRoom(type);
     }
 }

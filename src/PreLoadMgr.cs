@@ -78,6 +78,7 @@ public class PreLoadMgr : MonoBehaviour
         // The world of the run: the game control and its modes, the runner, camera, road and environment.
         DontDestroyOnLoad(Instantiate(Resources.Load("Prefabs/StartScene/GameScene")));
 
+        UIMgr.PreLoadPage(UIPage.GuidePage);
         UIMgr.Get<LoginDialog>(UIPage.Login).Open();
         while (!UserInfoManager.s_Instance.IsLogin)
         {
