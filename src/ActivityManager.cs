@@ -1,7 +1,7 @@
 /*
  * The current limited-time activity (ACTIVITY_TYPE, e.g. collecting an elf's letters): its id
- * (0 when there is none, which is how it starts, since nothing loads one yet) and its time window
- * as server timestamps. Also turns a server timestamp into the day number yyyyMMdd that the quest
+ * (0 when there is none, which is how it starts) and its time window as server timestamps, both
+ * from the server's config reply, which also loads the activity's save. Also turns a server timestamp into the day number yyyyMMdd that the quest
  * save data compare to find a new day or week.
  */
 public class ActivityManager : SingleTon<ActivityManager>
@@ -13,6 +13,19 @@ public class ActivityManager : SingleTon<ActivityManager>
     public bool HasActivity
     {
         get { return m_uiActivityId != 0; }
+    }
+
+    public void SetActivity(int iActivityId, uint uiStartTime, uint uiEndTime)
+    {
+        m_uiActivityId = iActivityId;
+        m_uiStartTime = uiStartTime;
+        m_uiEndTime = uiEndTime;
+        if (iActivityId == (int)ACTIVITY_TYPE.Collect_Letter)
+        {
+            string strSave;
+            GDM.ActivitySaveData.m_arrActivityData.TryGetValue(iActivityId, out strSave);
+            CollectLetterSaveData.InitData(strSave);
+        }
     }
 
     /// <summary>

@@ -165,7 +165,6 @@ public class CollectLetterSaveData  {
         }
         //收集进度归零
         m_arrCollectedIndexs.Clear();
-        SaveData();
         if (m_uiCurrentCollectElfId == -1)
         {
             ConfigElfInitData elfData = ConfigElfInitData.datas[ConfigElfInitData.datas.Length - 1];
@@ -177,6 +176,7 @@ public class CollectLetterSaveData  {
                 m_arrCollectedIndexs.Add(i);
             }
         }
+        SaveData();
     }
 
     /// <summary>

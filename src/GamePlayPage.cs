@@ -281,6 +281,10 @@ public class GamePlayPage : MonoBehaviour
             GamingTaskData.InitGamingTaskData();
             mGamingTask.SetActive(false);
             mGamingTask.OnStartGame();
+            //收集字母：每局从头计算路程
+            CollectLetterSaveData.m_bCanGenerateLetterOnStartGame = true;
+            CollectLetterSaveData.m_dEnoughDistance = false;
+            CollectLetterSaveData.AddiveRunDistance = 0;
         }
         
         CloseBossShow();

@@ -95,6 +95,7 @@ public class GameRoundInfo
         float dDistance = Time.deltaTime * PlayerProperty.mMoveSpeed.Value;
         m_dAddiveDistance.Value += dDistance;
         mRunDistance.Value += dDistance;
+        CollectLetterSaveData.AddiveRunDistance += dDistance;
         mPlayTime.Value += Time.deltaTime;
         UpdateMoveSpeed();
         // At most one point is paid per frame, and the remainder is kept, so a frame that covers

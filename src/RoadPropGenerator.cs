@@ -57,6 +57,20 @@ public class RoadPropGenerator : IRoadObject
 
 	void AfterSettingStringData()
 	{
+		// A stretch of the letter activity has been run: the next letter takes this place.
+		if (CollectLetterSaveData.ShouldGenerateLetter)
+		{
+			string strLetter = CollectLetterSaveData.CaculateNextLetter();
+			RoadLetterItem kLetter = string.IsNullOrEmpty(strLetter) ? null : RoadPackage.GenerateItem<RoadLetterItem>(LETTER_ITEM_PATH, m_kBelongTrackPiece, this);
+			if (kLetter != null)
+			{
+				kLetter.transform.localPosition = Vector3.zero;
+				kLetter.SetLetter(strLetter);
+				CollectLetterSaveData.m_dEnoughDistance = false;
+				return;
+			}
+		}
+
 		ConfigProp configProp = null;
 
         bool bPickAsWelfareExchange = false;
@@ -161,6 +175,8 @@ public class RoadPropGenerator : IRoadObject
 		}
 	}
 
+
+	private const string LETTER_ITEM_PATH = "Prefabs/Prop/LetterItem";
 
 	[SerializeField]
 	private bool m_bSpecifyPropItem = false;

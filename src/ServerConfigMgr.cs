@@ -251,6 +251,13 @@ public class ServerConfigMgr : PreLoadBase
 							SwitchConfig.datas = jr.GetArrayFromRawArrayWithType(arrSwitch, typeof(SwitchConfig)).Cast<SwitchConfig>().ToList();
 						}
 
+						// The limited-time activity, when the server runs one.
+						Hashtable kActivity = data["activity"] as Hashtable;
+						if (kActivity != null)
+						{
+							ActivityManager.Instance.SetActivity(int.Parse(kActivity["id"].ToString()), uint.Parse(kActivity["starttime"].ToString()), uint.Parse(kActivity["endtime"].ToString()));
+						}
+
 						// The whole response becomes the new cache only when shop or gift entries
 						// arrived, so the next Deserialize can apply it offline.
 						if (isChange)

@@ -40,6 +40,7 @@ public partial class GameServer : IDisposable
         AddElfPaths();
         AddHomePaths();
         AddPlatformPaths();
+        AddExtrasPaths();
     }
 
     // Each group of the game's jobs adds its paths in a file of its own.
@@ -49,6 +50,7 @@ public partial class GameServer : IDisposable
     partial void AddElfPaths();
     partial void AddHomePaths();
     partial void AddPlatformPaths();
+    partial void AddExtrasPaths();
 
     public void Start()
     {
