@@ -67,6 +67,7 @@ public class HalloteenChest : MonoBehaviour
 			// The claim is stamped only when the dialog finishes, so closing the game before then
 			// leaves the reward claimable again.
 			GDM.GameData.LastGetGoldTimeStampWithHalloteen = ServerTime.Instance.CurrentTimeStamp;
+			GDM.SaveGameData();
 			m_chestAnim.SetTrigger("TOpenChest_gold_toIdle");
 			m_canClick = true;
 		};

@@ -75,8 +75,6 @@ public class PreLoadMgr : MonoBehaviour
         // The managers of the main scene read the tables, so they come once the tables are in.
         new GameObject("NotificationMgr").AddComponent<NotificationMgr>();
         new GameObject("SecondPayManager").AddComponent<SecondPayManager>();
-        // The world of the run: the game control and its modes, the runner, camera, road and environment.
-        DontDestroyOnLoad(Instantiate(Resources.Load("Prefabs/StartScene/GameScene")));
 
         UIMgr.Get<LoginDialog>(UIPage.Login).Open();
         while (!UserInfoManager.s_Instance.IsLogin)
@@ -90,7 +88,9 @@ public class PreLoadMgr : MonoBehaviour
         }
         yield return StartCoroutine(CheckVersion());
 
-        // The ads read their switch once, so they come once the server config has brought it.
+        // The world of the run: the game control and its modes, the runner, camera, road and environment.
+        // Its scene theme, like the ads, reads its switch once, so both come once the server config has brought it.
+        DontDestroyOnLoad(Instantiate(Resources.Load("Prefabs/StartScene/GameScene")));
         new GameObject("ADShowManager").AddComponent<ADShowManager>();
         // The month card's state is asked for once the player has logged in.
         new GameObject("UserServiceManager").AddComponent<UserServiceManager>().LoadData();
