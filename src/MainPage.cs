@@ -1,6 +1,7 @@
 /*
  * The main page: the player's currencies, name and selected elf, the buttons that open the other
- * windows, the gift icons and the ad button. It refreshes whenever it opens.
+ * windows, the gift icons and the ad button. Its labels follow the save every frame, so a purchase,
+ * a reward or a select shows at once.
  */
 using UnityEngine;
 
@@ -35,6 +36,11 @@ public class MainPage : BaseUI
     private GameObject m_viewBtn;
     [SerializeField]
     private GameObject m_shopRedPoint;
+
+    void Update()
+    {
+        UpdateUI();
+    }
 
     public override void UpdateUI()
     {
@@ -218,10 +224,35 @@ public class MainPage : BaseUI
         lottery.SetBuyProduct(ConfigProductInfo.GetByKey(LOTTERY_PRODUCT_ID));
     }
 
+    public void OnClickTask()
+    {
+        UIMgr.Get<ActivityUI>(UIPage.Activity).Open();
+    }
+
+    public void OnClickPet()
+    {
+        UIMgr.Get<PetPage>(UIPage.PetPage).Open();
+    }
+
+    public void OnClickPokedex()
+    {
+        UIMgr.Get<PokedexPage>(UIPage.PokedexPage).Open();
+    }
+
+    public void OnClickHome()
+    {
+        OnClickHomeBtn(HOME_SCENE_TYPE.LIVINGROOM);
+    }
+
     public void OnClickHomeBtn(HOME_SCENE_TYPE type)
     {
+        // Already in the home (the sleeping pet's move to the bedroom), only the room changes.
+        bool open = UIMgr.IsPageActive(UIPage.HomeUI);
         HomeUI home = UIMgr.Get<HomeUI>(UIPage.HomeUI);
-        home.Open();
+        if (!open)
+        {
+            home.Open();
+        }
         home.GotoRoom(type);
     }
 }

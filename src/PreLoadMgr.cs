@@ -76,6 +76,7 @@ public class PreLoadMgr : MonoBehaviour
         new GameObject("NotificationMgr").AddComponent<NotificationMgr>();
         new GameObject("SecondPayManager").AddComponent<SecondPayManager>();
 
+        UIMgr.PreLoadPage(UIPage.GuidePage);
         UIMgr.Get<LoginDialog>(UIPage.Login).Open();
         while (!UserInfoManager.s_Instance.IsLogin)
         {
@@ -94,6 +95,7 @@ public class PreLoadMgr : MonoBehaviour
         new GameObject("ADShowManager").AddComponent<ADShowManager>();
         // The month card's state is asked for once the player has logged in.
         new GameObject("UserServiceManager").AddComponent<UserServiceManager>().LoadData();
+        ChampionshipMgr.Instance.LoadData(null);
         GlobalConfig.MyDebugLog("[PreLoad] all steps done, opening the main page", Log_Type.Normal);
         HSDKManager.DlogLoadingCompleted((int)(Time.realtimeSinceStartup * 1000));
         UIMgr.Instance.MainPage.Open();
