@@ -1,6 +1,6 @@
 // The platform's jobs, each through whole starts of the game in the host program against the server
 // stand-in: the main page's video prize, the back key, the music setting, the weather, the served
-// scene theme and update prompt, and the local notifications on pause and resume.
+// scene theme and update prompt, and what hears the app's pause and resume.
 using System;
 using System.IO;
 using System.Text.RegularExpressions;
@@ -136,9 +136,12 @@ public class PlatformTests
     }
 
     [Fact]
-    public void PauseRegistersTheNotificationsWithTheirTimesAndResumeRemovesThem()
+    public void PauseRegistersTheNotificationsAndTellsTheFrontWindowAndResumeRemovesThem()
     {
-        string output = Play("wait 150\npause\nwait 2\nresume\nwait 2\nquit\n")[0];
+        string output = Play("wait 150\nclick " + Main + "/Buttons/SettingBtn\nwait 2\npause\nwait 2\nresume\nwait 2\nquit\n")[0];
+        Assert.Matches(@"DlogManager\.DlogLoadingCompleted\(\d+\)", output);
+        Assert.Contains("DlogManager.DlogCustomEventFlow(setting_func, 36017, , )", output);
+        Assert.Contains("DlogManager.DlogCustomEventFlow(map_pause, , , )", output);
         MatchCollection registered = Regex.Matches(output, @"NotificationService\.Register\((\d), garfield, [^\n]*, (\d+), False\)\n[^\n]*due at \d{4}-\d\d-\d\d \d\d:\d\d:\d\d");
         Assert.NotEmpty(registered);
         string removed = output.Substring(output.LastIndexOf("Register("));
