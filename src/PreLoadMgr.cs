@@ -1,7 +1,7 @@
 /*
  * The game's start, standing in for the first scene: it makes the objects that scene held (the UI
- * root with UIMgr, the SDK controller and the preload steps, and after the tables the managers
- * of the main scene), then runs the preload steps in the order their data needs: the SDK and the save data
+ * root with UIMgr, the SDK controller and the preload steps, after the tables the managers of the
+ * main scene, and once the server config is in its world and ads), then runs the preload steps in the order their data needs: the SDK and the save data
  * first, the config tables through CDNMgr next, then the steps that read them; the sign-in comes
  * before the steps that ask the game server. When all are done (and a newer version served has
  * been answered) the main page opens. Each step's end is logged with the overall progress, and the
