@@ -1,6 +1,7 @@
 /*
  * The main page: the player's currencies, name and selected elf, the buttons that open the other
- * windows, the gift icons and the ad button. It refreshes whenever it opens.
+ * windows, the gift icons and the ad button. Its labels follow the save every frame, so a purchase,
+ * a reward or a select shows at once.
  */
 using UnityEngine;
 
@@ -36,6 +37,11 @@ public class MainPage : BaseUI
     [SerializeField]
     private GameObject m_shopRedPoint;
 
+    void Update()
+    {
+        UpdateUI();
+    }
+
     public override void UpdateUI()
     {
         m_beanLabel.text = GDM.GameData.BeanNum.ToString();
@@ -43,6 +49,7 @@ public class MainPage : BaseUI
         m_nameLabel.text = UserInfoManager.s_Instance.NickName;
         ConfigElfInitData elf = ConfigElfInitData.GetByKey(ElfMgr.ElfData.selectedElfId);
         m_elfLabel.text = elf == null ? string.Empty : elf.ElfName;
+        m_viewBtn.SetActive(ADShowManager.Instance != null && ADShowManager.Instance.IsShowMainVideo);
         UpdateGiftPos();
     }
 
@@ -111,6 +118,41 @@ public class MainPage : BaseUI
     public void UpdateGiftFloatPos()
     {
         m_giftFloatGrid.Reposition();
+    }
+
+    /// <summary>
+    /// The back key asks to leave the game: the SDK shows its own exit page where the channel has
+    /// one and answers OK once the player leaves; otherwise the game asks.
+    /// </summary>
+    public override void OnEscape()
+    {
+        HSDKManager.ShowExit(data =>
+        {
+            if (HSDKFlag.MSG_STATUS_OK.Equals(data[HSDKFlag.MSG_STATUS_KEY] as string))
+            {
+                Application.Quit();
+                return;
+            }
+            UIMgr.Get<DialogPage>(UIPage.DialogPage).OpenYesNo("确定要退出游戏吗？", "退出游戏", "退出", "取消", leave =>
+            {
+                if (leave)
+                {
+                    Application.Quit();
+                }
+            });
+        });
+    }
+
+    /// <summary>
+    /// The video button plays a rewarded video; watched to its end, it gives the day's next prize.
+    /// </summary>
+    public void OnClickViewBtn()
+    {
+        if (ADShowManager.Instance.IsShowMainVideo)
+        {
+            DataStatisticsMgr.Instance.ReportedData(DataStatisticsType.Andorid_Video_Ad, (int)VIDEO_AD_EVENT_TYPE.Click_Main_Page_Video_Button);
+            ADShowManager.Instance.ShowVideo(true);
+        }
     }
 
     public void OnClickSetting()
@@ -185,6 +227,16 @@ public class MainPage : BaseUI
     public void OnClickTask()
     {
         UIMgr.Get<ActivityUI>(UIPage.Activity).Open();
+    }
+
+    public void OnClickPet()
+    {
+        UIMgr.Get<PetPage>(UIPage.PetPage).Open();
+    }
+
+    public void OnClickPokedex()
+    {
+        UIMgr.Get<PokedexPage>(UIPage.PokedexPage).Open();
     }
 
     public void OnClickHome()
