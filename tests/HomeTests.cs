@@ -156,6 +156,17 @@ public class HomeTests : IClassFixture<HomeGame>
         Home.Click(Home.UI, "ShopRoom/Grid/ShopItem(Clone)/BuyBtn");
         Assert.Equal(owned + 1, PlayerItemManager.getItemNumById(60000));
         Assert.NotNull(UIMgr.GetOpenUI<NotEnoughDialogMgr>(UIPage.NotEnoughDialogPage));
+        UIMgr.GetOpenUI<NotEnoughDialogMgr>(UIPage.NotEnoughDialogPage).Close();
+
+        // The medicine goes for a video ad, which the Java side plays to its end.
+        int medicine = PlayerItemManager.getItemNumById(60101);
+        foreach (HomeShopRoomItem item in Home.UI.transform.Find("ShopRoom/Grid").GetComponentsInChildren<HomeShopRoomItem>())
+        {
+            if (item.HomeItemInfo.ItemId == 60101)
+                Home.Click(item, "BuyBtn");
+        }
+        PlayerHost.RunFrames(10);
+        Assert.Equal(medicine + 1, PlayerItemManager.getItemNumById(60101));
     }
 
     [Fact]
@@ -178,19 +189,23 @@ public class HomeTests : IClassFixture<HomeGame>
     }
 
     [Fact]
-    public void BoughtOutfitIsWornAndGivesHomeExp()
+    public void BoughtOutfitIsWornAndItsHomeExpRaisesTheLevel()
     {
         Home.Enter();
         GDM.GameData.BeanNum = 3000;
-        int exp = HomeDataMgr.instance.HomeData.Exp;
+        int diamonds = GDM.GameData.DiamondNum;
+        HomeDataMgr.instance.HomeData.Level = 1;
+        HomeDataMgr.instance.HomeData.Exp = 13000;
         Home.Click(Home.UI, "Bottom/ShopBtn/DressBtn");
         Assert.False(UIMgr.Instance.MainPage.transform.Find("Buttons").gameObject.activeSelf);
         Assert.Equal("雷伊闪电装", Home.At(Home.UI, "Dressingroom/Name").GetComponent<UILabel>().text);
 
         Home.Click(Home.UI, "Dressingroom/BuyBtn");
-        Assert.Equal(0, GDM.GameData.BeanNum);
         Assert.Equal(64001, ElfMgr.GetElfStatus(ElfMgr.ElfData.selectedElfId).dressId);
-        Assert.True(HomeDataMgr.instance.HomeData.Exp > exp);
+        // The outfit's exp takes the home to level 2, whose reward is 1000 beans and 5 diamonds.
+        Assert.Equal(2, HomeDataMgr.instance.HomeData.Level);
+        Assert.Equal(1000, GDM.GameData.BeanNum);
+        Assert.Equal(diamonds + 5, GDM.GameData.DiamondNum);
         Home.At(Home.UI, "Dressingroom/DressOffBtn");
 
         Home.Click(Home.UI, "Dressingroom/ReturnBtn");
