@@ -183,7 +183,7 @@ public class HomeTests : IClassFixture<HomeGame>
 
         PlayerHost.RunFrames(120);
         int happy = Home.Value(HOME_ROLE_VALUE_TYPE.HAPPY);
-        Home.Drag(Home.At(Home.Model, "Belly"), Home.UI.gameObject);
+        Home.Drag(Home.At(Home.Model, "Head"), Home.UI.gameObject);
         Assert.Equal(happy + 100, Home.Value(HOME_ROLE_VALUE_TYPE.HAPPY));
         Assert.NotNull(Home.Model.Find("aixing_EF_Main001"));
     }
