@@ -43,50 +43,56 @@ static class Home
     }
 }
 
-// The started game, whose new player's first home visit goes through the guide as a player
-// does: the guide's state is noted at each step.
-public class HomeGame : StartedGame
+[Collection("Game")]
+public class HomeTests : System.IDisposable
 {
-    public readonly bool GuideAtEntry, FingerAtEntry, BathroomBtnAtEntry, GuideEnded, BedroomBtnAtEnd;
-    public readonly int StepAfterFeeding;
+    // The new player's first home visit, which the first test of the class makes: it goes through
+    // the guide as a player does, and the guide's state is noted at each step.
+    static bool s_Visited, s_GuideAtEntry, s_FingerAtEntry, s_BathroomBtnAtEntry, s_GuideEnded, s_BedroomBtnAtEnd;
+    static int s_StepAfterFeeding;
 
-    public HomeGame()
+    public HomeTests(StartedGame game)
     {
+        if (s_Visited)
+        {
+            return;
+        }
+        s_Visited = true;
         Home.Enter();
-        GuideAtEntry = NewGuideMgr.Instance.IsTriggerNewGuide(EnumGuideType.Home);
-        FingerAtEntry = GuidePage.Instance.transform.Find("Finger").gameObject.activeInHierarchy;
-        BathroomBtnAtEntry = Home.UI.transform.Find("Bottom/BathroomBtn").gameObject.activeSelf;
+        s_GuideAtEntry = NewGuideMgr.Instance.IsTriggerNewGuide(EnumGuideType.Home);
+        s_FingerAtEntry = GuidePage.Instance.transform.Find("Finger").gameObject.activeInHierarchy;
+        s_BathroomBtnAtEntry = Home.UI.transform.Find("Bottom/BathroomBtn").gameObject.activeSelf;
 
         Home.Click(Home.UI, "Bottom/DiningroomBtn");
         Home.Drag(Home.At(Home.UI, "Diningroom/FoodGrid/FoodItem(Clone)/Drag"), Home.At(Home.UI, "Diningroom/mouth"));
         PlayerHost.RunFrames(120);
-        StepAfterFeeding = NewGuideMgr.Instance.GetCurrentConfig().ID;
+        s_StepAfterFeeding = NewGuideMgr.Instance.GetCurrentConfig().ID;
 
         Home.Click(Home.UI, "Bottom/LivingroomBtn");
         Home.Drag(Home.At(Home.Model, "Belly"), Home.UI.gameObject);
         PlayerHost.RunFrames(120);
-        GuideEnded = !NewGuideMgr.Instance.IsTriggerNewGuide(EnumGuideType.Home) &&
+        s_GuideEnded = !NewGuideMgr.Instance.IsTriggerNewGuide(EnumGuideType.Home) &&
             File.ReadAllText(Path.Combine(Application.persistentDataPath, "PlayerPrefs.txt")).Contains("NewGuideFinish_1\t1");
-        BedroomBtnAtEnd = Home.UI.transform.Find("Bottom/BedroomBtn").gameObject.activeSelf;
+        s_BedroomBtnAtEnd = Home.UI.transform.Find("Bottom/BedroomBtn").gameObject.activeSelf;
         Home.Click(Home.UI, "Bottom/CloseBtn");
     }
-}
 
-public class HomeTests : IClassFixture<HomeGame>
-{
-    readonly HomeGame m_Game;
-
-    public HomeTests(HomeGame game) { m_Game = game; }
+    // The shared game goes back to the main page.
+    public void Dispose()
+    {
+        while (UIMgr.m_kFrontUI != null && UIMgr.m_kFrontUI != UIMgr.Instance.MainPage)
+            UIMgr.m_kFrontUI.Close();
+    }
 
     [Fact]
     public void FirstVisitGuidesFeedingThenStrokingAndEndsForGood()
     {
-        Assert.True(m_Game.GuideAtEntry);
-        Assert.True(m_Game.FingerAtEntry);
-        Assert.False(m_Game.BathroomBtnAtEntry);
-        Assert.Equal((int)HomeGuideStep.TouchRole, m_Game.StepAfterFeeding);
-        Assert.True(m_Game.GuideEnded);
-        Assert.True(m_Game.BedroomBtnAtEnd);
+        Assert.True(s_GuideAtEntry);
+        Assert.True(s_FingerAtEntry);
+        Assert.False(s_BathroomBtnAtEntry);
+        Assert.Equal((int)HomeGuideStep.TouchRole, s_StepAfterFeeding);
+        Assert.True(s_GuideEnded);
+        Assert.True(s_BedroomBtnAtEnd);
     }
 
     static string SavedHome { get { return File.ReadAllText(Path.Combine(Application.persistentDataPath, "HomeData.xml")); } }
@@ -221,6 +227,10 @@ public class HomeTests : IClassFixture<HomeGame>
         GDM.GameData.DiamondNum = 5;
         Home.Click(Home.UI, "Bottom/BedroomBtn");
         Home.Click(Home.UI, "Bottom/ShopBtn/FurnitureBtn");
+        // The served home gift for the furniture page pops once.
+        GiftDialog gift = UIMgr.GetOpenUI<GiftDialog>(UIPage.GorgeousnessHomeGift2);
+        Assert.NotNull(gift);
+        gift.Close();
         Home.Click(Home.UI, "Decorateroom/RightArrowBtn");
         Assert.Equal("花纹被子", Home.At(Home.UI, "Decorateroom/Name").GetComponent<UILabel>().text);
         Home.At(HomeSceneMgr.instance, "Bedroom(Clone)/beizi_2(Clone)");
