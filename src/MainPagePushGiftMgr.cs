@@ -61,7 +61,7 @@ public class MainPagePushGiftMgr
         {
             // Offers the player may no longer buy are dropped before weights are summed, so the
             // rest share the whole range.
-            if (!ShopMgr.ShopData.IsPurchaseRestricted(arrPushGift[i].Key, GameEnum.PrivilegeIDType.Gift))
+            if (!ShopMgr.ShopData.IsPurchaseRestricted(arrPushGift[i].Key, GameEnum.PrivilegeIDType.Goods))
             {
                 arrNewPushGift.Add(arrPushGift[i]);
             }

@@ -465,7 +465,7 @@ public class SkyNetSDKController : PreLoadBase
             foreach (KeyValuePair<string, PurchaseOrder> kv in dicOrders)
             {
                 System.Collections.Hashtable postData = new System.Collections.Hashtable();
-                postData.Add("orderId", new string[]{kv.Key});
+                postData.Add("orderId", kv.Key);
                 DatacontrollerMgr.shareInstance().PostMessage(ORDER_PATH, new DelegatePesponse(CheckMissOrderCB), postData, false, 12f);
             }
         }
