@@ -7,7 +7,7 @@ using Xunit;
 
 public class RestartTests
 {
-    static string RunHost(string persistent, string commands)
+    internal static string RunHost(string persistent, string commands)
     {
         string script = Path.Combine(persistent, "..", Guid.NewGuid().ToString("N") + ".txt");
         Directory.CreateDirectory(persistent);

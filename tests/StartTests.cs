@@ -18,6 +18,8 @@ public class StartedGame : IDisposable
         m_Server = new GameServer(server.Port, ServerLog);
         m_Server.Start();
         Persistent = Path.Combine(Path.GetTempPath(), "game-tests", Guid.NewGuid().ToString("N"));
+        GameHost.UsePersistentFolder(Persistent);
+        GameHost.FreshGame();
         Host.Start(GameHost.RepoRoot, Persistent);
         PlayerHost.RunFrames(150);
     }
