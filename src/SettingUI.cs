@@ -367,14 +367,14 @@ public class SettingUI : BaseUI
 
     public void OnClickCDKeyBtn()
     {
-        if (String.IsNullOrEmpty(cdInputBox.label.text))
+        if (String.IsNullOrEmpty(cdInputBox.value))
         {
             UIMgr.Get<DialogPage>(UIPage.DialogPage).OpenOK("输入不能为空！", "提示", "确定", null, DialogMood.Common);
         }
         else
         {
             // The redeem result comes back later through OnRedeemSuccess or OnRedeemFail.
-            SkyNet.GetRedeemResult(cdInputBox.label.text);
+            SkyNet.GetRedeemResult(cdInputBox.value);
         }
     }
 

@@ -2,8 +2,9 @@
 // the Unity activity with the SDK's sign-in, billing and device checks, and the ad, data-log and
 // forum managers. Sign-in answers with a local guest account whose id stays the same from one
 // start to the next; billing always answers unpaid, through the game's own failure callback; a
-// rewarded ad plays to its end; SIM and network checks say there is a network; the data log and
-// the rest write one line a call. Answers reach the game as UnitySendMessage does on Android.
+// rewarded ad plays to its end; SIM and network checks say there is a network; a gift code it
+// knows gives its product, any other fails; the data log and the rest write one line a call.
+// Answers reach the game as UnitySendMessage does on Android.
 using System;
 using System.IO;
 using UnityEngine;
@@ -14,6 +15,11 @@ public static class JavaSide
     const string Package = "np.dalnorex.horizonchase.";
     // The object that receives the SDK's answers (SkyNetSDKController's).
     const string Receiver = "SkyNetSDKController";
+    // The gift codes the SDK's redeem service knows, each with the product it gives.
+    static readonly System.Collections.Generic.Dictionary<string, string> RedeemCodes = new System.Collections.Generic.Dictionary<string, string>
+    {
+        { "GIFT60", "com.dalnorex.seer.diamond60" }, { "GIFT5000", "com.dalnorex.seer.bean5000" },
+    };
 
     public static void Register()
     {
@@ -72,6 +78,14 @@ public static class JavaSide
                 return "0";
             case "getMobileModel":
                 return SystemInfo.deviceModel;
+            case "getRedeemResult":
+                Log(method, args);
+                string product;
+                if (RedeemCodes.TryGetValue(Convert.ToString(args[0]), out product))
+                    AndroidJavaRegistry.UnitySendMessage(Receiver, "OnRedeemSuccess", product);
+                else
+                    AndroidJavaRegistry.UnitySendMessage(Receiver, "OnRedeemFail", string.Empty);
+                return null;
             default:
                 return Log(method, args);
         }
