@@ -132,10 +132,13 @@ public class UserCenterManager : PreLoadBase
                         }
                 }
             }
-            string changeTimeStr = dataNode["changeTime"].ToString();
-            bool isShouldForceNet = (!CheckChangeTime(changeTimeStr));
-            Debug.LogError("isForceNet = " +isShouldForceNet+ " ListOtherGame.count = " + ListOtherGame.Count);
-             LoadOtherGameTexture(isShouldForceNet);
+            if (dataNode["changeTime"] != null)
+            {
+                string changeTimeStr = dataNode["changeTime"].ToString();
+                bool isShouldForceNet = (!CheckChangeTime(changeTimeStr));
+                Debug.LogError("isForceNet = " +isShouldForceNet+ " ListOtherGame.count = " + ListOtherGame.Count);
+                LoadOtherGameTexture(isShouldForceNet);
+            }
         }
         else
         {

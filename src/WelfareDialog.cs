@@ -1,7 +1,8 @@
 /*
  * The account welfare window: binding a phone, real-name authentication and binding WeChat/QQ.
- * OpenState shows one step; the SDK reports each step's result back through SkyNetSDKController,
- * and a step done is kept in PlayerPrefs ("bind_phone_flag" for the phone) and told to the player.
+ * OpenState shows one step; its buttons call the SDK's Java side (the names AndroidCall holds),
+ * the SDK reports each step's result back through SkyNetSDKController, and a step done is kept in
+ * PlayerPrefs ("bind_phone_flag" holds the bound phone number) and told to the player.
  * The steps need a signed-in account (IsLogin).
  */
 using UnityEngine;
@@ -12,7 +13,13 @@ public class WelfareDialog : BaseUI
     private const string AUTH_KEY = "auth_flag";
     private const string BIND_WQQ_KEY = "bind_wqq_flag";
 
-    public static WelfareDialog Instance;
+    /// <summary>
+    /// The window, created on first use.
+    /// </summary>
+    public static WelfareDialog Instance
+    {
+        get { return UIMgr.Get<WelfareDialog>(UIPage.WelfareDialog); }
+    }
 
     [SerializeField]
     private UILabel m_titleLabel;
@@ -21,6 +28,14 @@ public class WelfareDialog : BaseUI
     /// </summary>
     [SerializeField]
     private GameObject[] m_statePanels;
+    [SerializeField]
+    private UIInput m_phoneInput;
+    [SerializeField]
+    private UIInput m_codeInput;
+    [SerializeField]
+    private UIInput m_nameInput;
+    [SerializeField]
+    private UIInput m_idCardInput;
 
     private eWelfareOpenType m_openType;
 
@@ -44,11 +59,6 @@ public class WelfareDialog : BaseUI
         return PlayerPrefs.HasKey(BIND_WQQ_KEY);
     }
 
-    void Awake()
-    {
-        Instance = this;
-    }
-
     public void OpenState(string title, eWelfareStateType state, eWelfareOpenType openType)
     {
         m_openType = openType;
@@ -60,9 +70,34 @@ public class WelfareDialog : BaseUI
         Open();
     }
 
+    public void OnClickGetCode()
+    {
+        AndroidCall.CallAndroid(AndroidCall.JAVA_CLASS_UNITY, AndroidCall.JAVA_CLASS_UNITY_GETCODE, m_phoneInput.value);
+    }
+
+    public void OnClickBindPhone()
+    {
+        AndroidCall.CallAndroid(AndroidCall.JAVA_CLASS_UNITY, AndroidCall.JAVA_CLASS_UNITY_BINDPHONE, m_phoneInput.value, m_codeInput.value);
+    }
+
+    public void OnClickAuth()
+    {
+        AndroidCall.CallAndroid(AndroidCall.JAVA_CLASS_UNITY, AndroidCall.JAVA_CLASS_UNITY_AUTH, m_nameInput.value, m_idCardInput.value);
+    }
+
+    public void OnClickBindWQQ()
+    {
+        AndroidCall.CallAndroid(AndroidCall.JAVA_CLASS_UNITY, AndroidCall.JAVA_CLASS_UNITY_BINDWQQ);
+    }
+
+    public void OnClickClose()
+    {
+        CloseAndNoOpenPreWind();
+    }
+
     public void onBindResult(bool success)
     {
-        SaveResult(BIND_PHONE_KEY, success, "绑定手机");
+        SaveResult(BIND_PHONE_KEY, success, "绑定手机", m_phoneInput.value);
     }
 
     public void onAuthResult(bool success)
@@ -75,11 +110,11 @@ public class WelfareDialog : BaseUI
         SaveResult(BIND_WQQ_KEY, success, "绑定微信/QQ");
     }
 
-    private void SaveResult(string key, bool success, string action)
+    private void SaveResult(string key, bool success, string action, string value = "")
     {
         if (success)
         {
-            PlayerPrefs.SetString(key, string.Empty);
+            PlayerPrefs.SetString(key, value);
             PlayerPrefs.Save();
         }
         UIMgr.Get<DialogPage>(UIPage.DialogPage).OpenOK(action + (success ? "成功！" : "失败！"), "提示", "确定");

@@ -3,7 +3,8 @@
 // forum managers. Sign-in answers with a local guest account whose id stays the same from one
 // start to the next; billing always answers unpaid, through the game's own failure callback; a
 // rewarded ad plays to its end; SIM and network checks say there is a network; a gift code it
-// knows gives its product, any other fails; the data log and the rest write one line a call.
+// knows gives its product, any other fails; binding a phone or WeChat/QQ and the real-name check
+// succeed; the data log and the rest write one line a call.
 // Answers reach the game as UnitySendMessage does on Android.
 using System;
 using System.IO;
@@ -78,6 +79,12 @@ public static class JavaSide
                 return "0";
             case "getMobileModel":
                 return SystemInfo.deviceModel;
+            case "loginByPhone":
+                return Answer(method, args, "onBindPhone");
+            case "realNameAuth":
+                return Answer(method, args, "onAuth");
+            case "bindUserInfo":
+                return Answer(method, args, "onBindWQQ");
             case "getRedeemResult":
                 Log(method, args);
                 string product;
@@ -120,6 +127,14 @@ public static class JavaSide
     static object Log(string call, object[] args)
     {
         Debug.Log("[Java] " + call + "(" + string.Join(", ", Array.ConvertAll(args, a => a is AndroidJavaObject ? "activity" : Convert.ToString(a))) + ")");
+        return null;
+    }
+
+    // An account step of the SDK (phone, real name, WeChat/QQ) that always succeeds: "1".
+    static object Answer(string method, object[] args, string answer)
+    {
+        Log(method, args);
+        AndroidJavaRegistry.UnitySendMessage(Receiver, answer, "1");
         return null;
     }
 
