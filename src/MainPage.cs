@@ -1,11 +1,17 @@
 /*
  * The main page: the player's currencies, name and selected elf, the buttons that open the other
- * windows, the gift icons and the ad button. It refreshes whenever it opens.
+ * windows, the gift icons and the ad button. Its labels follow the save every frame, so a purchase,
+ * a reward or a select shows at once.
  */
 using UnityEngine;
 
 public class MainPage : BaseUI
 {
+    /// <summary>
+    /// The pack that the card flip sells (a ConfigProductInfo CostID).
+    /// </summary>
+    private const int LOTTERY_PRODUCT_ID = 1021;
+
     [SerializeField]
     private UILabel m_beanLabel;
     [SerializeField]
@@ -25,9 +31,16 @@ public class MainPage : BaseUI
     [SerializeField]
     private UIGrid m_giftFloatGrid;
     [SerializeField]
+    private GameObject m_giftIconTemplate;
+    [SerializeField]
     private GameObject m_viewBtn;
     [SerializeField]
     private GameObject m_shopRedPoint;
+
+    void Update()
+    {
+        UpdateUI();
+    }
 
     public override void UpdateUI()
     {
@@ -36,6 +49,8 @@ public class MainPage : BaseUI
         m_nameLabel.text = UserInfoManager.s_Instance.NickName;
         ConfigElfInitData elf = ConfigElfInitData.GetByKey(ElfMgr.ElfData.selectedElfId);
         m_elfLabel.text = elf == null ? string.Empty : elf.ElfName;
+        m_viewBtn.SetActive(ADShowManager.Instance != null && ADShowManager.Instance.IsShowMainVideo);
+        UpdateGiftPos();
     }
 
     /// <summary>
@@ -67,9 +82,31 @@ public class MainPage : BaseUI
         m_shopRedPoint.SetActive(true);
     }
 
-    // A gift bought from the shop leaves its icon row; the rows close up.
+    /// <summary>
+    /// The gift icons: one per served gift for the main page that is not restricted (a bought gift
+    /// leaves its row and the rows close up); a tap opens the gift's window.
+    /// </summary>
     public void UpdateGiftPos()
     {
+        foreach (ConfigGift gift in GiftPopConfMgr.Instance.Gifts)
+        {
+            if (gift.HomeViewType != ((int)GameEnum.GiftPopPos.MainPage).ToString())
+            {
+                continue;
+            }
+            int giftId;
+            int.TryParse(gift.GiftId, out giftId);
+            Transform icon = m_giftGrid.transform.Find("Gift" + gift.GiftId);
+            if (icon == null)
+            {
+                ConfigGift iconGift = gift;
+                icon = NGUITools.AddChild(m_giftGrid.gameObject, m_giftIconTemplate).transform;
+                icon.name = "Gift" + gift.GiftId;
+                icon.GetComponent<UISprite>().spriteName = gift.GiftIcon;
+                UIEventListener.Get(icon.gameObject).onClick = (go) => GiftUIMgr.OpenGift(iconGift, null, null);
+            }
+            icon.gameObject.SetActive(!ShopMgr.ShopData.IsPurchaseRestricted(giftId, GameEnum.PrivilegeIDType.Gift));
+        }
         m_giftGrid.Reposition();
     }
 
@@ -81,6 +118,41 @@ public class MainPage : BaseUI
     public void UpdateGiftFloatPos()
     {
         m_giftFloatGrid.Reposition();
+    }
+
+    /// <summary>
+    /// The back key asks to leave the game: the SDK shows its own exit page where the channel has
+    /// one and answers OK once the player leaves; otherwise the game asks.
+    /// </summary>
+    public override void OnEscape()
+    {
+        HSDKManager.ShowExit(data =>
+        {
+            if (HSDKFlag.MSG_STATUS_OK.Equals(data[HSDKFlag.MSG_STATUS_KEY] as string))
+            {
+                Application.Quit();
+                return;
+            }
+            UIMgr.Get<DialogPage>(UIPage.DialogPage).OpenYesNo("确定要退出游戏吗？", "退出游戏", "退出", "取消", leave =>
+            {
+                if (leave)
+                {
+                    Application.Quit();
+                }
+            });
+        });
+    }
+
+    /// <summary>
+    /// The video button plays a rewarded video; watched to its end, it gives the day's next prize.
+    /// </summary>
+    public void OnClickViewBtn()
+    {
+        if (ADShowManager.Instance.IsShowMainVideo)
+        {
+            DataStatisticsMgr.Instance.ReportedData(DataStatisticsType.Andorid_Video_Ad, (int)VIDEO_AD_EVENT_TYPE.Click_Main_Page_Video_Button);
+            ADShowManager.Instance.ShowVideo(true);
+        }
     }
 
     public void OnClickSetting()
@@ -119,9 +191,52 @@ public class MainPage : BaseUI
         UIMgr.Get<TurnTableUIMgr>(UIPage.TurnTablePage).Open();
     }
 
+    /// <summary>
+    /// Starts a run with the selected elf: its model runs in the runner, and the pre-game mode
+    /// takes the round from the run-up to the start.
+    /// </summary>
+    public void OnClickStart()
+    {
+        CloseAndNoOpenPreWind();
+        CharacterAnimModel kAnimModel = PlayerController.Instance.mCharacterAnimModel;
+        int iElfId = ElfMgr.ElfData.selectedElfId;
+        if (kAnimModel.mChacheModelGo != null && kAnimModel.mChacheModelGo.Config.ElfId != iElfId)
+        {
+            CharacterPreLoader.Instance.RecycleElfModel(kAnimModel.mChacheModelGo);
+            kAnimModel.mChacheModelGo = null;
+        }
+        if (kAnimModel.mChacheModelGo == null)
+        {
+            kAnimModel.mChacheModelGo = CharacterPreLoader.Instance.CreatElfModel(iElfId, false, false, kAnimModel.transform);
+        }
+        ISingleton<GameControl>.Instance.ChangeMode(GAME_MODE_TYPE.PreGame, null);
+    }
+
+    public void OnClickMonthCard()
+    {
+        UIMgr.Get<MonthCardPanel>(UIPage.MonthCard).Open();
+    }
+
+    public void OnClickLottery()
+    {
+        CardPanelHandle lottery = UIMgr.Get<CardPanelHandle>(UIPage.Lottery);
+        lottery.Open(null);
+        lottery.SetBuyProduct(ConfigProductInfo.GetByKey(LOTTERY_PRODUCT_ID));
+    }
+
     public void OnClickTask()
     {
         UIMgr.Get<ActivityUI>(UIPage.Activity).Open();
+    }
+
+    public void OnClickPet()
+    {
+        UIMgr.Get<PetPage>(UIPage.PetPage).Open();
+    }
+
+    public void OnClickPokedex()
+    {
+        UIMgr.Get<PokedexPage>(UIPage.PokedexPage).Open();
     }
 
     public void OnClickHomeBtn(HOME_SCENE_TYPE type)

@@ -3,8 +3,10 @@
  * root with UIMgr, the SDK controller and the preload steps, and after the tables the managers
  * of the main scene), then runs the preload steps in the order their data needs: the SDK and the save data
  * first, the config tables through CDNMgr next, then the steps that read them; the sign-in comes
- * before the steps that ask the game server. When all are done the main page opens. Each step's
- * end is logged with the overall progress. The back key goes to the front window.
+ * before the steps that ask the game server. When all are done (and a newer version served has
+ * been answered) the main page opens. Each step's end is logged with the overall progress, and the
+ * loading time goes to the data log. The back key goes to the front window; a pause is reported to
+ * the data log.
  */
 using System;
 using System.Collections;
@@ -19,7 +21,7 @@ public class PreLoadMgr : MonoBehaviour
     private static readonly Type[] LOCAL_STEPS =
     {
         typeof(SkyNetSDKController), typeof(ResourceLoader), typeof(CDNMgr),
-        typeof(CharacterPreLoader), typeof(AudioManager), typeof(HomeAnimationClipPreload),
+        typeof(CharacterPreLoader), typeof(AudioManager), typeof(HomeAnimationClipPreload), typeof(RoadPreLoader),
     };
 
     /// <summary>
@@ -72,8 +74,9 @@ public class PreLoadMgr : MonoBehaviour
 
         // The managers of the main scene read the tables, so they come once the tables are in.
         new GameObject("NotificationMgr").AddComponent<NotificationMgr>();
-        new GameObject("ADShowManager").AddComponent<ADShowManager>();
         new GameObject("SecondPayManager").AddComponent<SecondPayManager>();
+        // The world of the run: the game control and its modes, the runner, camera, road and environment.
+        DontDestroyOnLoad(Instantiate(Resources.Load("Prefabs/StartScene/GameScene")));
 
         UIMgr.Get<LoginDialog>(UIPage.Login).Open();
         while (!UserInfoManager.s_Instance.IsLogin)
@@ -85,9 +88,48 @@ public class PreLoadMgr : MonoBehaviour
         {
             yield return StartCoroutine(RunStep(m_steps[type]));
         }
+        yield return StartCoroutine(CheckVersion());
+
+        // The ads read their switch once, so they come once the server config has brought it.
+        new GameObject("ADShowManager").AddComponent<ADShowManager>();
+        // The month card's state is asked for once the player has logged in.
+        new GameObject("UserServiceManager").AddComponent<UserServiceManager>().LoadData();
         ChampionshipMgr.Instance.LoadData(null);
         GlobalConfig.MyDebugLog("[PreLoad] all steps done, opening the main page", Log_Type.Normal);
+        HSDKManager.DlogLoadingCompleted((int)(Time.realtimeSinceStartup * 1000));
         UIMgr.Instance.MainPage.Open();
+    }
+
+    /// <summary>
+    /// The data log hears which view was in front when the app went to the background.
+    /// </summary>
+    void OnApplicationPause(bool pause)
+    {
+        if (pause)
+        {
+            DlogPauseCollectionHelper.OnApplicationPause();
+        }
+    }
+
+    /// <summary>
+    /// When the server serves a newer version than this one, the update prompt shows its message
+    /// and the start goes on once it is cancelled (a forced update quits instead).
+    /// </summary>
+    private IEnumerator CheckVersion()
+    {
+        Hashtable data = PublicSwitch.Instance.GetSwitchData(SwitchType.Version);
+        if (!PublicSwitch.Instance.IsSwitchOpen(SwitchType.Version) || data == null
+            || new Version(data["version"].ToString()) <= new Version(Application.version))
+        {
+            yield break;
+        }
+        bool checkComplete = false;
+        GameObject prompt = Instantiate(Resources.Load<GameObject>("Prefabs/UI/VersionOperation"), UIMgr.Instance.transform);
+        prompt.GetComponent<VersionOperation>().CheckVersion(Convert.ToInt32(data["updateType"]), data, () => checkComplete = true);
+        while (!checkComplete)
+        {
+            yield return null;
+        }
     }
 
     /// <summary>
@@ -151,9 +193,11 @@ public class PreLoadMgr : MonoBehaviour
 
     void Update()
     {
-        if (Input.GetKeyDown(KeyCode.Escape) && UIMgr.m_kFrontUI != null)
+        // With no window over it, the main page is in front.
+        BaseUI front = UIMgr.m_kFrontUI ?? UIMgr.GetOpenUI<MainPage>(UIPage.MainPage);
+        if (Input.GetKeyDown(KeyCode.Escape) && front != null)
         {
-            UIMgr.m_kFrontUI.OnEscape();
+            front.OnEscape();
         }
     }
 }
