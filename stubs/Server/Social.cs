@@ -30,7 +30,7 @@ public partial class GameServer
 
     partial void AddSocialPaths()
     {
-        string[] names = { "小跑", "豆豆", "飞飞" };
+        string[] names = { "小跑", "豆豆", "飞飞", "阿星", "乐乐", "多多" };
         for (int i = 0; i < names.Length; i++)
         {
             Account bot = new Account { Uid = "bot" + (i + 1), Nickname = names[i], BestScore = 1500 * (i + 1) * (i + 1) };

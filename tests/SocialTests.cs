@@ -1,0 +1,292 @@
+// Mail, gift codes, friends, ranks, quests and the account centre as a person uses them, against
+// the server stand-in on loopback; the error paths the game handles for each.
+using System;
+using System.Collections.Generic;
+using UnityEngine;
+using Xunit;
+
+[Collection("Game")]
+public class SocialTests
+{
+    const string UI = "UIRoot/UIMgr/";
+    readonly StartedGame m_Game;
+
+    public SocialTests(StartedGame game) { m_Game = game; }
+
+    static GameObject Find(string path)
+    {
+        return PlayerHost.Find(UI + path);
+    }
+
+    static void Click(string path, int frames = 30)
+    {
+        GameObject go = Find(path);
+        Assert.True(go != null, "nothing at " + path);
+        PlayerHost.Click(go);
+        PlayerHost.RunFrames(frames);
+    }
+
+    static void Type(string path, string text)
+    {
+        UIInput input = Find(path).GetComponent<UIInput>();
+        input.value = text;
+        input.Submit();
+        PlayerHost.RunFrames(30);
+    }
+
+    static string Label(string path)
+    {
+        GameObject go = Find(path);
+        Assert.True(go != null, "nothing at " + path);
+        return go.GetComponent<UILabel>().text;
+    }
+
+    // The texts of one label in each active row of a grid.
+    static List<string> RowLabels(string grid, string label)
+    {
+        List<string> texts = new List<string>();
+        foreach (Transform row in Find(grid).transform)
+        {
+            Transform child = row.Find(label);
+            if (row.gameObject.activeSelf && child != null) texts.Add(child.GetComponent<UILabel>().text);
+        }
+        return texts;
+    }
+
+    static void CloseDialog()
+    {
+        Click("DialogPage*/OkBtn", 5);
+    }
+
+    static List<string> FriendIds()
+    {
+        FriendSysNetwork.Instance.RequestFriendList(null);
+        PlayerHost.RunFrames(30);
+        return FriendDataManager.Instance.FriendDataList.ConvertAll(f => f.uid);
+    }
+
+    [Fact]
+    public void TheWelcomeMailGivesItsPrizeOnceTheNoticeReadsAndTheEmptyBoxSaysSo()
+    {
+        Click("MainPage*/Buttons/EmailBtn");
+        Assert.Equal("欢迎新玩家", Label("EmailUI*/ScrollView/Grid/EmailItem*/Title"));
+        int mailId = EmailDataMgr.s_Instance.EmailDataList.Find(m => m.mail_type != 2).id;
+        int diamonds = GDM.GameData.DiamondNum, beans = GDM.GameData.BeanNum;
+
+        Click("EmailUI*/ScrollView/Grid/EmailItem*/GetBtn");
+        Assert.Equal(new List<string> { "钻石", "赛尔豆" }, RowLabels("GainItemDialog*/Grid", "Name"));
+        Assert.Equal(diamonds + 20, GDM.GameData.DiamondNum);
+        Assert.Equal(beans + 1000, GDM.GameData.BeanNum);
+        Click("GainItemDialog*/CloseBtn", 5);
+
+        // A mail already taken gives nothing a second time.
+        bool answered = false;
+        EmailNetwork.s_Instance.ReceiveOneEmail(mailId, () => answered = true);
+        PlayerHost.RunFrames(30);
+        Assert.False(answered);
+        Assert.Equal(diamonds + 20, GDM.GameData.DiamondNum);
+        Assert.Contains("mail_id=" + mailId + ", payType=1, plat_id=2, uid=" + UserInfoManager.s_Instance.UserUID + ", version=1.0.0} -> {\"error_code\":500", m_Game.ServerLog.ToString());
+
+        Click("EmailUI*/ScrollView/Grid/EmailItem*/CheckBtn");
+        Assert.Equal("每周一零点结算赛季排名，按名次发放奖励。", Label("EmailUI*/ScrollView/Grid/EmailItem*/NoticeContent"));
+        Click("EmailUI*/CloseBtn", 5);
+
+        Click("MainPage*/Buttons/EmailBtn");
+        Assert.Equal("暂无邮件", Label("EmailUI*/Tips"));
+        Click("EmailUI*/CloseBtn", 5);
+    }
+
+    [Fact]
+    public void AGiftCodeGivesItsProductAnUnknownOneFailsAndAnEmptyBoxSendsNothing()
+    {
+        Click("MainPage*/Buttons/SettingBtn", 5);
+        int diamonds = GDM.GameData.DiamondNum;
+
+        Click("Setting*/CDKey/CDKeyBtn", 5);
+        Assert.Equal("输入不能为空！", Label("DialogPage*/Content"));
+        CloseDialog();
+
+        Type("Setting*/CDKey/Input", "NOPE");
+        Click("Setting*/CDKey/CDKeyBtn", 5);
+        Assert.Equal("兑换失败", Label("DialogPage*/Content"));
+        Assert.Equal(diamonds, GDM.GameData.DiamondNum);
+        CloseDialog();
+
+        Type("Setting*/CDKey/Input", "GIFT60");
+        Click("Setting*/CDKey/CDKeyBtn", 5);
+        // The product's 60 diamonds, with the recharge rebate the server's config adds to them.
+        int shown = int.Parse(RowLabels("GainItemDialog*/Grid", "Number")[0]);
+        Assert.True(shown >= 60);
+        Assert.Equal(diamonds + shown, GDM.GameData.DiamondNum);
+        Click("GainItemDialog*/CloseBtn", 5);
+        Click("Setting*/CloseBtn", 5);
+    }
+
+    [Fact]
+    public void FriendsAreFoundByUidInvitedAcceptedRankedTheirGoldTakenAndDeleted()
+    {
+        Click("MainPage*/Buttons/FriendBtn");
+        Click("Friend*/SearchBtn", 5);
+        Assert.Contains("bot2", RowLabels("Friend*/SearchDialog/StrangerGrid", "Id"));
+        Type("Friend*/SearchDialog/Input", "bot2");
+        Assert.Equal("豆豆", Label("Friend*/SearchDialog/ResultRoot/ResultItem/Name"));
+        Click("Friend*/SearchDialog/ResultRoot/AddBtn");
+        Assert.Contains("friendId=bot2, payType=1, plat_id=2, type=1", m_Game.ServerLog.ToString());
+
+        Click("Friend*/InvitedBtn", 5);
+        Assert.Equal("小跑", Label("Friend*/InvitedDialog/Grid/InvitedItem*/Name"));
+        Click("Friend*/InvitedDialog/Grid/InvitedItem*/AcceptBtn", 60);
+        Click("Friend*/InvitedDialog/CloseBtn", 5);
+        Click("Friend*/CloseBtn", 5);
+        Click("MainPage*/Buttons/FriendBtn");
+        Assert.Equal(new List<string> { "小跑", "豆豆" }, RowLabels("Friend*/FriendList/Grid", "Name"));
+        Assert.Equal("2", Label("Friend*/FriendCount"));
+
+        // The first row's friend left 30 beans with a run of 1500 points.
+        int beans = GDM.GameData.BeanNum;
+        Click("Friend*/FriendList/Grid/FriendItem*/GetGoldBtn", 60);
+        Assert.Equal(beans + 30, GDM.GameData.BeanNum);
+        Assert.Contains("<BeanNum>" + (beans + 30) + "</BeanNum>", System.IO.File.ReadAllText(System.IO.Path.Combine(m_Game.Persistent, "GameData.xml")));
+        Click("Friend*/CloseBtn", 5);
+
+        Click("MainPage*/Buttons/RankBtn", 40);
+        Click("RankUI*/Tabs/FriendTgl", 40);
+        List<string> ranked = RowLabels("RankUI*/FriendRank/Scroll/Grid", "Name");
+        Assert.Contains("小跑", ranked);
+        Assert.Contains("豆豆", ranked);
+        Click("RankUI*/CloseBtn", 5);
+
+        Click("MainPage*/Buttons/FriendBtn");
+        Click("Friend*/FriendList/Grid/FriendItem*/DeleteBtn", 60);
+        Assert.Equal(new List<string> { "豆豆" }, RowLabels("Friend*/FriendList/Grid", "Name"));
+        Click("Friend*/FriendList/Grid/FriendItem*/DeleteBtn", 60);
+        Click("Friend*/CloseBtn", 5);
+        Assert.Empty(FriendIds());
+    }
+
+    [Fact]
+    public void SearchingAnUnknownUidOrPastAFullListSaysWhy()
+    {
+        Click("MainPage*/Buttons/FriendBtn");
+        Click("Friend*/SearchBtn", 5);
+        Type("Friend*/SearchDialog/Input", "nobody");
+        Assert.Equal("好友不存在", Label("Friend*/SearchDialog/Tips"));
+
+        // The stand-in's own accounts take an invitation at once; five friends fill the list.
+        for (int i = 6; FriendIds().Count < 5; i--)
+        {
+            FriendSysNetwork.Instance.Invite("bot" + i, null);
+            PlayerHost.RunFrames(30);
+        }
+        Type("Friend*/SearchDialog/Input", "bot1");
+        Assert.Equal("好友到达上限", Label("Friend*/SearchDialog/Tips"));
+        Click("Friend*/CloseBtn", 5);
+
+        foreach (string uid in FriendIds())
+        {
+            FriendSysNetwork.Instance.DeleteFriend(uid, null);
+            PlayerHost.RunFrames(30);
+        }
+        Assert.Empty(FriendIds());
+    }
+
+    [Fact]
+    public void RanksShowMyScoreTheLeagueLastSeasonAndTheRulesAndTheDeliveryFormUploads()
+    {
+        // What a run's end sends.
+        RankNetwork.s_Instance.UploadRankScore(60000, null, 6000, 120, 300);
+        PlayerHost.RunFrames(30);
+
+        Click("MainPage*/Buttons/RankBtn", 60);
+        Assert.Contains(UserInfoManager.s_Instance.NickName, RowLabels("RankUI*/RaceRank/Scroll/Grid", "Name"));
+        Assert.Equal("我的排名：1", Label("RankUI*/RaceRank/MyRank"));
+        Assert.StartsWith("距离比赛结束还剩", Label("RankUI*/RaceRank/RewardLeftTime"));
+
+        Click("RankUI*/Tabs/NormalTgl", 40);
+        Assert.Equal("我的排名：1", Label("RankUI*/NormalRank/CurrentSeason/MyRank"));
+        Assert.Equal("60000", Label("RankUI*/NormalRank/CurrentSeason/MyScore"));
+        Assert.Equal("大师组", Label("RankUI*/NormalRank/CurrentSeason/Section/Name"));
+        // Last season's tier follows last season's score, not this one's.
+        Assert.Equal("新手组", RankDataMgr.s_Instance.GetMyRankConfig(new RankData { score = 500 }).ListName);
+
+        Click("RankUI*/NormalRank/CurrentSeason/LastSeasonBtn", 5);
+        Assert.Equal("我的名次：未上榜", Label("ScoreRankLastSeasonUI*/MyRank"));
+        Assert.Null(Find("ScoreRankLastSeasonUI*/MySection"));
+        Click("ScoreRankLastSeasonUI*/CloseBtn", 5);
+        Click("RankUI*/NormalRank/CurrentSeason/RuleBtn", 5);
+        Assert.Equal(new List<string> { "新手组", "精英组", "大师组" }, RowLabels("ScoreRankRuleUI*/Scroll/Grid", "Name"));
+        Click("ScoreRankRuleUI*/CloseBtn", 5);
+
+        string nickname = UserInfoManager.s_Instance.NickName;
+        Click("RankUI*/Tabs/RaceTgl", 40);
+        Click("RankUI*/RaceRank/RewardLeftTime/GetBtn", 5);
+        Type("UploadUserInfo*/Name", "张三");
+        Type("UploadUserInfo*/Phone", "13800000000");
+        Type("UploadUserInfo*/Address", "北京市海淀区1号");
+        Click("UploadUserInfo*/UploadBtn");
+        Assert.Equal("用户数据上传成功！", Label("DialogPage*/Content"));
+        Assert.Contains("user/profile {address=北京市海淀区1号, channel_id=0, nickname=张三, payType=1, phone=13800000000", m_Game.ServerLog.ToString());
+        Assert.Equal("13800000000", GDM.GameData.m_strMailPhone);
+        CloseDialog();
+        Click("RankUI*/Tabs/NormalTgl", 40);
+        Assert.Equal(nickname, RankDataMgr.s_Instance.MyRankData.nickname);
+        Click("RankUI*/CloseBtn", 5);
+    }
+
+    [Fact]
+    public void TheQuestWindowListsTheDayRowsFollowsProgressClaimsOnceAndRerollsForDiamonds()
+    {
+        Click("MainPage*/Buttons/TaskBtn", 5);
+        Assert.Equal(6, RowLabels("ActivityUI*/Daily/Grid", "Title").Count);
+
+        // What a run's end reports: the distance quests rise, and 10000 m finishes the single-run one.
+        DailyQuestItemSaveData total = GDM.DailyQuestSaveData.m_curQuestList.Find(q => q.questType == (int)DAILY_QUEST_TYPE.Addive_Run_Distance);
+        int before = total.currentValue;
+        DailyQuestData.Instance.FinishQuest(DAILY_QUEST_TYPE.Addive_Run_Distance, 300);
+        Assert.Equal(before + 300, total.currentValue);
+        DailyQuestData.Instance.FinishQuest(DAILY_QUEST_TYPE.Single_Run_Distance, 10000);
+        PlayerHost.RunFrames(1);
+
+        DailyQuestItemSaveData single = GDM.DailyQuestSaveData.m_curQuestList.Find(q => q.questType == (int)DAILY_QUEST_TYPE.Single_Run_Distance);
+        ConfigTask task = DailyQuestData.Instance.GetConfigTaskById(single.questId);
+        int owned = PlayerItemManager.getItemNumById(task.TaskRewardId);
+        Click("ActivityUI*/Daily/Grid/DailyQuestItem*/GetPrizeBtn", 5);
+        Assert.True(single.hasGotPrize);
+        Assert.Equal(task.TaskRewardNum.ToString(), RowLabels("GainItemDialog*/Grid", "Number")[0]);
+        Assert.Equal(owned + task.TaskRewardNum, PlayerItemManager.getItemNumById(task.TaskRewardId));
+        Assert.False(DailyQuestData.Instance.GetQuestPrize(single.questId));
+        Click("GainItemDialog*/CloseBtn", 5);
+        if (Find("ScoreDialog*/CloseBtn") != null) Click("ScoreDialog*/CloseBtn", 5);
+
+        PlayerItemManager.AddItem(12001, 10, FlowReason.GameResult);
+        int diamonds = GDM.GameData.DiamondNum;
+        string left = Label("ActivityUI*/Daily/RefreshBtn/Num");
+        Click("ActivityUI*/Daily/RefreshBtn", 5);
+        Assert.Equal(diamonds - 10, GDM.GameData.DiamondNum);
+        Assert.Equal((int.Parse(left) - 1).ToString(), Label("ActivityUI*/Daily/RefreshBtn/Num"));
+
+        Click("ActivityUI*/Tabs/WeeklyBtn", 5);
+        Assert.Equal(2, RowLabels("ActivityUI*/Weekly/Grid", "Title").FindAll(t => t.Length > 0).Count);
+        Click("ActivityUI*/CloseBtn", 5);
+    }
+
+    [Fact]
+    public void BindingAPhoneInTheAccountCentreIsShownAsBound()
+    {
+        Click("MainPage*/Buttons/SettingBtn", 5);
+        Click("Setting*/UserCenterBtn", 5);
+        Assert.Equal("温馨提示：尚未绑定手机", Label("UserCenter*/Tips"));
+        Click("UserCenter*/Phone/BindBtn", 5);
+        Assert.Equal("绑定手机", Label("WelfareDialog*/Title"));
+        Type("WelfareDialog*/BindPhone/Phone", "13900000000");
+        Type("WelfareDialog*/BindPhone/Code", "1234");
+        Click("WelfareDialog*/BindPhone/SureBtn", 5);
+        Assert.Equal("绑定手机成功！", Label("DialogPage*/Content"));
+        Assert.Equal("当前绑定手机：13900000000", Label("UserCenter*/Tips"));
+        Assert.NotNull(Find("UserCenter*/Phone/Already"));
+        CloseDialog();
+        Click("WelfareDialog*/CloseBtn", 5);
+        Click("UserCenter*/CloseBtn", 5);
+        Click("Setting*/CloseBtn", 5);
+    }
+}
