@@ -59,9 +59,13 @@ public class HomeUI : BaseUI
         scene.InitRole(ElfMgr.ElfData.selectedElfId);
         scene.InitPet(false);
 
-        // During the home guide only the rooms it has reached show their buttons.
+        // During the home guide only the rooms it has reached show their buttons; it starts with
+        // feeding in the dining room.
         bool guide = NewGuideMgr.Instance.IsTriggerNewGuide(EnumGuideType.Home);
-        SetActive(m_diningroomItem, !guide);
+        if (guide)
+        {
+            GuidePage.Instance.Open();
+        }
         SetActive(m_bathroomItem, !guide);
         SetActive(m_bedroomItem, !guide);
 
@@ -69,9 +73,19 @@ public class HomeUI : BaseUI
         HideDecorateUI();
     }
 
+    /// <summary>
+    /// The pet's needs fall by the minute while the home is shown.
+    /// </summary>
+    private void Update()
+    {
+        HomeDataMgr.instance.CalculateTimeValueChange(ElfMgr.ElfData.selectedElfId);
+    }
+
     public override void CloseAndNoOpenPreWind()
     {
         base.CloseAndNoOpenPreWind();
+        UIMgr.Instance.MainPage.ShowOtherBtn(true);
+        UIMgr.Instance.MainPage.ShowGift(true);
         if (HomeSceneMgr.instance != null)
         {
             HomeSceneMgr.instance.CloseScene();
