@@ -141,6 +141,9 @@ public class SocialTests
         Click("MainPage*/Buttons/FriendBtn");
         Assert.Equal(new List<string> { "小跑", "豆豆" }, RowLabels("Friend*/FriendList/Grid", "Name"));
         Assert.Equal("2", Label("Friend*/FriendCount"));
+        Click("Friend*/GetRewardBtn/Btn", 5);
+        Assert.Equal("钻石", RowLabels("GainItemDialog*/Grid", "Name")[0]);
+        Click("GainItemDialog*/CloseBtn", 5);
 
         // The first row's friend left 30 beans with a run of 1500 points.
         int beans = GDM.GameData.BeanNum;
