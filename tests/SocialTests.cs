@@ -6,12 +6,22 @@ using UnityEngine;
 using Xunit;
 
 [Collection("Game")]
-public class SocialTests
+public class SocialTests : IDisposable
 {
     const string UI = "UIRoot/UIMgr/";
     readonly StartedGame m_Game;
+    readonly int m_Diamonds = GDM.GameData.DiamondNum;
+    readonly int m_Beans = GDM.GameData.BeanNum;
 
     public SocialTests(StartedGame game) { m_Game = game; }
+
+    // The game is shared with the other classes: each test leaves the currencies as it found them.
+    public void Dispose()
+    {
+        GDM.GameData.DiamondNum = m_Diamonds;
+        GDM.GameData.BeanNum = m_Beans;
+        GDM.SaveGameData();
+    }
 
     static GameObject Find(string path)
     {
