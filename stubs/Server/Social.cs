@@ -22,6 +22,7 @@ public partial class GameServer
         public string Phone = "";
         public string Address = "";
         public bool Bot;
+        public bool Welcomed;
     }
 
     readonly Dictionary<string, Social> m_Social = new Dictionary<string, Social>();
@@ -36,13 +37,13 @@ public partial class GameServer
             Account bot = new Account { Uid = "bot" + (i + 1), Nickname = names[i], BestScore = 1500 * (i + 1) * (i + 1) };
             m_Accounts[bot.Uid] = bot;
             Social social = SocialOf(bot);
-            social.Bot = true;
+            social.Bot = social.Welcomed = true;
             social.LastSeasonScore = 1200 * (names.Length - i);
             // The gold of its last run, as row 92001 gives it: 10 beans a 500 m.
             social.Award = bot.BestScore / 50;
         }
         Func<Dictionary<string, string>, Reply> login = m_Paths["user/login"];
-        m_Paths["user/login"] = p => { bool known = Find(p) != null; Reply reply = login(p); if (!known) Welcome(Find(p)); return reply; };
+        m_Paths["user/login"] = p => { Reply reply = login(p); Welcome(Find(p)); return reply; };
         Func<Dictionary<string, string>, Reply> profile = m_Paths["user/profile"];
         m_Paths["user/profile"] = p => p.ContainsKey("address") ? Delivery(p) : profile(p);
         Func<Dictionary<string, string>, Reply> upload;
@@ -69,11 +70,12 @@ public partial class GameServer
         return social;
     }
 
-    // A new account's welcome mail with a prize and a notice; the first of the other accounts
-    // invites it.
+    // On an account's first login: a welcome mail with a prize and a notice; the first of the
+    // other accounts invites it.
     void Welcome(Account account)
     {
-        if (account == null) return;
+        if (account == null || SocialOf(account).Welcomed) return;
+        SocialOf(account).Welcomed = true;
         long now = DateTimeOffset.UtcNow.ToUnixTimeSeconds();
         account.Mails.Add(Mail(1, "欢迎新玩家", "送你一份见面礼，祝你跑得开心！", "20;1000", "12001;11001", now));
         account.Mails.Add(Mail(2, "公告", "每周一零点结算赛季排名，按名次发放奖励。", "", "", now));
@@ -181,6 +183,11 @@ public partial class GameServer
             case "3":
                 if (!mine.Invitations.Contains(other.Uid)) return Reply.Error(2020, "no such invitation");
                 break;
+            case "1":
+            case "5":
+                break;
+            default:
+                return Reply.Error(10000, "no such operation");
         }
         if (mine.Friends.Contains(other.Uid)) return Reply.Error(2002, "already friends");
         if (mine.Friends.Count >= MaxFriends) return Reply.Error(2003, "own list full");
