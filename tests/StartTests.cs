@@ -35,7 +35,15 @@ public class StartedGame : IDisposable
     }
 }
 
-public class StartTests : IClassFixture<StartedGame>
+// The engine stand-in is one process-wide scene and the game starts once a process, so the test
+// classes that play it share one started game.
+[CollectionDefinition("Game")]
+public class GameCollection : ICollectionFixture<StartedGame>
+{
+}
+
+[Collection("Game")]
+public class StartTests
 {
     readonly StartedGame m_Game;
 
@@ -45,7 +53,7 @@ public class StartTests : IClassFixture<StartedGame>
     public void StartOpensTheMainPageWithTheCurrenciesAndName()
     {
         Assert.Same(UIMgr.Instance.MainPage, UIMgr.m_kFrontUI);
-        Assert.Equal("0", PlayerHost.Find("UIRoot/UIMgr/MainPage*/TopBar/Bean").GetComponent<UILabel>().text);
+        Assert.Equal(GDM.GameData.BeanNum.ToString(), PlayerHost.Find("UIRoot/UIMgr/MainPage*/TopBar/Bean").GetComponent<UILabel>().text);
         Assert.Equal(GDM.GameData.NickName, PlayerHost.Find("UIRoot/UIMgr/MainPage*/TopBar/Name").GetComponent<UILabel>().text);
         Assert.NotNull(ConfigItem.GetByKey(12001));
     }
