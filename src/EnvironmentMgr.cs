@@ -215,12 +215,18 @@ public class EnvironmentMgr : MonoBehaviour
         {
             StartCoroutine(DayNightShifting(_daytime, _shifting));
 			// On the first start the weather roll happens at once instead of after
-			// WeatherInterval. A successful roll stops the day/night coroutine started just above.
+			// WeatherInterval. A successful roll stops the day/night coroutine started just above;
+			// a roll of no weather sets a new countdown, which the weather routine runs down.
 			if (!NewGuideMgr.Instance.IsTriggerNewGuide(EnumGuideType.Max) && _firstStart == true)
 			{
 				_firstStart = false;
+				_wintrvl = 0;
 				ChangeWeahter();
 				PlayEnvironmentBGM();
+				if (_wintrvl > 0)
+				{
+					StartCoroutine(WeatherRutine());
+				}
 				return;
 			}
             // Reading the RandomFloat here draws a new countdown for each cycle.
@@ -352,9 +358,9 @@ public class EnvironmentMgr : MonoBehaviour
 
     int GetRandomeByWeightList()
     {
-        // The int overload excludes the upper bound, so _rand is in [1, _weightSum-1]. With
-        // "6,2,2" a roll of 1..6 returns 0, 7..8 returns 1 and 9 returns 2.
-        int _rand = UnityEngine.Random.Range(1, _weightSum);
+        // The int overload excludes the upper bound, so _rand is in [1, _weightSum]. With
+        // "6,2,2" a roll of 1..6 returns 0, 7..8 returns 1 and 9..10 returns 2.
+        int _rand = UnityEngine.Random.Range(1, _weightSum + 1);
         int _i = 0;
         for (; _i < _weightlist.Length; _i++)
         {

@@ -1,5 +1,5 @@
 // Part of the game server's stand-in: the accounts and the paths of the sign-in, the profile, the
-// daily reset, the server config, the privileges and the mail count.
+// daily reset, the privileges and the mail count.
 using System;
 using System.Collections.Generic;
 
@@ -10,6 +10,7 @@ public partial class GameServer
         public string Uid;
         public string Nickname = "";
         public int Logins;
+        public int BestScore;
         public readonly List<object> Mails = new List<object>();
         // gold, diamond, doubleGold, freeRevive: bought or not, until when, last reward taken.
         public readonly Dictionary<string, Privilege> Privileges = new Dictionary<string, Privilege>
@@ -71,12 +72,6 @@ public partial class GameServer
     Reply Reset(Dictionary<string, string> p)
     {
         return Find(p) == null ? Reply.Error(1002, "not logged in") : Reply.Ok(null);
-    }
-
-    // The shop and gift lists are the server's to send; it holds none, so it sends a key only.
-    Reply ServerConfig(Dictionary<string, string> p)
-    {
-        return Reply.Ok(new Dictionary<string, object> { { "key", m_Accounts.Count.ToString() } });
     }
 
     Reply PrivilegeList(Dictionary<string, string> p)
