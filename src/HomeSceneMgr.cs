@@ -133,14 +133,14 @@ public class HomeSceneMgr : MonoBehaviour
         m_roleControl.Init(roleId);
     }
 	/// <summary>
-	/// Requires a HomePetController somewhere under this object; if none exists m_petControl stays
-	/// null and Init throws.
+	/// Requires a HomePetController somewhere under this object, found while the scene is hidden
+	/// too; if none exists m_petControl stays null and Init throws.
 	/// </summary>
 	public void InitPet(bool isOpen = true)
 	{
 		if (null == m_petControl)
 		{
-			m_petControl = GetComponentInChildren<HomePetController>();
+			m_petControl = GetComponentInChildren<HomePetController>(true);
 		}
 
 		m_petControl.Init(PetManager.Instance.CurrentPetId,isOpen);
