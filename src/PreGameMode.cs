@@ -31,9 +31,16 @@ public class PreGameMode : GameMode
 
 
         bool bTriggerPet = false;
-        // Waits 2 s for the idle-to-run animation before the player model is scaled.
+        // Waits 2 s for the idle-to-run animation before the player model is scaled; the selected
+        // pet joins the runner after 0.25 s.
         while (Time.time - dTime <= WAIT_TO_TRIGGER_PLAYER_START)
         {
+            if (!bTriggerPet && Time.time - dTime >= WAIT_TO_TRIGGER_PET_START)
+            {
+                bTriggerPet = true;
+                HomeSceneMgr.instance.InitPet();
+                PetControl.Instance.SetPetScene(PlayerController.Instance.mTranSelf, PetScene.Run);
+            }
             yield return null;
         }
         PlayerController.Instance.mCharacterAnimModel.mChacheModelGo.ScaleModelTo();
