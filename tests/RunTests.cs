@@ -1,6 +1,8 @@
 // A run as a person plays it: from the main page's start button through the world the start
 // made, swipes, coins, hits, the revive offers and the result, against the server stand-in.
 using System;
+using System.IO;
+using System.Xml.Serialization;
 using UnityEngine;
 using Xunit;
 
@@ -85,6 +87,8 @@ public class RunTests
         Assert.Equal(iScore.ToString(), Label("NewGameResultUI*/Score"));
         Assert.Equal("5", Label("NewGameResultUI*/Gold"));
         Assert.Equal(iBeans + 5, GDM.GameData.BeanNum);
+        using (FileStream saved = File.OpenRead(Path.Combine(m_Game.Persistent, "GameData.xml")))
+            Assert.Equal(iBeans + 5, ((GameData)new XmlSerializer(typeof(GameData)).Deserialize(saved)).BeanNum);
         RunUntil(() => m_Game.ServerLog.ToString().Contains("user/updateEndlessScore"), 60);
         Assert.Contains("endlessScore=" + iScore + ",", m_Game.ServerLog.ToString());
         Assert.True(GDM.GameData.nServiceBestScore >= iScore);
