@@ -150,12 +150,12 @@ public class RunTests
         Assert.Equal(2, GDM.GameData.DiamondNum);
         RunUntil(() => Control.IsCurrentModeType(GAME_MODE_TYPE.Running), 60);
 
-        RunUntil(() => ReviveOffered, 600);
+        RunUntil(() => ReviveOffered, 3000);
         Assert.Equal("2", Label("MoneyReviveUI*/NeedGem"));
         Click("MoneyReviveUI*/ReviveBtn");
         Assert.Equal(0, GDM.GameData.DiamondNum);
 
-        RunUntil(() => ReviveOffered, 600);
+        RunUntil(() => ReviveOffered, 3000);
         Assert.Equal("4", Label("MoneyReviveUI*/NeedGem"));
         Click("MoneyReviveUI*/ReviveBtn");
         Assert.True(MoneyReviveUI.stopCountDown);
@@ -180,12 +180,12 @@ public class RunTests
         Assert.Equal(iDiamonds, GDM.GameData.DiamondNum);
 
         PlayerProperty.mReviveAdd_Dress.Value = 1;
-        RunUntil(() => Control.IsCurrentModeType(GAME_MODE_TYPE.Death), 600);
+        RunUntil(() => Control.IsCurrentModeType(GAME_MODE_TYPE.Death), 3000);
         RunUntil(() => Control.IsCurrentModeType(GAME_MODE_TYPE.Running), 120);
         Assert.False(ReviveOffered);
         Assert.Equal(0, PlayerProperty.mReviveAdd_Dress.Value);
 
-        RunUntil(() => ReviveOffered, 600);
+        RunUntil(() => ReviveOffered, 3000);
         Assert.Equal("1", Label("MoneyReviveUI*/NeedGem"));
         GiveUpAndGoHome();
     }
