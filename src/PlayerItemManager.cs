@@ -520,8 +520,8 @@ public class PlayerItemManager
             || tType == PLAYER_ITEM_TYPE.DIAMOND
                     )
                 {
-                    // In the operator build the shop opens on the tab matching the currency, and
-                    // the method returns here.
+                    // In the operator build the shop opens on the tab matching the currency, the
+                    // caller hears of the shortfall, and the method returns here.
                     if (GlobalConfig.isOperatorVersion)
                     {
                         UIMgr.Get(UIPage.ShopPage).Open();
@@ -533,6 +533,10 @@ public class PlayerItemManager
                         {
                             UIMgr.Get<ShopUI>(UIPage.ShopPage).OnClickOpenBean();
 
+                        }
+                        if (callBack != null)
+                        {
+                            callBack(false, curItemNum);
                         }
                         return;
                     }
