@@ -3,9 +3,10 @@
 // forum managers. Sign-in answers with a local guest account whose id stays the same from one
 // start to the next; billing always answers unpaid, through the game's own failure callback; a
 // rewarded ad plays to its end; the channel has no exit page of its own; SIM and network checks
-// say there is a network; local notifications are logged with the time they are due; the data
-// log and the rest write one line a call. Answers reach the game as UnitySendMessage does on
-// Android.
+// say there is a network; local notifications are logged with the time they are due; a gift code
+// it knows gives its product, any other fails; binding a phone or WeChat/QQ and the real-name
+// check succeed; the data log and the rest write one line a call. Answers reach the game as
+// UnitySendMessage does on Android.
 using System;
 using System.IO;
 using UnityEngine;
@@ -16,6 +17,11 @@ public static class JavaSide
     const string Package = "np.dalnorex.horizonchase.";
     // The object that receives the SDK's answers (SkyNetSDKController's).
     const string Receiver = "SkyNetSDKController";
+    // The gift codes the SDK's redeem service knows, each with the product it gives.
+    static readonly System.Collections.Generic.Dictionary<string, string> RedeemCodes = new System.Collections.Generic.Dictionary<string, string>
+    {
+        { "GIFT60", "com.dalnorex.seer.diamond60" }, { "GIFT5000", "com.dalnorex.seer.bean5000" },
+    };
 
     public static void Register()
     {
@@ -95,6 +101,20 @@ public static class JavaSide
                 return "0";
             case "getMobileModel":
                 return SystemInfo.deviceModel;
+            case "loginByPhone":
+                return Answer(method, args, "onBindPhone");
+            case "realNameAuth":
+                return Answer(method, args, "onAuth");
+            case "bindUserInfo":
+                return Answer(method, args, "onBindWQQ");
+            case "getRedeemResult":
+                Log(method, args);
+                string product;
+                if (RedeemCodes.TryGetValue(Convert.ToString(args[0]), out product))
+                    AndroidJavaRegistry.UnitySendMessage(Receiver, "OnRedeemSuccess", product);
+                else
+                    AndroidJavaRegistry.UnitySendMessage(Receiver, "OnRedeemFail", string.Empty);
+                return null;
             default:
                 return Log(method, args);
         }
@@ -129,6 +149,14 @@ public static class JavaSide
     static object Log(string call, object[] args)
     {
         Debug.Log("[Java] " + call + "(" + string.Join(", ", Array.ConvertAll(args, a => a is AndroidJavaObject ? "activity" : Convert.ToString(a))) + ")");
+        return null;
+    }
+
+    // An account step of the SDK (phone, real name, WeChat/QQ) that always succeeds: "1".
+    static object Answer(string method, object[] args, string answer)
+    {
+        Log(method, args);
+        AndroidJavaRegistry.UnitySendMessage(Receiver, answer, "1");
         return null;
     }
 
