@@ -10,7 +10,8 @@ using System.Text.RegularExpressions;
 using UnityEngine;
 using Xunit;
 
-public class ShopTests : IClassFixture<StartedGame>
+[Collection("Game")]
+public class ShopTests : IDisposable
 {
     const string Main = "UIRoot/UIMgr/MainPage(Clone)/";
     const string Shop = "UIRoot/UIMgr/ShopPage(Clone)/";
@@ -18,7 +19,19 @@ public class ShopTests : IClassFixture<StartedGame>
 
     readonly StartedGame m_Game;
 
+    readonly int m_Beans = GDM.GameData.BeanNum;
+    readonly int m_Diamonds = GDM.GameData.DiamondNum;
+
     public ShopTests(StartedGame game) { m_Game = game; }
+
+    // The game is shared with the other classes: each test leaves the main page in front and the
+    // currencies as it found them.
+    public void Dispose()
+    {
+        CloseWindows();
+        GDM.GameData.BeanNum = m_Beans;
+        GDM.GameData.DiamondNum = m_Diamonds;
+    }
 
     static void Click(string path)
     {
