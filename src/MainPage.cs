@@ -50,6 +50,11 @@ public class MainPage : BaseUI
         ConfigElfInitData elf = ConfigElfInitData.GetByKey(ElfMgr.ElfData.selectedElfId);
         m_elfLabel.text = elf == null ? string.Empty : elf.ElfName;
         m_viewBtn.SetActive(ADShowManager.Instance != null && ADShowManager.Instance.IsShowMainVideo);
+    }
+
+    public override void Open()
+    {
+        base.Open();
         UpdateGiftPos();
     }
 
