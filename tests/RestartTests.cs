@@ -30,7 +30,7 @@ public class RestartTests
         }
     }
 
-    static string NewFolder()
+    internal static string NewFolder()
     {
         return Path.Combine(Path.GetTempPath(), "game-tests", Guid.NewGuid().ToString("N"), "persistent");
     }
