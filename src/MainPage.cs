@@ -39,18 +39,23 @@ public class MainPage : BaseUI
 
     void Update()
     {
-        UpdateUI();
+        UpdateLabels();
     }
 
     public override void UpdateUI()
+    {
+        UpdateLabels();
+        m_viewBtn.SetActive(ADShowManager.Instance != null && ADShowManager.Instance.IsShowMainVideo);
+        UpdateGiftPos();
+    }
+
+    private void UpdateLabels()
     {
         m_beanLabel.text = GDM.GameData.BeanNum.ToString();
         m_diamondLabel.text = GDM.GameData.DiamondNum.ToString();
         m_nameLabel.text = UserInfoManager.s_Instance.NickName;
         ConfigElfInitData elf = ConfigElfInitData.GetByKey(ElfMgr.ElfData.selectedElfId);
         m_elfLabel.text = elf == null ? string.Empty : elf.ElfName;
-        m_viewBtn.SetActive(ADShowManager.Instance != null && ADShowManager.Instance.IsShowMainVideo);
-        UpdateGiftPos();
     }
 
     /// <summary>
