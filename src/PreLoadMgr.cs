@@ -1,7 +1,7 @@
 /*
  * The game's start, standing in for the first scene: it makes the objects that scene held (the UI
- * root with UIMgr, the SDK controller and the preload steps, and after the tables the managers
- * of the main scene), then runs the preload steps in the order their data needs: the SDK and the save data
+ * root with UIMgr, the SDK controller and the preload steps, after the tables the managers of the
+ * main scene, and once the server config is in its world and ads), then runs the preload steps in the order their data needs: the SDK and the save data
  * first, the config tables through CDNMgr next, then the steps that read them; the sign-in comes
  * before the steps that ask the game server. When all are done (and a newer version served has
  * been answered) the main page opens. Each step's end is logged with the overall progress, and the
@@ -75,8 +75,6 @@ public class PreLoadMgr : MonoBehaviour
         // The managers of the main scene read the tables, so they come once the tables are in.
         new GameObject("NotificationMgr").AddComponent<NotificationMgr>();
         new GameObject("SecondPayManager").AddComponent<SecondPayManager>();
-        // The world of the run: the game control and its modes, the runner, camera, road and environment.
-        DontDestroyOnLoad(Instantiate(Resources.Load("Prefabs/StartScene/GameScene")));
 
         UIMgr.PreLoadPage(UIPage.GuidePage);
         UIMgr.Get<LoginDialog>(UIPage.Login).Open();
@@ -91,7 +89,9 @@ public class PreLoadMgr : MonoBehaviour
         }
         yield return StartCoroutine(CheckVersion());
 
-        // The ads read their switch once, so they come once the server config has brought it.
+        // The world of the run: the game control and its modes, the runner, camera, road and environment.
+        // Its scene theme, like the ads, reads its switch once, so both come once the server config has brought it.
+        DontDestroyOnLoad(Instantiate(Resources.Load("Prefabs/StartScene/GameScene")));
         new GameObject("ADShowManager").AddComponent<ADShowManager>();
         // The month card's state is asked for once the player has logged in.
         new GameObject("UserServiceManager").AddComponent<UserServiceManager>().LoadData();
