@@ -2,9 +2,10 @@
  * Loads shop and gift configuration during preload, sends the privilege, email and server-time
  * requests, and keeps a local cache. LoadDateNew first applies the cached file, then asks the
  * server for fresh data. The request carries saved_key, which both the cache and each response
- * refresh. A server response rebuilds the ConfigShop tables, registers gifts, saves both, and
- * rewrites the cache file when entries arrived. ThirdPaymentMgr.m_isConfigShopNull records whether
- * any shop data ended up available.
+ * refresh. A server response rebuilds the ConfigShop tables, registers gifts, saves both, takes
+ * the feature switches (SwitchConfig), and rewrites the cache file when entries arrived; the
+ * preload step is done once that reply has been handled. ThirdPaymentMgr.m_isConfigShopNull
+ * records whether any shop data ended up available.
  */
 using System;
 using System.IO;

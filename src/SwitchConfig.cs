@@ -5,7 +5,8 @@ using System.Collections.Generic;
 /// One of the server's feature switches for this server and channel: switchType holds a
 /// SwitchType value as text ("3" is the gift-code exchange), status "0" closes it and anything else
 /// opens it, and data carries the switch's extra settings, if any. PublicSwitch and SettingUI read
-/// the list; nothing fills it yet, so it starts empty.
+/// the list; ServerConfigMgr fills it from the "switch" list of the server config, and until then it
+/// is empty.
 /// </summary>
 public class SwitchConfig : IBaseDataObject
 {
