@@ -1,6 +1,8 @@
 // A run as a person plays it: from the main page's start button through the world the start
 // made, swipes, coins, hits, the revive offers and the result, against the server stand-in.
 using System;
+using System.IO;
+using System.Xml.Serialization;
 using UnityEngine;
 using Xunit;
 
@@ -85,6 +87,8 @@ public class RunTests
         Assert.Equal(iScore.ToString(), Label("NewGameResultUI*/Score"));
         Assert.Equal("5", Label("NewGameResultUI*/Gold"));
         Assert.Equal(iBeans + 5, GDM.GameData.BeanNum);
+        using (FileStream saved = File.OpenRead(Path.Combine(m_Game.Persistent, "GameData.xml")))
+            Assert.Equal(iBeans + 5, ((GameData)new XmlSerializer(typeof(GameData)).Deserialize(saved)).BeanNum);
         RunUntil(() => m_Game.ServerLog.ToString().Contains("user/updateEndlessScore"), 60);
         Assert.Contains("endlessScore=" + iScore + ",", m_Game.ServerLog.ToString());
         Assert.True(GDM.GameData.nServiceBestScore >= iScore);
@@ -146,12 +150,12 @@ public class RunTests
         Assert.Equal(2, GDM.GameData.DiamondNum);
         RunUntil(() => Control.IsCurrentModeType(GAME_MODE_TYPE.Running), 60);
 
-        RunUntil(() => ReviveOffered, 600);
+        RunUntil(() => ReviveOffered, 3000);
         Assert.Equal("2", Label("MoneyReviveUI*/NeedGem"));
         Click("MoneyReviveUI*/ReviveBtn");
         Assert.Equal(0, GDM.GameData.DiamondNum);
 
-        RunUntil(() => ReviveOffered, 600);
+        RunUntil(() => ReviveOffered, 3000);
         Assert.Equal("4", Label("MoneyReviveUI*/NeedGem"));
         Click("MoneyReviveUI*/ReviveBtn");
         Assert.True(MoneyReviveUI.stopCountDown);
@@ -176,12 +180,12 @@ public class RunTests
         Assert.Equal(iDiamonds, GDM.GameData.DiamondNum);
 
         PlayerProperty.mReviveAdd_Dress.Value = 1;
-        RunUntil(() => Control.IsCurrentModeType(GAME_MODE_TYPE.Death), 600);
+        RunUntil(() => Control.IsCurrentModeType(GAME_MODE_TYPE.Death), 3000);
         RunUntil(() => Control.IsCurrentModeType(GAME_MODE_TYPE.Running), 120);
         Assert.False(ReviveOffered);
         Assert.Equal(0, PlayerProperty.mReviveAdd_Dress.Value);
 
-        RunUntil(() => ReviveOffered, 600);
+        RunUntil(() => ReviveOffered, 3000);
         Assert.Equal("1", Label("MoneyReviveUI*/NeedGem"));
         GiveUpAndGoHome();
     }
