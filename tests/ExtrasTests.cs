@@ -4,8 +4,7 @@ using System;
 using UnityEngine;
 using Xunit;
 
-[Collection("Game")]
-public class ExtrasTests
+public class ExtrasTests : IClassFixture<StartedGame>
 {
     const string UI = "UIRoot/UIMgr/";
     const string Page = "BaseGamingUI*/GamePlayPage/";
