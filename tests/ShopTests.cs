@@ -67,10 +67,10 @@ public class ShopTests : IClassFixture<StartedGame>
         finally { JavaSide.Register(); }
     }
 
-    // Everything the player holds, currencies and items together.
+    // What the player holds of the card flip pack's goods.
     static int Holdings()
     {
-        return GDM.GameData.BeanNum + GDM.GameData.DiamondNum + GDM.GameData.ItemData.m_itemNumber.Values.Sum();
+        return new[] { 11001, 12001, 14001, 15001, 34001, 39001, 41001 }.Sum(PlayerItemManager.getItemNumById);
     }
 
     static string OpenShopTab(string tab)
