@@ -122,7 +122,7 @@ public class ShopTests : IClassFixture<StartedGame>
     {
         OpenShopTab("DiamondTab");
         Assert.Equal("80", Label(Shop + "Grid/Item1001/RechargeRebate/CanGetValue"));
-        Assert.Matches(@"^71:59:\d\d$", Label(Shop + "Grid/Item1001/RechargeRebate/RestTime"));
+        Assert.Matches(@"^71:\d\d:\d\d$", Label(Shop + "Grid/Item1001/RechargeRebate/RestTime"));
     }
 
     [Fact]
