@@ -39,10 +39,16 @@ public class MainPage : BaseUI
 
     void Update()
     {
-        UpdateUI();
+        UpdateLabels();
     }
 
     public override void UpdateUI()
+    {
+        UpdateLabels();
+        UpdateGiftPos();
+    }
+
+    private void UpdateLabels()
     {
         m_beanLabel.text = GDM.GameData.BeanNum.ToString();
         m_diamondLabel.text = GDM.GameData.DiamondNum.ToString();
@@ -50,12 +56,6 @@ public class MainPage : BaseUI
         ConfigElfInitData elf = ConfigElfInitData.GetByKey(ElfMgr.ElfData.selectedElfId);
         m_elfLabel.text = elf == null ? string.Empty : elf.ElfName;
         m_viewBtn.SetActive(ADShowManager.Instance != null && ADShowManager.Instance.IsShowMainVideo);
-    }
-
-    public override void Open()
-    {
-        base.Open();
-        UpdateGiftPos();
     }
 
     /// <summary>
