@@ -544,7 +544,14 @@ public class PlayerItemManager
                     {
                         // A gift dialog is tried first. The product lookup and purchase below run
                         // only when that dialog does not open.
-                        bool isOpen = GiftUIMgr.OpenGiftDialog(GameEnum.GiftPopPos.NotGlodPage, null, (buyGiftSuccess) =>
+                        // Closing the gift without buying it reports failure as well.
+                        bool isOpen = GiftUIMgr.OpenGiftDialog(GameEnum.GiftPopPos.NotGlodPage, () =>
+                        {
+                            if (callBack != null)
+                            {
+                                callBack(false, curItemNum);
+                            }
+                        }, (buyGiftSuccess) =>
                         {
                             int needNum = realMinusCount - curItemNum;
                             int boughtCount = 0;
