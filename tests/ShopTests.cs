@@ -70,7 +70,7 @@ public class ShopTests : IClassFixture<StartedGame>
     // Everything the player holds, currencies and items together.
     static int Holdings()
     {
-        return GDM.GameData.BeanNum + GDM.GameData.DiamondNum + GDM.GameData.ItemData.m_itemNumber.Values.Sum();
+        return GDM.GameData.BeanNum + GDM.GameData.DiamondNum + GDM.GameData.ResurrectionCrystalNum + GDM.GameData.ItemData.m_itemNumber.Values.Sum();
     }
 
     static string OpenShopTab(string tab)
