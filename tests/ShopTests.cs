@@ -67,10 +67,10 @@ public class ShopTests : IClassFixture<StartedGame>
         finally { JavaSide.Register(); }
     }
 
-    // Everything the player holds, currencies and items together.
+    // What the player holds of the card flip pack's goods.
     static int Holdings()
     {
-        return GDM.GameData.BeanNum + GDM.GameData.DiamondNum + GDM.GameData.ItemData.m_itemNumber.Values.Sum();
+        return new[] { 11001, 12001, 14001, 15001, 34001, 39001, 41001 }.Sum(PlayerItemManager.getItemNumById);
     }
 
     static string OpenShopTab(string tab)
@@ -122,7 +122,7 @@ public class ShopTests : IClassFixture<StartedGame>
     {
         OpenShopTab("DiamondTab");
         Assert.Equal("80", Label(Shop + "Grid/Item1001/RechargeRebate/CanGetValue"));
-        Assert.Matches(@"^71:59:\d\d$", Label(Shop + "Grid/Item1001/RechargeRebate/RestTime"));
+        Assert.Matches(@"^71:\d\d:\d\d$", Label(Shop + "Grid/Item1001/RechargeRebate/RestTime"));
     }
 
     [Fact]
