@@ -43,8 +43,7 @@ static class Home
     }
 }
 
-[Collection("Game")]
-public class HomeTests : System.IDisposable
+public class HomeTests : IClassFixture<StartedGame>, System.IDisposable
 {
     // The new player's first home visit, which the first test of the class makes: it goes through
     // the guide as a player does, and the guide's state is noted at each step.

@@ -6,8 +6,7 @@ using System.Xml.Serialization;
 using UnityEngine;
 using Xunit;
 
-[Collection("Game")]
-public class RunTests
+public class RunTests : IClassFixture<StartedGame>
 {
     const string UI = "UIRoot/UIMgr/";
     readonly StartedGame m_Game;

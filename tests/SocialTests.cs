@@ -5,8 +5,7 @@ using System.Collections.Generic;
 using UnityEngine;
 using Xunit;
 
-[Collection("Game")]
-public class SocialTests : IDisposable
+public class SocialTests : IClassFixture<StartedGame>, IDisposable
 {
     const string UI = "UIRoot/UIMgr/";
     readonly StartedGame m_Game;

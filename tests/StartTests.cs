@@ -6,6 +6,7 @@ using System.IO;
 using UnityEngine;
 using Xunit;
 
+// Each test class that plays the game gets a game of its own, started afresh with a new player.
 public class StartedGame : IDisposable
 {
     public readonly StringWriter ServerLog = new StringWriter();
@@ -37,15 +38,7 @@ public class StartedGame : IDisposable
     }
 }
 
-// The engine stand-in is one process-wide scene and the game starts once a process, so the test
-// classes that play it share one started game.
-[CollectionDefinition("Game")]
-public class GameCollection : ICollectionFixture<StartedGame>
-{
-}
-
-[Collection("Game")]
-public class StartTests
+public class StartTests : IClassFixture<StartedGame>
 {
     readonly StartedGame m_Game;
 
