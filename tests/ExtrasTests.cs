@@ -1,52 +1,15 @@
 // A run's extras as a person meets them: power-ups picked on the road, the prop bar and the boost
 // bar, the in-run goals and the letter activity that the server's config reply turns on.
-using System;
 using UnityEngine;
 using Xunit;
+using static GameHost;
 
 public class ExtrasTests : IClassFixture<StartedGame>
 {
     const string UI = "UIRoot/UIMgr/";
-    const string Page = "BaseGamingUI*/GamePlayPage/";
+    const string Page = UI + "BaseGamingUI*/GamePlayPage/";
 
     public ExtrasTests(StartedGame game) { }
-
-    static GameControl Control { get { return ISingleton<GameControl>.Instance; } }
-
-    static void Click(string path)
-    {
-        GameObject go = PlayerHost.Find(UI + path);
-        Assert.True(go != null, "nothing at " + path);
-        PlayerHost.Click(go);
-        PlayerHost.RunFrames(1);
-    }
-
-    static string Label(string path)
-    {
-        return PlayerHost.Find(UI + path).GetComponent<UILabel>().text;
-    }
-
-    static void RunUntil(Func<bool> done, int maxFrames)
-    {
-        for (int i = 0; i < maxFrames && !done(); i++)
-            PlayerHost.RunFrames(1);
-        Assert.True(done());
-    }
-
-    static void StartRun()
-    {
-        Click("MainPage*/Buttons/StartBtn");
-        RunUntil(() => Control.IsCurrentModeType(GAME_MODE_TYPE.Running), 200);
-    }
-
-    static void GiveUpAndGoHome()
-    {
-        PropItemEffectManager.ClearItemEffect();
-        RunUntil(() => PlayerHost.Find(UI + "MoneyReviveUI*/GiveUpBtn") != null || PlayerHost.Find(UI + "NewGameResultUI*/HomeBtn") != null, 600);
-        if (PlayerHost.Find(UI + "MoneyReviveUI*/GiveUpBtn") != null)
-            Click("MoneyReviveUI*/GiveUpBtn");
-        Click("NewGameResultUI*/HomeBtn");
-    }
 
     // A road piece's prop generator just ahead of the runner, laid out as the road lays it.
     static GameObject LayGenerator(uint propId)
@@ -68,12 +31,12 @@ public class ExtrasTests : IClassFixture<StartedGame>
         UnityEngine.Object.Destroy(go);
         Assert.Equal(ElfMgr.GetHelmetTime(), PlayerController.Instance.GetComponent<ShieldEffect>().RestTime, 0);
         Assert.Equal(1, GameRoundInfo.PickPropNum.Value);
-        Assert.Equal("MagicShield", PlayerHost.Find(UI + Page + "ItemProcessRoot/ItemProcessTemplete(Clone)/Icon").GetComponent<UISprite>().spriteName);
+        Assert.Equal("MagicShield", PlayerHost.Find(Page + "ItemProcessRoot/ItemProcessTemplete(Clone)/Icon").GetComponent<UISprite>().spriteName);
 
         RunUntil(() => PlayerController.Instance.transform.position.z < -32, 200);
         Assert.False(DizzyController.m_bDizzy);
         Assert.True(Control.IsCurrentModeType(GAME_MODE_TYPE.Running));
-        RunUntil(() => PlayerHost.Find(UI + Page + "ItemProcessRoot/ItemProcessTemplete(Clone)") == null, 300);
+        RunUntil(() => PlayerHost.Find(Page + "ItemProcessRoot/ItemProcessTemplete(Clone)") == null, 300);
         GiveUpAndGoHome();
     }
 
@@ -100,18 +63,18 @@ public class ExtrasTests : IClassFixture<StartedGame>
             PlayerItemManager.AddItem(iBoost, 1);
         StartRun();
         Assert.Equal("1", Label(Page + "PropBar/Icon0/Count"));
-        Click(Page + "PropBar/Icon0");
+        Click(Page + "PropBar/Icon0", 1);
         Assert.Equal("0", Label(Page + "PropBar/Icon0/Count"));
         Assert.Equal(0, GDM.GameData.ItemData.m_itemNumber[41001]);
         Assert.True(PropItemEffectManager.HasEffect<MagnetItemEffect>());
-        Click(Page + "PropBar/Icon0");
-        Assert.Equal("磁铁不足！", Label("DialogPage*/Content"));
-        Click("DialogPage*/OkBtn");
+        Click(Page + "PropBar/Icon0", 1);
+        Assert.Equal("磁铁不足！", Label(UI + "DialogPage*/Content"));
+        Click(UI + "DialogPage*/OkBtn", 1);
 
-        Click(Page + "PreWar/Grid/PreWarItem(Clone)");
+        Click(Page + "PreWar/Grid/PreWarItem(Clone)", 1);
         Assert.Equal("0", Label(Page + "PreWar/Grid/PreWarItem(Clone)/Count"));
         Assert.True(PropItemEffectManager.HasEffect<MagicEnergyEffect>());
-        Assert.True(PlayerHost.Find(UI + Page + "SpeedUpTips/Tips") != null);
+        Assert.True(PlayerHost.Find(Page + "SpeedUpTips/Tips") != null);
         GiveUpAndGoHome();
     }
 
@@ -124,7 +87,7 @@ public class ExtrasTests : IClassFixture<StartedGame>
         Assert.Equal((2000 - iScore).ToString(), Label(Page + "GamingTask/GamingTaskUIDialog/RestDistance"));
         GameRoundInfo.AddScore(300);
         Assert.Equal(iBeans + 100, GDM.GameData.BeanNum);
-        RunUntil(() => PlayerHost.Find(UI + Page + "GamingTask/GamingPrizeDialog/Tips") != null, 30);
+        RunUntil(() => PlayerHost.Find(Page + "GamingTask/GamingPrizeDialog/Tips") != null, 30);
         Assert.Equal("2000分奖励:", Label(Page + "GamingTask/GamingPrizeDialog/Tips"));
         GiveUpAndGoHome();
 

@@ -1,11 +1,13 @@
 // Test helper: points the engine stand-in at the repo's views and data and at a fresh persistent
-// data folder, as the host does before it starts the game.
+// data folder, as the host does before it starts the game; the taps, reads and runs the tests share.
 using System;
 using System.Collections;
 using System.Collections.Generic;
+using System.Diagnostics;
 using System.IO;
 using System.Reflection;
 using UnityEngine;
+using Xunit;
 
 public static class GameHost
 {
@@ -74,6 +76,89 @@ public static class GameHost
         foreach (Type type in types)
             foreach (FieldInfo field in type.GetFields(BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
                 if (!field.IsLiteral) yield return field;
+    }
+
+    const string UI = "UIRoot/UIMgr/";
+
+    public static GameControl Control { get { return ISingleton<GameControl>.Instance; } }
+
+    /// <summary>Taps what stands at the full path, then runs the given frames.</summary>
+    public static void Click(string path, int frames = 2)
+    {
+        GameObject go = PlayerHost.Find(path);
+        Assert.True(go != null, "nothing at " + path);
+        PlayerHost.Click(go);
+        PlayerHost.RunFrames(frames);
+    }
+
+    public static string Label(string path)
+    {
+        GameObject go = PlayerHost.Find(path);
+        Assert.True(go != null, "nothing at " + path);
+        return go.GetComponent<UILabel>().text;
+    }
+
+    public static void RunUntil(Func<bool> done, int maxFrames)
+    {
+        for (int i = 0; i < maxFrames && !done(); i++)
+            PlayerHost.RunFrames(1);
+        Assert.True(done());
+    }
+
+    // Runs the action with the game's log lines caught.
+    public static string Logged(Action action)
+    {
+        TextWriter console = Console.Out;
+        StringWriter log = new StringWriter();
+        Console.SetOut(log);
+        try { action(); }
+        finally { Console.SetOut(console); }
+        return log.ToString();
+    }
+
+    public static void StartRun()
+    {
+        Click(UI + "MainPage*/Buttons/StartBtn", 1);
+        RunUntil(() => Control.IsCurrentModeType(GAME_MODE_TYPE.Running), 200);
+    }
+
+    // The power-ups end, the runner falls, the revive is given up and the result left for home.
+    public static void GiveUpAndGoHome()
+    {
+        PropItemEffectManager.ClearItemEffect();
+        RunUntil(() => PlayerHost.Find(UI + "MoneyReviveUI*/GiveUpBtn") != null || PlayerHost.Find(UI + "NewGameResultUI*/HomeBtn") != null, 600);
+        if (PlayerHost.Find(UI + "MoneyReviveUI*/GiveUpBtn") != null)
+            Click(UI + "MoneyReviveUI*/GiveUpBtn", 1);
+        Click(UI + "NewGameResultUI*/HomeBtn", 1);
+    }
+
+    // One start of the host program in a process of its own, with the commands as its script.
+    public static string RunHost(string persistent, string commands)
+    {
+        string script = Path.Combine(persistent, "..", Guid.NewGuid().ToString("N") + ".txt");
+        Directory.CreateDirectory(persistent);
+        File.WriteAllText(script, commands);
+        ProcessStartInfo start = new ProcessStartInfo("dotnet")
+        {
+            RedirectStandardOutput = true,
+            UseShellExecute = false,
+        };
+        start.ArgumentList.Add(typeof(Host).Assembly.Location);
+        start.ArgumentList.Add("--persistent");
+        start.ArgumentList.Add(persistent);
+        start.ArgumentList.Add("--script");
+        start.ArgumentList.Add(script);
+        using (Process host = Process.Start(start))
+        {
+            string output = host.StandardOutput.ReadToEnd();
+            host.WaitForExit();
+            return output;
+        }
+    }
+
+    public static string NewFolder()
+    {
+        return Path.Combine(Path.GetTempPath(), "game-tests", Guid.NewGuid().ToString("N"), "persistent");
     }
 
     static string FindRepoRoot()

@@ -5,6 +5,7 @@ using System;
 using System.IO;
 using System.Text.RegularExpressions;
 using Xunit;
+using static GameHost;
 
 public class PlatformTests
 {
@@ -16,7 +17,7 @@ public class PlatformTests
     {
         string configFile = Path.Combine(AppContext.BaseDirectory, "ServerConfig.json");
         string config = File.ReadAllText(configFile);
-        string persistent = RestartTests.NewFolder();
+        string persistent = NewFolder();
         // A player who has been through the home guide, which holds back the chest and the first
         // weather roll while it runs.
         Directory.CreateDirectory(persistent);
@@ -29,7 +30,7 @@ public class PlatformTests
             {
                 server.Start();
                 for (int i = 0; i < runs.Length; i++)
-                    outputs[i] = RestartTests.RunHost(persistent, runs[i]);
+                    outputs[i] = RunHost(persistent, runs[i]);
             }
         }
         finally

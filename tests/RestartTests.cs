@@ -1,40 +1,11 @@
 // Whole starts of the game in the host program, each in its own process as a person runs it.
-using System;
-using System.Diagnostics;
 using System.IO;
 using System.Text.RegularExpressions;
 using Xunit;
+using static GameHost;
 
 public class RestartTests
 {
-    internal static string RunHost(string persistent, string commands)
-    {
-        string script = Path.Combine(persistent, "..", Guid.NewGuid().ToString("N") + ".txt");
-        Directory.CreateDirectory(persistent);
-        File.WriteAllText(script, commands);
-        ProcessStartInfo start = new ProcessStartInfo("dotnet")
-        {
-            RedirectStandardOutput = true,
-            UseShellExecute = false,
-        };
-        start.ArgumentList.Add(typeof(Host).Assembly.Location);
-        start.ArgumentList.Add("--persistent");
-        start.ArgumentList.Add(persistent);
-        start.ArgumentList.Add("--script");
-        start.ArgumentList.Add(script);
-        using (Process host = Process.Start(start))
-        {
-            string output = host.StandardOutput.ReadToEnd();
-            host.WaitForExit();
-            return output;
-        }
-    }
-
-    internal static string NewFolder()
-    {
-        return Path.Combine(Path.GetTempPath(), "game-tests", Guid.NewGuid().ToString("N"), "persistent");
-    }
-
     [Fact]
     public void SecondStartLogsInWithTheSameAccountAndName()
     {

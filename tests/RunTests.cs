@@ -1,10 +1,10 @@
 // A run as a person plays it: from the main page's start button through the world the start
 // made, swipes, coins, hits, the revive offers and the result, against the server stand-in.
-using System;
 using System.IO;
 using System.Xml.Serialization;
 using UnityEngine;
 using Xunit;
+using static GameHost;
 
 public class RunTests : IClassFixture<StartedGame>
 {
@@ -12,28 +12,6 @@ public class RunTests : IClassFixture<StartedGame>
     readonly StartedGame m_Game;
 
     public RunTests(StartedGame game) { m_Game = game; }
-
-    static GameControl Control { get { return ISingleton<GameControl>.Instance; } }
-
-    static void Click(string path)
-    {
-        GameObject go = PlayerHost.Find(UI + path);
-        Assert.True(go != null, "nothing at " + path);
-        PlayerHost.Click(go);
-        PlayerHost.RunFrames(1);
-    }
-
-    static string Label(string path)
-    {
-        return PlayerHost.Find(UI + path).GetComponent<UILabel>().text;
-    }
-
-    static void RunUntil(Func<bool> done, int maxFrames)
-    {
-        for (int i = 0; i < maxFrames && !done(); i++)
-            PlayerHost.RunFrames(1);
-        Assert.True(done());
-    }
 
     static void Swipe(float dx, float dy)
     {
@@ -53,21 +31,6 @@ public class RunTests : IClassFixture<StartedGame>
 
     static bool ResultShown { get { return PlayerHost.Find(UI + "NewGameResultUI*/HomeBtn") != null; } }
 
-    static void StartRun()
-    {
-        Click("MainPage*/Buttons/StartBtn");
-        RunUntil(() => Control.IsCurrentModeType(GAME_MODE_TYPE.Running), 200);
-    }
-
-    static void GiveUpAndGoHome()
-    {
-        RunUntil(() => ReviveOffered || ResultShown, 400);
-        if (ReviveOffered)
-            Click("MoneyReviveUI*/GiveUpBtn");
-        Click("NewGameResultUI*/HomeBtn");
-        Assert.Same(UIMgr.Instance.MainPage, UIMgr.m_kFrontUI);
-    }
-
     [Fact]
     public void ARunFromTheStartButtonEndsInTheResultWithTheCoinsSavedAndTheScoreUploaded()
     {
@@ -79,20 +42,20 @@ public class RunTests : IClassFixture<StartedGame>
         RunUntil(() => GameRoundInfo.GoldNum.Value == 5, 90);
         Swipe(60, 0);
         RunUntil(() => ReviveOffered, 200);
-        Assert.Equal("1", Label("MoneyReviveUI*/NeedGem"));
-        int iScore = int.Parse(Label("BaseGamingUI*/GamePlayPage/Score"));
-        Click("MoneyReviveUI*/GiveUpBtn");
+        Assert.Equal("1", Label(UI + "MoneyReviveUI*/NeedGem"));
+        int iScore = int.Parse(Label(UI + "BaseGamingUI*/GamePlayPage/Score"));
+        Click(UI + "MoneyReviveUI*/GiveUpBtn", 1);
 
-        Assert.Equal(iScore.ToString(), Label("NewGameResultUI*/Score"));
-        Assert.Equal("5", Label("NewGameResultUI*/Gold"));
+        Assert.Equal(iScore.ToString(), Label(UI + "NewGameResultUI*/Score"));
+        Assert.Equal("5", Label(UI + "NewGameResultUI*/Gold"));
         Assert.Equal(iBeans + 5, GDM.GameData.BeanNum);
         using (FileStream saved = File.OpenRead(Path.Combine(m_Game.Persistent, "GameData.xml")))
             Assert.Equal(iBeans + 5, ((GameData)new XmlSerializer(typeof(GameData)).Deserialize(saved)).BeanNum);
         RunUntil(() => m_Game.ServerLog.ToString().Contains("user/updateEndlessScore"), 60);
         Assert.Contains("endlessScore=" + iScore + ",", m_Game.ServerLog.ToString());
         Assert.True(GDM.GameData.nServiceBestScore >= iScore);
-        Click("NewGameResultUI*/HomeBtn");
-        Assert.Equal((iBeans + 5).ToString(), Label("MainPage*/TopBar/Bean"));
+        Click(UI + "NewGameResultUI*/HomeBtn", 1);
+        Assert.Equal((iBeans + 5).ToString(), Label(UI + "MainPage*/TopBar/Bean"));
     }
 
     [Fact]
@@ -116,6 +79,7 @@ public class RunTests : IClassFixture<StartedGame>
         PlayerHost.RunFrames(5);
         Assert.True(GameRoundInfo.Score.Value > dScore);
         GiveUpAndGoHome();
+        Assert.Same(UIMgr.Instance.MainPage, UIMgr.m_kFrontUI);
     }
 
     [Fact]
@@ -135,6 +99,7 @@ public class RunTests : IClassFixture<StartedGame>
         Assert.Equal(DEATH_TYPE.DeathBounce, DeathMode.mDeathType);
         Assert.Equal(1, GameRoundInfo.OneRoundDeathCount.Value);
         GiveUpAndGoHome();
+        Assert.Same(UIMgr.Instance.MainPage, UIMgr.m_kFrontUI);
     }
 
     [Fact]
@@ -143,26 +108,26 @@ public class RunTests : IClassFixture<StartedGame>
         PlayerItemManager.AddItem(12001, 3);
         StartRun();
         RunUntil(() => ReviveOffered, 400);
-        Assert.Equal("1", Label("MoneyReviveUI*/NeedGem"));
-        Click("MoneyReviveUI*/ReviveBtn");
+        Assert.Equal("1", Label(UI + "MoneyReviveUI*/NeedGem"));
+        Click(UI + "MoneyReviveUI*/ReviveBtn", 1);
         Assert.False(ReviveOffered);
         Assert.Equal(2, GDM.GameData.DiamondNum);
         RunUntil(() => Control.IsCurrentModeType(GAME_MODE_TYPE.Running), 60);
 
         RunUntil(() => ReviveOffered, 3000);
-        Assert.Equal("2", Label("MoneyReviveUI*/NeedGem"));
-        Click("MoneyReviveUI*/ReviveBtn");
+        Assert.Equal("2", Label(UI + "MoneyReviveUI*/NeedGem"));
+        Click(UI + "MoneyReviveUI*/ReviveBtn", 1);
         Assert.Equal(0, GDM.GameData.DiamondNum);
 
         RunUntil(() => ReviveOffered, 3000);
-        Assert.Equal("4", Label("MoneyReviveUI*/NeedGem"));
-        Click("MoneyReviveUI*/ReviveBtn");
+        Assert.Equal("4", Label(UI + "MoneyReviveUI*/NeedGem"));
+        Click(UI + "MoneyReviveUI*/ReviveBtn", 1);
         Assert.True(MoneyReviveUI.stopCountDown);
-        Click("NotEnoughDialogPage*/OkBtn");
+        Click(UI + "NotEnoughDialogPage*/OkBtn", 1);
         Assert.False(MoneyReviveUI.stopCountDown);
         RunUntil(() => ResultShown, 200);
         Assert.Equal(0, GDM.GameData.DiamondNum);
-        Click("NewGameResultUI*/HomeBtn");
+        Click(UI + "NewGameResultUI*/HomeBtn", 1);
     }
 
     [Fact]
@@ -173,8 +138,8 @@ public class RunTests : IClassFixture<StartedGame>
         StartRun();
         GDM.GameData.isBuyFreeRevive = false;
         RunUntil(() => ReviveOffered, 400);
-        Assert.Equal("0", Label("MoneyReviveUI*/NeedGem"));
-        Click("MoneyReviveUI*/ReviveBtn");
+        Assert.Equal("0", Label(UI + "MoneyReviveUI*/NeedGem"));
+        Click(UI + "MoneyReviveUI*/ReviveBtn", 1);
         RunUntil(() => Control.IsCurrentModeType(GAME_MODE_TYPE.Running), 60);
         Assert.Equal(iDiamonds, GDM.GameData.DiamondNum);
 
@@ -185,7 +150,8 @@ public class RunTests : IClassFixture<StartedGame>
         Assert.Equal(0, PlayerProperty.mReviveAdd_Dress.Value);
 
         RunUntil(() => ReviveOffered, 3000);
-        Assert.Equal("1", Label("MoneyReviveUI*/NeedGem"));
+        Assert.Equal("1", Label(UI + "MoneyReviveUI*/NeedGem"));
         GiveUpAndGoHome();
+        Assert.Same(UIMgr.Instance.MainPage, UIMgr.m_kFrontUI);
     }
 }

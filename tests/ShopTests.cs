@@ -9,6 +9,7 @@ using System.Reflection;
 using System.Text.RegularExpressions;
 using UnityEngine;
 using Xunit;
+using static GameHost;
 
 public class ShopTests : IClassFixture<StartedGame>
 {
@@ -20,35 +21,11 @@ public class ShopTests : IClassFixture<StartedGame>
 
     public ShopTests(StartedGame game) { m_Game = game; }
 
-    static void Click(string path)
-    {
-        GameObject go = PlayerHost.Find(path);
-        Assert.True(go != null, "nothing at " + path);
-        PlayerHost.Click(go);
-        PlayerHost.RunFrames(3);
-    }
-
-    static string Label(string path)
-    {
-        return PlayerHost.Find(path).GetComponent<UILabel>().text;
-    }
-
     static void CloseWindows()
     {
         while (UIMgr.m_kFrontUI != null && UIMgr.m_kFrontUI != UIMgr.Instance.MainPage)
             UIMgr.m_kFrontUI.CloseAndNoOpenPreWind();
         PlayerHost.RunFrames(1);
-    }
-
-    // Runs the action with the game's log lines caught.
-    static string Logged(Action action)
-    {
-        TextWriter console = Console.Out;
-        StringWriter log = new StringWriter();
-        Console.SetOut(log);
-        try { action(); }
-        finally { Console.SetOut(console); }
-        return log.ToString();
     }
 
     // Billing that answers paid: the Java activity's purchase call answers with the success
@@ -76,8 +53,8 @@ public class ShopTests : IClassFixture<StartedGame>
     static string OpenShopTab(string tab)
     {
         CloseWindows();
-        Click(Main + "Buttons/ShopBtn");
-        Click(Shop + "Tabs/" + tab);
+        Click(Main + "Buttons/ShopBtn", 3);
+        Click(Shop + "Tabs/" + tab, 3);
         return Commands.Screen();
     }
 
@@ -98,9 +75,9 @@ public class ShopTests : IClassFixture<StartedGame>
     {
         OpenShopTab("DiamondTab");
         int diamonds = GDM.GameData.DiamondNum;
-        Click(Shop + "Grid/Item1001/BuyBtn");
+        Click(Shop + "Grid/Item1001/BuyBtn", 3);
         Assert.Equal("购买60钻石?", Label(Dialog + "Content"));
-        string log = Logged(() => Click(Dialog + "OkBtn"));
+        string log = Logged(() => Click(Dialog + "OkBtn", 3));
         Assert.Contains("purchaseProduct(com.dalnorex.seer.diamond60)", log);
         Assert.Contains("OnPurchasedFail :com.dalnorex.seer.diamond60", log);
         Assert.Equal(diamonds, GDM.GameData.DiamondNum);
@@ -112,7 +89,7 @@ public class ShopTests : IClassFixture<StartedGame>
         OpenShopTab("DiamondTab");
         int diamonds = GDM.GameData.DiamondNum;
         for (int i = 0; i < 3; i++)
-            Click(Shop + "Grid/Item1018/BuyBtn");
+            Click(Shop + "Grid/Item1018/BuyBtn", 3);
         Assert.Equal(diamonds + 10, GDM.GameData.DiamondNum);
         Assert.Equal("当日观看视频得奖励已达上限", Label(Shop + "Grid/Item1018/Desc"));
     }
@@ -131,20 +108,20 @@ public class ShopTests : IClassFixture<StartedGame>
         CloseWindows();
         GDM.GameData.BeanNum = 0;
         GDM.GameData.m_dLastTurnTimeStamp = ServerTime.Instance.CurrentTimeStamp;
-        Click(Main + "Buttons/TurnTableBtn");
+        Click(Main + "Buttons/TurnTableBtn", 3);
         for (int spin = 0; spin < 2; spin++)
         {
-            Click("UIRoot/UIMgr/TurnTablePage(Clone)/TurnBtn");
+            Click("UIRoot/UIMgr/TurnTablePage(Clone)/TurnBtn", 3);
             Assert.Equal("当前赛尔豆不足", Label(Dialog + "Title"));
             Assert.Equal("购买5000赛尔豆?", Label(Dialog + "Content"));
-            Assert.Contains("OnPurchasedFail :com.dalnorex.seer.bean5000", Logged(() => Click(Dialog + "OkBtn")));
+            Assert.Contains("OnPurchasedFail :com.dalnorex.seer.bean5000", Logged(() => Click(Dialog + "OkBtn", 3)));
             Assert.Null(PlayerHost.Find(Dialog));
         }
 
         bool? answer = null;
         PlayerItemManager.MinusItem(11001, 500, true, false, FlowReason.TurnTable, ok => answer = ok);
         PlayerHost.RunFrames(2);
-        Click(Dialog + "OkBtn");
+        Click(Dialog + "OkBtn", 3);
         Assert.False(answer);
         Assert.Equal(0, GDM.GameData.BeanNum);
     }
@@ -153,10 +130,10 @@ public class ShopTests : IClassFixture<StartedGame>
     public void AServedGiftsIconOpensItsWindowWhoseBuyingBillingRefuses()
     {
         CloseWindows();
-        Click(Main + "Gifts/Grid/Gift501");
+        Click(Main + "Gifts/Grid/Gift501", 3);
         Assert.Equal("盖亚礼包", Label("UIRoot/UIMgr/RoleGiftDialog(Clone)/Name"));
         Assert.Equal("12元购买", Label("UIRoot/UIMgr/RoleGiftDialog(Clone)/BuyBtn/Price"));
-        Assert.Contains("OnPurchasedFail :com.dalnorex.seer.gaiya", Logged(() => Click("UIRoot/UIMgr/RoleGiftDialog(Clone)/BuyBtn")));
+        Assert.Contains("OnPurchasedFail :com.dalnorex.seer.gaiya", Logged(() => Click("UIRoot/UIMgr/RoleGiftDialog(Clone)/BuyBtn", 3)));
         Assert.NotNull(PlayerHost.Find(Main + "Gifts/Grid/Gift501"));
     }
 
@@ -164,17 +141,17 @@ public class ShopTests : IClassFixture<StartedGame>
     public void ACardTapFlipsItGrantsItsPrizeAndShowsTheRestWithTheBuyPrice()
     {
         CloseWindows();
-        Click(Main + "Buttons/LotteryBtn");
+        Click(Main + "Buttons/LotteryBtn", 3);
         const string Panel = "UIRoot/UIMgr/LotteryPanel(Clone)/";
         int before = Holdings();
-        Click(Panel + "Grid/CardItem*");
+        Click(Panel + "Grid/CardItem*", 3);
         string count = Label(Panel + "Grid/CardItem*/Front/Count");
         string item = Label("UIRoot/UIMgr/GainItemDialog(Clone)/Grid/GainItem(Clone)/Number");
         Assert.Equal("X" + item, count);
         Assert.Equal(8, Regex.Matches(Commands.Screen(), Regex.Escape(Panel) + @"Grid/CardItem\(Clone\)/Front/Count").Count);
         Assert.Equal("6元购买", Label(Panel + "BuyRMBBtn/Price"));
         Assert.Equal(before + int.Parse(item), Holdings());
-        Click(Panel + "Grid/CardItem*");
+        Click(Panel + "Grid/CardItem*", 3);
         Assert.Equal(0, CardPanelHandle.m_dRestFreeCount);
     }
 
@@ -182,23 +159,23 @@ public class ShopTests : IClassFixture<StartedGame>
     public void APrivilegeRefusedByBillingChangesNothingPaidItIsClaimedOnceADayAndKeptForTheNextStart()
     {
         OpenShopTab("ItemTab");
-        Click(Shop + "Grid/Item1019/BuyBtn");
-        Assert.Contains("OnPurchasedFail :com.dalnorex.seer.diamondprivilege", Logged(() => Click(Dialog + "OkBtn")));
+        Click(Shop + "Grid/Item1019/BuyBtn", 3);
+        Assert.Contains("OnPurchasedFail :com.dalnorex.seer.diamondprivilege", Logged(() => Click(Dialog + "OkBtn", 3)));
         PlayerHost.RunFrames(5);
         Assert.DoesNotContain("game/setPrivilege", m_Game.ServerLog.ToString());
         Assert.False(GDM.GameData.isBuyGetDiamond);
 
         WithPaidBilling(() =>
         {
-            Click(Shop + "Grid/Item1019/BuyBtn");
-            Click(Dialog + "OkBtn");
+            Click(Shop + "Grid/Item1019/BuyBtn", 3);
+            Click(Dialog + "OkBtn", 3);
             PlayerHost.RunFrames(5);
         });
         Assert.Contains("privilege=diamond, type=1", m_Game.ServerLog.ToString());
         OpenShopTab("ItemTab");
         Assert.Matches("^每天可领取20钻石，剩余(29|30)天$", Label(Shop + "Grid/Item1019/Desc"));
         int diamonds = GDM.GameData.DiamondNum;
-        Click(Shop + "Grid/Item1019/BuyBtn");
+        Click(Shop + "Grid/Item1019/BuyBtn", 3);
         PlayerHost.RunFrames(5);
         Assert.Equal(diamonds + 20, GDM.GameData.DiamondNum);
         Assert.NotNull(PlayerHost.Find(Shop + "Grid/Item1019/Got"));
@@ -209,7 +186,7 @@ public class ShopTests : IClassFixture<StartedGame>
         string persistent = Path.Combine(Path.GetTempPath(), "game-tests", Guid.NewGuid().ToString("N"), "persistent");
         Directory.CreateDirectory(persistent);
         File.Copy(Path.Combine(m_Game.Persistent, "guest_account"), Path.Combine(persistent, "guest_account"));
-        string output = RestartTests.RunHost(persistent,
+        string output = RunHost(persistent,
             "wait 150\nclick " + Main + "Buttons/ShopBtn\nwait 3\nclick " + Shop + "Tabs/ItemTab\nwait 3\nscreen\nquit\n");
         Assert.Contains(Shop + "Grid/Item1019/Got  label=\"已领取\"", output);
     }
@@ -219,20 +196,20 @@ public class ShopTests : IClassFixture<StartedGame>
     {
         CloseWindows();
         Assert.Contains("user/readUserService", m_Game.ServerLog.ToString());
-        Click(Main + "Buttons/MonthCardBtn");
+        Click(Main + "Buttons/MonthCardBtn", 3);
         const string Panel = "UIRoot/UIMgr/MonthCardPanel(Clone)/";
         Assert.Equal("未开通月卡", Label(Panel + "State"));
-        Assert.Contains("OnPurchasedFail :com.dalnorex.seer.newvip", Logged(() => Click(Panel + "BuyBtn")));
+        Assert.Contains("OnPurchasedFail :com.dalnorex.seer.newvip", Logged(() => Click(Panel + "BuyBtn", 3)));
         Assert.Equal("未开通月卡", Label(Panel + "State"));
         Assert.DoesNotContain("user/activateUserService", m_Game.ServerLog.ToString());
 
         int diamonds = GDM.GameData.DiamondNum;
-        WithPaidBilling(() => Click(Panel + "BuyBtn"));
+        WithPaidBilling(() => Click(Panel + "BuyBtn", 3));
         PlayerHost.RunFrames(5);
         Assert.Contains("user/activateUserService", m_Game.ServerLog.ToString());
         Assert.Equal(diamonds + 300, GDM.GameData.DiamondNum);
         Assert.Matches("^月卡剩余(29|30)天$", Label(Panel + "State"));
-        Click(Panel + "GetBtn");
+        Click(Panel + "GetBtn", 3);
         PlayerHost.RunFrames(5);
         Assert.Equal(diamonds + 480, GDM.GameData.DiamondNum);
         Assert.Null(PlayerHost.Find(Panel + "GetBtn"));

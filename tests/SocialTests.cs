@@ -4,6 +4,7 @@ using System;
 using System.Collections.Generic;
 using UnityEngine;
 using Xunit;
+using static GameHost;
 
 public class SocialTests : IClassFixture<StartedGame>, IDisposable
 {
@@ -27,27 +28,12 @@ public class SocialTests : IClassFixture<StartedGame>, IDisposable
         return PlayerHost.Find(UI + path);
     }
 
-    static void Click(string path, int frames = 30)
-    {
-        GameObject go = Find(path);
-        Assert.True(go != null, "nothing at " + path);
-        PlayerHost.Click(go);
-        PlayerHost.RunFrames(frames);
-    }
-
     static void Type(string path, string text)
     {
         UIInput input = Find(path).GetComponent<UIInput>();
         input.value = text;
         input.Submit();
         PlayerHost.RunFrames(30);
-    }
-
-    static string Label(string path)
-    {
-        GameObject go = Find(path);
-        Assert.True(go != null, "nothing at " + path);
-        return go.GetComponent<UILabel>().text;
     }
 
     // The texts of one label in each active row of a grid.
@@ -64,7 +50,7 @@ public class SocialTests : IClassFixture<StartedGame>, IDisposable
 
     static void CloseDialog()
     {
-        Click("DialogPage*/OkBtn", 5);
+        Click(UI + "DialogPage*/OkBtn", 5);
     }
 
     static List<string> FriendIds()
@@ -77,16 +63,16 @@ public class SocialTests : IClassFixture<StartedGame>, IDisposable
     [Fact]
     public void TheWelcomeMailGivesItsPrizeOnceTheNoticeReadsAndTheEmptyBoxSaysSo()
     {
-        Click("MainPage*/Buttons/EmailBtn");
-        Assert.Equal("欢迎新玩家", Label("EmailUI*/ScrollView/Grid/EmailItem*/Title"));
+        Click(UI + "MainPage*/Buttons/EmailBtn", 30);
+        Assert.Equal("欢迎新玩家", Label(UI + "EmailUI*/ScrollView/Grid/EmailItem*/Title"));
         int mailId = EmailDataMgr.s_Instance.EmailDataList.Find(m => m.mail_type != 2).id;
         int diamonds = GDM.GameData.DiamondNum, beans = GDM.GameData.BeanNum;
 
-        Click("EmailUI*/ScrollView/Grid/EmailItem*/GetBtn");
+        Click(UI + "EmailUI*/ScrollView/Grid/EmailItem*/GetBtn", 30);
         Assert.Equal(new List<string> { "钻石", "赛尔豆" }, RowLabels("GainItemDialog*/Grid", "Name"));
         Assert.Equal(diamonds + 20, GDM.GameData.DiamondNum);
         Assert.Equal(beans + 1000, GDM.GameData.BeanNum);
-        Click("GainItemDialog*/CloseBtn", 5);
+        Click(UI + "GainItemDialog*/CloseBtn", 5);
 
         // A mail already taken gives nothing a second time.
         bool answered = false;
@@ -96,93 +82,93 @@ public class SocialTests : IClassFixture<StartedGame>, IDisposable
         Assert.Equal(diamonds + 20, GDM.GameData.DiamondNum);
         Assert.Contains("mail_id=" + mailId + ", payType=1, plat_id=2, uid=" + UserInfoManager.s_Instance.UserUID + ", version=1.0.0} -> {\"error_code\":500", m_Game.ServerLog.ToString());
 
-        Click("EmailUI*/ScrollView/Grid/EmailItem*/CheckBtn");
-        Assert.Equal("每周一零点结算赛季排名，按名次发放奖励。", Label("EmailUI*/ScrollView/Grid/EmailItem*/NoticeContent"));
-        Click("EmailUI*/CloseBtn", 5);
+        Click(UI + "EmailUI*/ScrollView/Grid/EmailItem*/CheckBtn", 30);
+        Assert.Equal("每周一零点结算赛季排名，按名次发放奖励。", Label(UI + "EmailUI*/ScrollView/Grid/EmailItem*/NoticeContent"));
+        Click(UI + "EmailUI*/CloseBtn", 5);
 
-        Click("MainPage*/Buttons/EmailBtn");
-        Assert.Equal("暂无邮件", Label("EmailUI*/Tips"));
-        Click("EmailUI*/CloseBtn", 5);
+        Click(UI + "MainPage*/Buttons/EmailBtn", 30);
+        Assert.Equal("暂无邮件", Label(UI + "EmailUI*/Tips"));
+        Click(UI + "EmailUI*/CloseBtn", 5);
     }
 
     [Fact]
     public void AGiftCodeGivesItsProductAnUnknownOneFailsAndAnEmptyBoxSendsNothing()
     {
-        Click("MainPage*/Buttons/SettingBtn", 5);
+        Click(UI + "MainPage*/Buttons/SettingBtn", 5);
         int diamonds = GDM.GameData.DiamondNum;
 
-        Click("Setting*/CDKey/CDKeyBtn", 5);
-        Assert.Equal("输入不能为空！", Label("DialogPage*/Content"));
+        Click(UI + "Setting*/CDKey/CDKeyBtn", 5);
+        Assert.Equal("输入不能为空！", Label(UI + "DialogPage*/Content"));
         CloseDialog();
 
         Type("Setting*/CDKey/Input", "NOPE");
-        Click("Setting*/CDKey/CDKeyBtn", 5);
-        Assert.Equal("兑换失败", Label("DialogPage*/Content"));
+        Click(UI + "Setting*/CDKey/CDKeyBtn", 5);
+        Assert.Equal("兑换失败", Label(UI + "DialogPage*/Content"));
         Assert.Equal(diamonds, GDM.GameData.DiamondNum);
         CloseDialog();
 
         Type("Setting*/CDKey/Input", "GIFT60");
-        Click("Setting*/CDKey/CDKeyBtn", 5);
+        Click(UI + "Setting*/CDKey/CDKeyBtn", 5);
         // The product's 60 diamonds, with the recharge rebate the server's config adds to them.
         int shown = int.Parse(RowLabels("GainItemDialog*/Grid", "Number")[0]);
         Assert.True(shown >= 60);
         Assert.Equal(diamonds + shown, GDM.GameData.DiamondNum);
-        Click("GainItemDialog*/CloseBtn", 5);
-        Click("Setting*/CloseBtn", 5);
+        Click(UI + "GainItemDialog*/CloseBtn", 5);
+        Click(UI + "Setting*/CloseBtn", 5);
     }
 
     [Fact]
     public void FriendsAreFoundByUidInvitedAcceptedRankedTheirGoldTakenAndDeleted()
     {
-        Click("MainPage*/Buttons/FriendBtn");
-        Click("Friend*/SearchBtn", 5);
+        Click(UI + "MainPage*/Buttons/FriendBtn", 30);
+        Click(UI + "Friend*/SearchBtn", 5);
         Assert.Contains("bot2", RowLabels("Friend*/SearchDialog/StrangerGrid", "Id"));
         Type("Friend*/SearchDialog/Input", "bot2");
-        Assert.Equal("豆豆", Label("Friend*/SearchDialog/ResultRoot/ResultItem/Name"));
-        Click("Friend*/SearchDialog/ResultRoot/AddBtn");
+        Assert.Equal("豆豆", Label(UI + "Friend*/SearchDialog/ResultRoot/ResultItem/Name"));
+        Click(UI + "Friend*/SearchDialog/ResultRoot/AddBtn", 30);
         Assert.Contains("friendId=bot2, payType=1, plat_id=2, type=1", m_Game.ServerLog.ToString());
 
-        Click("Friend*/InvitedBtn", 5);
-        Assert.Equal("小跑", Label("Friend*/InvitedDialog/Grid/InvitedItem*/Name"));
-        Click("Friend*/InvitedDialog/Grid/InvitedItem*/AcceptBtn", 60);
-        Click("Friend*/InvitedDialog/CloseBtn", 5);
-        Click("Friend*/CloseBtn", 5);
-        Click("MainPage*/Buttons/FriendBtn");
+        Click(UI + "Friend*/InvitedBtn", 5);
+        Assert.Equal("小跑", Label(UI + "Friend*/InvitedDialog/Grid/InvitedItem*/Name"));
+        Click(UI + "Friend*/InvitedDialog/Grid/InvitedItem*/AcceptBtn", 60);
+        Click(UI + "Friend*/InvitedDialog/CloseBtn", 5);
+        Click(UI + "Friend*/CloseBtn", 5);
+        Click(UI + "MainPage*/Buttons/FriendBtn", 30);
         Assert.Equal(new List<string> { "小跑", "豆豆" }, RowLabels("Friend*/FriendList/Grid", "Name"));
-        Assert.Equal("2", Label("Friend*/FriendCount"));
-        Click("Friend*/GetRewardBtn/Btn", 5);
+        Assert.Equal("2", Label(UI + "Friend*/FriendCount"));
+        Click(UI + "Friend*/GetRewardBtn/Btn", 5);
         Assert.Equal("钻石", RowLabels("GainItemDialog*/Grid", "Name")[0]);
-        Click("GainItemDialog*/CloseBtn", 5);
+        Click(UI + "GainItemDialog*/CloseBtn", 5);
 
         // The first row's friend left 30 beans with a run of 1500 points.
         int beans = GDM.GameData.BeanNum;
-        Click("Friend*/FriendList/Grid/FriendItem*/GetGoldBtn", 60);
+        Click(UI + "Friend*/FriendList/Grid/FriendItem*/GetGoldBtn", 60);
         Assert.Equal(beans + 30, GDM.GameData.BeanNum);
         Assert.Contains("<BeanNum>" + (beans + 30) + "</BeanNum>", System.IO.File.ReadAllText(System.IO.Path.Combine(m_Game.Persistent, "GameData.xml")));
-        Click("Friend*/CloseBtn", 5);
+        Click(UI + "Friend*/CloseBtn", 5);
 
-        Click("MainPage*/Buttons/RankBtn", 40);
-        Click("RankUI*/Tabs/FriendTgl", 40);
+        Click(UI + "MainPage*/Buttons/RankBtn", 40);
+        Click(UI + "RankUI*/Tabs/FriendTgl", 40);
         List<string> ranked = RowLabels("RankUI*/FriendRank/Scroll/Grid", "Name");
         Assert.Contains("小跑", ranked);
         Assert.Contains("豆豆", ranked);
-        Click("RankUI*/CloseBtn", 5);
+        Click(UI + "RankUI*/CloseBtn", 5);
 
-        Click("MainPage*/Buttons/FriendBtn");
-        Click("Friend*/FriendList/Grid/FriendItem*/DeleteBtn", 60);
+        Click(UI + "MainPage*/Buttons/FriendBtn", 30);
+        Click(UI + "Friend*/FriendList/Grid/FriendItem*/DeleteBtn", 60);
         Assert.Equal(new List<string> { "豆豆" }, RowLabels("Friend*/FriendList/Grid", "Name"));
-        Click("Friend*/FriendList/Grid/FriendItem*/DeleteBtn", 60);
-        Click("Friend*/CloseBtn", 5);
+        Click(UI + "Friend*/FriendList/Grid/FriendItem*/DeleteBtn", 60);
+        Click(UI + "Friend*/CloseBtn", 5);
         Assert.Empty(FriendIds());
     }
 
     [Fact]
     public void SearchingAnUnknownUidOrPastAFullListSaysWhy()
     {
-        Click("MainPage*/Buttons/FriendBtn");
-        Click("Friend*/SearchBtn", 5);
+        Click(UI + "MainPage*/Buttons/FriendBtn", 30);
+        Click(UI + "Friend*/SearchBtn", 5);
         Type("Friend*/SearchDialog/Input", "nobody");
-        Assert.Equal("好友不存在", Label("Friend*/SearchDialog/Tips"));
+        Assert.Equal("好友不存在", Label(UI + "Friend*/SearchDialog/Tips"));
 
         // The stand-in's own accounts take an invitation at once; five friends fill the list.
         for (int i = 6; FriendIds().Count < 5; i--)
@@ -191,8 +177,8 @@ public class SocialTests : IClassFixture<StartedGame>, IDisposable
             PlayerHost.RunFrames(30);
         }
         Type("Friend*/SearchDialog/Input", "bot1");
-        Assert.Equal("好友到达上限", Label("Friend*/SearchDialog/Tips"));
-        Click("Friend*/CloseBtn", 5);
+        Assert.Equal("好友到达上限", Label(UI + "Friend*/SearchDialog/Tips"));
+        Click(UI + "Friend*/CloseBtn", 5);
 
         foreach (string uid in FriendIds())
         {
@@ -209,46 +195,46 @@ public class SocialTests : IClassFixture<StartedGame>, IDisposable
         RankNetwork.s_Instance.UploadRankScore(60000, null, 6000, 120, 300);
         PlayerHost.RunFrames(30);
 
-        Click("MainPage*/Buttons/RankBtn", 60);
+        Click(UI + "MainPage*/Buttons/RankBtn", 60);
         Assert.Contains(UserInfoManager.s_Instance.NickName, RowLabels("RankUI*/RaceRank/Scroll/Grid", "Name"));
-        Assert.Equal("我的排名：1", Label("RankUI*/RaceRank/MyRank"));
-        Assert.StartsWith("距离比赛结束还剩", Label("RankUI*/RaceRank/RewardLeftTime"));
+        Assert.Equal("我的排名：1", Label(UI + "RankUI*/RaceRank/MyRank"));
+        Assert.StartsWith("距离比赛结束还剩", Label(UI + "RankUI*/RaceRank/RewardLeftTime"));
 
-        Click("RankUI*/Tabs/NormalTgl", 40);
-        Assert.Equal("我的排名：1", Label("RankUI*/NormalRank/CurrentSeason/MyRank"));
-        Assert.Equal("60000", Label("RankUI*/NormalRank/CurrentSeason/MyScore"));
-        Assert.Equal("大师组", Label("RankUI*/NormalRank/CurrentSeason/Section/Name"));
+        Click(UI + "RankUI*/Tabs/NormalTgl", 40);
+        Assert.Equal("我的排名：1", Label(UI + "RankUI*/NormalRank/CurrentSeason/MyRank"));
+        Assert.Equal("60000", Label(UI + "RankUI*/NormalRank/CurrentSeason/MyScore"));
+        Assert.Equal("大师组", Label(UI + "RankUI*/NormalRank/CurrentSeason/Section/Name"));
         // Last season's tier follows last season's score, not this one's.
         Assert.Equal("新手组", RankDataMgr.s_Instance.GetMyRankConfig(new RankData { score = 500 }).ListName);
 
-        Click("RankUI*/NormalRank/CurrentSeason/LastSeasonBtn", 5);
-        Assert.Equal("我的名次：未上榜", Label("ScoreRankLastSeasonUI*/MyRank"));
+        Click(UI + "RankUI*/NormalRank/CurrentSeason/LastSeasonBtn", 5);
+        Assert.Equal("我的名次：未上榜", Label(UI + "ScoreRankLastSeasonUI*/MyRank"));
         Assert.Null(Find("ScoreRankLastSeasonUI*/MySection"));
-        Click("ScoreRankLastSeasonUI*/CloseBtn", 5);
-        Click("RankUI*/NormalRank/CurrentSeason/RuleBtn", 5);
+        Click(UI + "ScoreRankLastSeasonUI*/CloseBtn", 5);
+        Click(UI + "RankUI*/NormalRank/CurrentSeason/RuleBtn", 5);
         Assert.Equal(new List<string> { "新手组", "精英组", "大师组" }, RowLabels("ScoreRankRuleUI*/Scroll/Grid", "Name"));
-        Click("ScoreRankRuleUI*/CloseBtn", 5);
+        Click(UI + "ScoreRankRuleUI*/CloseBtn", 5);
 
         string nickname = UserInfoManager.s_Instance.NickName;
-        Click("RankUI*/Tabs/RaceTgl", 40);
-        Click("RankUI*/RaceRank/RewardLeftTime/GetBtn", 5);
+        Click(UI + "RankUI*/Tabs/RaceTgl", 40);
+        Click(UI + "RankUI*/RaceRank/RewardLeftTime/GetBtn", 5);
         Type("UploadUserInfo*/Name", "张三");
         Type("UploadUserInfo*/Phone", "13800000000");
         Type("UploadUserInfo*/Address", "北京市海淀区1号");
-        Click("UploadUserInfo*/UploadBtn");
-        Assert.Equal("用户数据上传成功！", Label("DialogPage*/Content"));
+        Click(UI + "UploadUserInfo*/UploadBtn", 30);
+        Assert.Equal("用户数据上传成功！", Label(UI + "DialogPage*/Content"));
         Assert.Contains("user/profile {address=北京市海淀区1号, channel_id=0, nickname=张三, payType=1, phone=13800000000", m_Game.ServerLog.ToString());
         Assert.Equal("13800000000", GDM.GameData.m_strMailPhone);
         CloseDialog();
-        Click("RankUI*/Tabs/NormalTgl", 40);
+        Click(UI + "RankUI*/Tabs/NormalTgl", 40);
         Assert.Equal(nickname, RankDataMgr.s_Instance.MyRankData.nickname);
-        Click("RankUI*/CloseBtn", 5);
+        Click(UI + "RankUI*/CloseBtn", 5);
     }
 
     [Fact]
     public void TheQuestWindowListsTheDayRowsFollowsProgressClaimsOnceAndRerollsForDiamonds()
     {
-        Click("MainPage*/Buttons/TaskBtn", 5);
+        Click(UI + "MainPage*/Buttons/TaskBtn", 5);
         Assert.Equal(6, RowLabels("ActivityUI*/Daily/Grid", "Title").Count);
 
         // What a run's end reports: the distance quests rise, and 10000 m finishes the single-run one.
@@ -262,43 +248,43 @@ public class SocialTests : IClassFixture<StartedGame>, IDisposable
         DailyQuestItemSaveData single = GDM.DailyQuestSaveData.m_curQuestList.Find(q => q.questType == (int)DAILY_QUEST_TYPE.Single_Run_Distance);
         ConfigTask task = DailyQuestData.Instance.GetConfigTaskById(single.questId);
         int owned = PlayerItemManager.getItemNumById(task.TaskRewardId);
-        Click("ActivityUI*/Daily/Grid/DailyQuestItem*/GetPrizeBtn", 5);
+        Click(UI + "ActivityUI*/Daily/Grid/DailyQuestItem*/GetPrizeBtn", 5);
         Assert.True(single.hasGotPrize);
         Assert.Equal(task.TaskRewardNum.ToString(), RowLabels("GainItemDialog*/Grid", "Number")[0]);
         Assert.Equal(owned + task.TaskRewardNum, PlayerItemManager.getItemNumById(task.TaskRewardId));
         Assert.False(DailyQuestData.Instance.GetQuestPrize(single.questId));
-        Click("GainItemDialog*/CloseBtn", 5);
-        if (Find("ScoreDialog*/CloseBtn") != null) Click("ScoreDialog*/CloseBtn", 5);
+        Click(UI + "GainItemDialog*/CloseBtn", 5);
+        if (Find("ScoreDialog*/CloseBtn") != null) Click(UI + "ScoreDialog*/CloseBtn", 5);
 
         PlayerItemManager.AddItem(12001, 10, FlowReason.GameResult);
         int diamonds = GDM.GameData.DiamondNum;
-        string left = Label("ActivityUI*/Daily/RefreshBtn/Num");
-        Click("ActivityUI*/Daily/RefreshBtn", 5);
+        string left = Label(UI + "ActivityUI*/Daily/RefreshBtn/Num");
+        Click(UI + "ActivityUI*/Daily/RefreshBtn", 5);
         Assert.Equal(diamonds - 10, GDM.GameData.DiamondNum);
-        Assert.Equal((int.Parse(left) - 1).ToString(), Label("ActivityUI*/Daily/RefreshBtn/Num"));
+        Assert.Equal((int.Parse(left) - 1).ToString(), Label(UI + "ActivityUI*/Daily/RefreshBtn/Num"));
 
-        Click("ActivityUI*/Tabs/WeeklyBtn", 5);
+        Click(UI + "ActivityUI*/Tabs/WeeklyBtn", 5);
         Assert.Equal(2, RowLabels("ActivityUI*/Weekly/Grid", "Title").FindAll(t => t.Length > 0).Count);
-        Click("ActivityUI*/CloseBtn", 5);
+        Click(UI + "ActivityUI*/CloseBtn", 5);
     }
 
     [Fact]
     public void BindingAPhoneInTheAccountCentreIsShownAsBound()
     {
-        Click("MainPage*/Buttons/SettingBtn", 5);
-        Click("Setting*/UserCenterBtn", 5);
-        Assert.Equal("温馨提示：尚未绑定手机", Label("UserCenter*/Tips"));
-        Click("UserCenter*/Phone/BindBtn", 5);
-        Assert.Equal("绑定手机", Label("WelfareDialog*/Title"));
+        Click(UI + "MainPage*/Buttons/SettingBtn", 5);
+        Click(UI + "Setting*/UserCenterBtn", 5);
+        Assert.Equal("温馨提示：尚未绑定手机", Label(UI + "UserCenter*/Tips"));
+        Click(UI + "UserCenter*/Phone/BindBtn", 5);
+        Assert.Equal("绑定手机", Label(UI + "WelfareDialog*/Title"));
         Type("WelfareDialog*/BindPhone/Phone", "13900000000");
         Type("WelfareDialog*/BindPhone/Code", "1234");
-        Click("WelfareDialog*/BindPhone/SureBtn", 5);
-        Assert.Equal("绑定手机成功！", Label("DialogPage*/Content"));
-        Assert.Equal("当前绑定手机：13900000000", Label("UserCenter*/Tips"));
+        Click(UI + "WelfareDialog*/BindPhone/SureBtn", 5);
+        Assert.Equal("绑定手机成功！", Label(UI + "DialogPage*/Content"));
+        Assert.Equal("当前绑定手机：13900000000", Label(UI + "UserCenter*/Tips"));
         Assert.NotNull(Find("UserCenter*/Phone/Already"));
         CloseDialog();
-        Click("WelfareDialog*/CloseBtn", 5);
-        Click("UserCenter*/CloseBtn", 5);
-        Click("Setting*/CloseBtn", 5);
+        Click(UI + "WelfareDialog*/CloseBtn", 5);
+        Click(UI + "UserCenter*/CloseBtn", 5);
+        Click(UI + "Setting*/CloseBtn", 5);
     }
 }
