@@ -194,8 +194,13 @@ public class PreLoadMgr : MonoBehaviour
 
     void Update()
     {
-        // With no window over it, the main page is in front.
-        BaseUI front = UIMgr.m_kFrontUI ?? UIMgr.GetOpenUI<MainPage>(UIPage.MainPage);
+        // With no shown window over it (a closed reward dialog stays in the list, moved behind),
+        // the main page is in front.
+        BaseUI front = UIMgr.m_kFrontUI;
+        if (front == null || !front.gameObject.activeSelf)
+        {
+            front = UIMgr.GetOpenUI<MainPage>(UIPage.MainPage);
+        }
         if (Input.GetKeyDown(KeyCode.Escape) && front != null)
         {
             front.OnEscape();

@@ -68,8 +68,10 @@ public class PlatformTests
     [Fact]
     public void BackKeyOnTheMainPageAsksToLeaveAndNoKeepsTheMainPageYesEndsTheGame()
     {
+        // A reward dialog shown and closed first stays behind in the window list, hidden.
         string output = Play(
-            "wait 150\nkey escape\nwait 3\nscreen\nclick UIRoot/UIMgr/DialogPage*/NoBtn\nwait 2\nscreen\n" +
+            "wait 150\nclick " + Main + "/ViewBtn\nwait 5\nclick UIRoot/UIMgr/GainItemDialog*/CloseBtn\nwait 3\n" +
+            "key escape\nwait 3\nscreen\nclick UIRoot/UIMgr/DialogPage*/NoBtn\nwait 2\nscreen\n" +
             "key escape\nwait 3\nclick UIRoot/UIMgr/DialogPage*/YesBtn\nwait 2\nscreen\nquit\n")[0];
         string[] screens = output.Split("\nGame\n");
         Assert.Equal(3, screens.Length);
