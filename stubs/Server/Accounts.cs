@@ -45,6 +45,7 @@ public partial class GameServer
             m_Accounts[uid] = account;
         }
         account.Logins++;
+        Welcome(account);
         return Reply.Ok(new Dictionary<string, object> { { "uid", uid }, { "nickname", account.Nickname } });
     }
 
@@ -55,9 +56,10 @@ public partial class GameServer
         return Reply.Ok(new Dictionary<string, object> { { "uid", account.Uid } });
     }
 
-    // A nickname of 1 to 12 characters that nobody else has.
+    // A nickname of 1 to 12 characters that nobody else has; with an address, the delivery form.
     Reply Profile(Dictionary<string, string> p)
     {
+        if (p.ContainsKey("address")) return Delivery(p);
         Account account = Find(p);
         if (account == null) return Reply.Error(1002, "not logged in");
         string nickname;

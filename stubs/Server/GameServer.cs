@@ -34,23 +34,11 @@ public partial class GameServer : IDisposable
         m_Paths["common/prop"] = ServerConfig;
         m_Paths["game/getPrivilegeList"] = PrivilegeList;
         m_Paths["message/number"] = MailNumber;
+        // The run's, the shop's and the social paths, each in a file of its own.
         AddRunPaths();
         AddShopPaths();
         AddSocialPaths();
-        AddElfPaths();
-        AddHomePaths();
-        AddPlatformPaths();
-        AddExtrasPaths();
     }
-
-    // Each group of the game's jobs adds its paths in a file of its own.
-    partial void AddRunPaths();
-    partial void AddShopPaths();
-    partial void AddSocialPaths();
-    partial void AddElfPaths();
-    partial void AddHomePaths();
-    partial void AddPlatformPaths();
-    partial void AddExtrasPaths();
 
     public void Start()
     {

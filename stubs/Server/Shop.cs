@@ -1,7 +1,9 @@
 // Part of the game server's stand-in: the shop's paths. common/prop answers with the shop rows, the
 // gift offers and the feature switches of the data file ServerConfig.json (copied beside the
 // program by the build; edit it to change what the server offers, e.g. to open the scene theme or
-// announce a newer version), read on each request; game/getPrivilegeConf with its recharge
+// announce a newer version), read on each request, and the limited-time activity (the letter
+// collecting) when the file has an "activity" with its id and the hours it runs from the server's
+// start; game/getPrivilegeConf with its recharge
 // rebates, which run from the server's start for the hours the file gives. The privileges are
 // bought and their daily rewards taken per account; so are the month card and its daily award.
 using System;
@@ -25,7 +27,7 @@ public partial class GameServer
         public int AwardDay;
     }
 
-    partial void AddShopPaths()
+    void AddShopPaths()
     {
         m_Paths["game/setPrivilege"] = SetPrivilege;
         m_Paths["game/getPrivilegeConf"] = RebateConfig;
@@ -39,15 +41,24 @@ public partial class GameServer
         return JsonDocument.Parse(File.ReadAllText(ConfigFile));
     }
 
-    // The data file's lists with the key of this answer (the game sends it back next time).
+    // The data file's lists and activity with the key of this answer (the game sends it back next time).
     Reply ServerConfig(Dictionary<string, string> p)
     {
         Dictionary<string, object> data = new Dictionary<string, object>();
         using (JsonDocument config = ReadConfig())
         {
-            JsonElement list;
+            JsonElement list, activity;
             foreach (string name in ConfigLists)
                 if (config.RootElement.TryGetProperty(name, out list)) data[name] = list.Clone();
+            if (config.RootElement.TryGetProperty("activity", out activity))
+            {
+                data["activity"] = new Dictionary<string, object>
+                {
+                    { "id", activity.GetProperty("id").GetInt32() },
+                    { "starttime", m_StartTime },
+                    { "endtime", m_StartTime + activity.GetProperty("hours").GetInt64() * 3600 },
+                };
+            }
         }
         data["key"] = File.GetLastWriteTimeUtc(ConfigFile).Ticks.ToString();
         return Reply.Ok(data);

@@ -29,7 +29,7 @@ public partial class GameServer
     readonly long m_LeagueStart = DateTimeOffset.UtcNow.ToUnixTimeSeconds();
     int m_NextMailId;
 
-    partial void AddSocialPaths()
+    void AddSocialPaths()
     {
         string[] names = { "小跑", "豆豆", "飞飞", "阿星", "乐乐", "多多" };
         for (int i = 0; i < names.Length; i++)
@@ -42,13 +42,7 @@ public partial class GameServer
             // The gold of its last run, as row 92001 gives it: 10 beans a 500 m.
             social.Award = bot.BestScore / 50;
         }
-        Func<Dictionary<string, string>, Reply> login = m_Paths["user/login"];
-        m_Paths["user/login"] = p => { Reply reply = login(p); Welcome(Find(p)); return reply; };
-        Func<Dictionary<string, string>, Reply> profile = m_Paths["user/profile"];
-        m_Paths["user/profile"] = p => p.ContainsKey("address") ? Delivery(p) : profile(p);
-        Func<Dictionary<string, string>, Reply> upload;
-        m_Paths.TryGetValue("friend/setFriendsAward", out upload);
-        m_Paths["friend/setFriendsAward"] = p => FriendsAward(p, upload);
+        m_Paths["friend/setFriendsAward"] = FriendsAward;
         m_Paths["message/list"] = MailList;
         m_Paths["message/recv"] = MailTake;
         m_Paths["friend/getFriends"] = Friends;
@@ -74,7 +68,7 @@ public partial class GameServer
     // other accounts invites it.
     void Welcome(Account account)
     {
-        if (account == null || SocialOf(account).Welcomed) return;
+        if (SocialOf(account).Welcomed) return;
         SocialOf(account).Welcomed = true;
         long now = DateTimeOffset.UtcNow.ToUnixTimeSeconds();
         account.Mails.Add(Mail(1, "欢迎新玩家", "送你一份见面礼，祝你跑得开心！", "20;1000", "12001;11001", now));
@@ -230,7 +224,8 @@ public partial class GameServer
 
     // Upload (awardCount): the gold of the sender's run, for each friend to take once.
     // Take (type 4): the friend's gold not yet taken.
-    Reply FriendsAward(Dictionary<string, string> p, Func<Dictionary<string, string>, Reply> upload)
+    // A run's upload (the gold it leaves for the friends to take), or a friend's gold taken.
+    Reply FriendsAward(Dictionary<string, string> p)
     {
         Account account = Find(p);
         if (account == null) return Reply.Error(1002, "not logged in");
@@ -238,12 +233,10 @@ public partial class GameServer
         if (!p.TryGetValue("friendId", out friendId))
         {
             int award;
-            if (p.TryGetValue("awardCount", out count) && int.TryParse(count, out award))
-            {
-                SocialOf(account).Award = award;
-                SocialOf(account).AwardTakenBy.Clear();
-            }
-            return upload != null ? upload(p) : Reply.Ok(null);
+            if (!p.TryGetValue("awardCount", out count) || !int.TryParse(count, out award)) return Reply.Error(1003, "no award");
+            SocialOf(account).Award = award;
+            SocialOf(account).AwardTakenBy.Clear();
+            return award > 0 ? Reply.Ok(null) : Reply.Error(1003, "no award");
         }
         Account other;
         if (!SocialOf(account).Friends.Contains(friendId) || !m_Accounts.TryGetValue(friendId, out other)) return Reply.Error(2020, "not a friend");
