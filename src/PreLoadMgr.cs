@@ -1,8 +1,9 @@
 /*
  * The game's start, standing in for the first scene: it makes the objects that scene held (the UI
  * root with UIMgr, the SDK controller and the preload steps, after the tables the managers of the
- * main scene, and once the server config is in its world and ads), then runs the preload steps in the order their data needs: the SDK and the save data
- * first, the config tables through CDNMgr next, then the steps that read them; the sign-in comes
+ * main scene, and once the server config is in its world and ads), then runs the preload steps in
+ * the order their data needs: the SDK and the save data first, the config tables through CDNMgr
+ * next, then the steps that read them; the sign-in comes
  * before the steps that ask the game server. When all are done (and a newer version served has
  * been answered) the main page opens. Each step's end is logged with the overall progress, and the
  * loading time goes to the data log. The back key goes to the front window; a pause is reported to
@@ -194,6 +195,10 @@ public class PreLoadMgr : MonoBehaviour
 
     void Update()
     {
+        if (!Input.GetKeyDown(KeyCode.Escape))
+        {
+            return;
+        }
         // With no shown window over it (a closed reward dialog stays in the list, moved behind),
         // the main page is in front.
         BaseUI front = UIMgr.m_kFrontUI;
@@ -201,7 +206,7 @@ public class PreLoadMgr : MonoBehaviour
         {
             front = UIMgr.GetOpenUI<MainPage>(UIPage.MainPage);
         }
-        if (Input.GetKeyDown(KeyCode.Escape) && front != null)
+        if (front != null)
         {
             front.OnEscape();
         }
