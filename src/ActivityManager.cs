@@ -1,8 +1,9 @@
 /*
  * The current limited-time activity (ACTIVITY_TYPE, e.g. collecting an elf's letters): its id
  * (0 when there is none, which is how it starts) and its time window as server timestamps, both
- * from the server's config reply, which also loads the activity's save. Also turns a server timestamp into the day number yyyyMMdd that the quest
- * save data compare to find a new day or week.
+ * from the server's config reply, which also loads the activity's save. Also turns a server
+ * timestamp into the day number yyyyMMdd that the quest save data compare to find a new day or
+ * week.
  */
 public class ActivityManager : SingleTon<ActivityManager>
 {

@@ -57,16 +57,10 @@ public class InGamePropMgr : MonoBehaviour
             return;
         }
         ConfigItem kItem = m_kProps[iSlot];
-        PlayerItemManager.MinusItem(kItem.ItemId, 1, false, false, FlowReason.UseInGameProp, (bSuccess) =>
+        PlayerItemManager.UseOneItem(kItem, FlowReason.UseInGameProp, COMMERCIAL_BUY_SCENE.InGame_Prop_Not_Enough, () =>
         {
-            if (!bSuccess)
-            {
-                UIMgr.Get<DialogPage>(UIPage.DialogPage).OpenOK(string.Format(GameLocalization.NotEnough, kItem.ItemName), string.Empty, "确定");
-                return;
-            }
-            GDM.SaveGameData();
             PropItemEffectManager.AddItemEffect(ConfigProp.GetByKey(kItem.ItemValue));
             OnShow();
-        }, COMMERCIAL_BUY_SCENE.InGame_Prop_Not_Enough);
+        });
     }
 }

@@ -377,6 +377,24 @@ public class PlayerItemManager
     }
 
     /// <summary>
+    /// Uses one of an item in a run (a prop or a boost): the count falls and is saved, then onUsed
+    /// runs; with none left the game says so.
+    /// </summary>
+    public static void UseOneItem(ConfigItem kItem, FlowReason reason, COMMERCIAL_BUY_SCENE commercialScene, Action onUsed)
+    {
+        MinusItem(kItem.ItemId, 1, false, false, reason, (bSuccess) =>
+        {
+            if (!bSuccess)
+            {
+                UIMgr.Get<DialogPage>(UIPage.DialogPage).OpenOK(string.Format(GameLocalization.NotEnough, kItem.ItemName), string.Empty, "确定");
+                return;
+            }
+            GDM.SaveGameData();
+            onUsed();
+        }, commercialScene);
+    }
+
+    /// <summary>
     /// 减少对应的物品
     /// </summary>
     /// <param name="showNotEnoughTips">当物品不足时，会弹出对应提示面板</param>

@@ -53,16 +53,10 @@ public class PreWarItem : MonoBehaviour
             return;
         }
         ConfigItem kItem = m_kConfig;
-        PlayerItemManager.MinusItem(kItem.ItemId, 1, false, false, FlowReason.UseInGameProp, (bSuccess) =>
+        PlayerItemManager.UseOneItem(kItem, FlowReason.UseInGameProp, COMMERCIAL_BUY_SCENE.PreWarProp_Not_Enough, () =>
         {
-            if (!bSuccess)
-            {
-                UIMgr.Get<DialogPage>(UIPage.DialogPage).OpenOK(string.Format(GameLocalization.NotEnough, kItem.ItemName), string.Empty, "确定");
-                return;
-            }
-            GDM.SaveGameData();
             PreWarPropManager.UsePreWarProp((PRE_WAR_TYPE)kItem.ItemValue);
             UpdateRestPropCount();
-        }, COMMERCIAL_BUY_SCENE.PreWarProp_Not_Enough);
+        });
     }
 }
