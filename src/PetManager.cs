@@ -159,6 +159,7 @@ public class PetManager
                     DailyQuestData.Instance.FinishQuest(DAILY_QUEST_TYPE.Addive_Level_Up_pet, 1.0f);
                     // The game logic callback runs before the tracking and the sound.
                     callback(true);
+                    GDM.SaveGameData();
 
                     var pet_Type = pData.Pet.PetId.ToString();
                     // Item 12001 is reported as level "2" and every other cost item as "1".
