@@ -92,7 +92,7 @@ public class SocialTests : IClassFixture<StartedGame>, IDisposable
     }
 
     [Fact]
-    public void AGiftCodeGivesItsProductAnUnknownOneFailsAndAnEmptyBoxSendsNothing()
+    public void AGiftCodeGivesItsProductOnceAnUnknownOneFailsAndAnEmptyBoxSendsNothing()
     {
         Click(UI + "MainPage*/Buttons/SettingBtn", 5);
         int diamonds = GDM.GameData.DiamondNum;
@@ -114,6 +114,12 @@ public class SocialTests : IClassFixture<StartedGame>, IDisposable
         Assert.True(shown >= 60);
         Assert.Equal(diamonds + shown, GDM.GameData.DiamondNum);
         Click(UI + "GainItemDialog*/CloseBtn", 5);
+
+        Type("Setting*/CDKey/Input", "GIFT60");
+        Click(UI + "Setting*/CDKey/CDKeyBtn", 5);
+        Assert.Equal("兑换失败", Label(UI + "DialogPage*/Content"));
+        Assert.Equal(diamonds + shown, GDM.GameData.DiamondNum);
+        CloseDialog();
         Click(UI + "Setting*/CloseBtn", 5);
     }
 

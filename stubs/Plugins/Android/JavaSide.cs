@@ -4,9 +4,9 @@
 // start to the next; billing always answers unpaid, through the game's own failure callback; a
 // rewarded ad plays to its end; the channel has no exit page of its own; SIM and network checks
 // say there is a network; local notifications are logged with the time they are due; a gift code
-// it knows gives its product, any other fails; binding a phone or WeChat/QQ and the real-name
-// check succeed; the data log and the rest write one line a call. Answers reach the game as
-// UnitySendMessage does on Android.
+// it knows gives its product once to each account, a used or unknown one fails; binding a phone
+// or WeChat/QQ and the real-name check succeed; the data log and the rest write one line a call.
+// Answers reach the game as UnitySendMessage does on Android.
 using System;
 using System.IO;
 using UnityEngine;
@@ -109,9 +109,13 @@ public static class JavaSide
                 return Answer(method, args, "onBindWQQ");
             case "getRedeemResult":
                 Log(method, args);
-                string product;
-                if (RedeemCodes.TryGetValue(Convert.ToString(args[0]), out product))
+                // The codes the account has used follow its id, one a line, in the account's file.
+                string code = Convert.ToString(args[0]), product;
+                if (RedeemCodes.TryGetValue(code, out product) && Array.IndexOf(File.ReadAllLines(AccountFile()), code, 1) < 0)
+                {
+                    File.AppendAllText(AccountFile(), "\n" + code);
                     AndroidJavaRegistry.UnitySendMessage(Receiver, "OnRedeemSuccess", product);
+                }
                 else
                     AndroidJavaRegistry.UnitySendMessage(Receiver, "OnRedeemFail", string.Empty);
                 return null;
@@ -171,11 +175,16 @@ public static class JavaSide
     // The guest account of this device, kept beside the game's data so that it stays the same.
     static string GuestAccount()
     {
-        string file = Path.Combine(Application.persistentDataPath, "guest_account");
-        if (File.Exists(file)) return File.ReadAllText(file).Trim();
+        string file = AccountFile();
+        if (File.Exists(file)) return File.ReadAllLines(file)[0].Trim();
         string uid = "guest" + Guid.NewGuid().ToString("N").Substring(0, 12);
         Directory.CreateDirectory(Application.persistentDataPath);
         File.WriteAllText(file, uid);
         return uid;
+    }
+
+    static string AccountFile()
+    {
+        return Path.Combine(Application.persistentDataPath, "guest_account");
     }
 }
