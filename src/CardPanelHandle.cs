@@ -257,7 +257,11 @@ public class CardPanelHandle : BaseUI
             m_dRestFreeCount--;
         }
         UIMgr.Get<GainItemDialog>(UIPage.GainItemDialog).OpenGainItemDialog(prize.Key, prize.Value, FlowReason.LotteryOne);
+        ShowBuyWhenNoFlipLeft();
+    }
 
+    private void ShowBuyWhenNoFlipLeft()
+    {
         if (HasNotFreeToOpen && HasNotVipToOpen)
         {
             ShowAllCard();
@@ -271,12 +275,14 @@ public class CardPanelHandle : BaseUI
     private int m_dBuyRewardId;
 
     /// <summary>
-    /// The pack that the panel sells after the flips; the cards' prizes come from its reward.
+    /// The pack that the panel sells after the flips; the cards' prizes come from its reward. With
+    /// no flip left, the cards show it at once.
     /// </summary>
     public void SetBuyProduct(ConfigProductInfo productInfo)
     {
         m_kBuyProductInfo = productInfo;
         m_dBuyRewardId = productInfo.RewardID;
+        ShowBuyWhenNoFlipLeft();
     }
     #endregion
 }

@@ -1,7 +1,7 @@
 /*
  * The player's main save (GDM.GameData): currencies and counters, the item counts, account ids
  * and nickname, unlocked skins, settings switches, privilege purchases and their dates, the prize
- * wheel's daily counters, rank snapshots and assorted timestamps. Timestamps are Unix seconds as
+ * wheel's daily counters, the card flip's day, rank snapshots and assorted timestamps. Timestamps are Unix seconds as
  * ServerTime.CurrentTimeStamp gives them; privilege dates are yyyyMMdd numbers.
  */
 using System;
@@ -77,6 +77,15 @@ public class GameData : SaveAble
     public uint m_dTodayTurnTime;
     public uint m_dFreeTurnCount;
     public bool m_bHasGetTurnPrize;
+    #endregion
+
+    #region 翻牌
+    /// <summary>
+    /// The day of the last free card flip.
+    /// </summary>
+    public int m_iLotteryYear;
+    public int m_iLotteryMonth;
+    public int m_iLotteryDay;
     #endregion
 
     #region 排行榜

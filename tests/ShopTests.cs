@@ -153,6 +153,13 @@ public class ShopTests : IClassFixture<StartedGame>
         Assert.Equal(before + int.Parse(item), Holdings());
         Click(Panel + "Grid/CardItem*", 3);
         Assert.Equal(0, CardPanelHandle.m_dRestFreeCount);
+
+        CloseWindows();
+        Click(Main + "Buttons/LotteryBtn", 3);
+        Assert.Equal(0, CardPanelHandle.m_dRestFreeCount);
+        Assert.Equal("6元购买", Label(Panel + "BuyRMBBtn/Price"));
+        Click(Panel + "Grid/CardItem*", 3);
+        Assert.Equal(before + int.Parse(item), Holdings());
     }
 
     [Fact]
