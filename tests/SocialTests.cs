@@ -137,7 +137,9 @@ public class SocialTests : IClassFixture<StartedGame>, IDisposable
         Assert.Equal(new List<string> { "小跑", "豆豆" }, RowLabels("Friend*/FriendList/Grid", "Name"));
         Assert.Equal("2", Label(UI + "Friend*/FriendCount"));
         Click(UI + "Friend*/GetRewardBtn/Btn", 5);
-        Assert.Equal("钻石", RowLabels("GainItemDialog*/Grid", "Name")[0]);
+        // The first friend's reward is the scan book: it shows and activates the album's first card.
+        Assert.Equal("米咔", RowLabels("GainItemDialog*/Grid", "Name")[0]);
+        Assert.True(PokedexMgr.IsActive(1));
         Click(UI + "GainItemDialog*/CloseBtn", 5);
 
         // The first row's friend left 30 beans with a run of 1500 points.
