@@ -23,6 +23,8 @@ public class PreWarItem : MonoBehaviour
     {
         m_kConfig = kConfig;
         m_bShowCount = bShowCount;
+        // Each slot is named after its boost, so that a slot can be found by its item id.
+        name = kConfig != null ? "PreWarItem" + kConfig.ItemId : name;
         transform.localScale = Vector3.one * dScale;
         if (mIcon != null)
         {

@@ -71,9 +71,17 @@ public class ExtrasTests : IClassFixture<StartedGame>
         Assert.Equal("磁铁不足！", Label(UI + "DialogPage*/Content"));
         Click(UI + "DialogPage*/OkBtn", 1);
 
-        Click(Page + "PreWar/Grid/PreWarItem(Clone)", 1);
-        Assert.Equal("0", Label(Page + "PreWar/Grid/PreWarItem(Clone)/Count"));
-        Assert.True(PropItemEffectManager.HasEffect<MagicEnergyEffect>());
+        // The bar shows two of the three boosts: each in turn is put in its first slot, as the bar
+        // puts them, and its tap starts its own power-up with the power-up's icon.
+        PreWarItem kSlot = PlayerHost.Find(Page + "PreWar/Grid/PreWarItem*").GetComponent<PreWarItem>();
+        string[] aEffects = { "MagicEnergy", "MultiPoint", "MagicGold" };
+        for (int i = 0; i < aEffects.Length; i++)
+        {
+            kSlot.Init(ConfigItem.GetByKey(34001 + i), true, 1, 1);
+            Click(Page + "PreWar/Grid/PreWarItem" + (34001 + i), 1);
+            Assert.Equal("0", Label(Page + "PreWar/Grid/PreWarItem" + (34001 + i) + "/Count"));
+            Assert.Contains(PlayerHost.Find(Page + "ItemProcessRoot").GetComponentsInChildren<UISprite>(), s => s.spriteName == aEffects[i]);
+        }
         Assert.True(PlayerHost.Find(Page + "SpeedUpTips/Tips") != null);
         GiveUpAndGoHome();
     }
