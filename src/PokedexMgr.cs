@@ -104,6 +104,7 @@ public class PokedexMgr
                         AddPiece(ElfhandbookID, (i + 1).ToString());
                     }
                 }
+                GDM.SaveGameData();
             }
             callBack?.Invoke(isSuccess);
         }, COMMERCIAL_BUY_SCENE.Poked_FillAll_Not_Enough);
