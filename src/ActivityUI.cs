@@ -13,14 +13,20 @@ public class ActivityUI : BaseUI
 
     void OnEnable()
     {
-        DailyQuestData.Instance.m_OnQuestDataChanged += UpdateUI;
-        WeeklyQuestData.Instance.m_OnQuestDataChanged += UpdateUI;
+        DailyQuestData.Instance.m_OnQuestDataChanged += UpdateUILater;
+        WeeklyQuestData.Instance.m_OnQuestDataChanged += UpdateUILater;
     }
 
     void OnDisable()
     {
-        DailyQuestData.Instance.m_OnQuestDataChanged -= UpdateUI;
-        WeeklyQuestData.Instance.m_OnQuestDataChanged -= UpdateUI;
+        DailyQuestData.Instance.m_OnQuestDataChanged -= UpdateUILater;
+        WeeklyQuestData.Instance.m_OnQuestDataChanged -= UpdateUILater;
+    }
+
+    // Redraws after the clicked row has marked itself claimed, so that each row shows its own quest.
+    void UpdateUILater()
+    {
+        Invoke("UpdateUI", 0f);
     }
 
     public override void Open()

@@ -268,6 +268,32 @@ public class SocialTests : IClassFixture<StartedGame>, IDisposable
         Click(UI + "ActivityUI*/CloseBtn", 5);
     }
 
+    // Row i shows the quest at place i of the sorted list: the claimed mark on the claimed ones alone.
+    static void RowsShowTheirOwnClaims(string grid, List<bool> claimed)
+    {
+        for (int i = 0; i < claimed.Count; i++)
+            Assert.Equal(claimed[i], Find(grid).transform.GetChild(i).Find("HasGotPrize").gameObject.activeSelf);
+    }
+
+    [Fact]
+    public void AfterAClaimEveryQuestRowShowsItsOwnQuest()
+    {
+        // A run's beans finish the day's bean quest, and its knocked obstacles the week's.
+        DailyQuestData.Instance.FinishQuest(DAILY_QUEST_TYPE.Single_Get_Bean, 4000);
+        DailyQuestData.Instance.FinishQuest(DAILY_QUEST_TYPE.Addive_Kick_Obstacle, 200);
+        Click(UI + "MainPage*/Buttons/TaskBtn", 5);
+        Click(UI + "ActivityUI*/Daily/Grid/DailyQuestItem*/GetPrizeBtn", 5);
+        RowsShowTheirOwnClaims("ActivityUI*/Daily/Grid", GDM.DailyQuestSaveData.m_curQuestList.ConvertAll(q => q.hasGotPrize));
+        Click(UI + "GainItemDialog*/CloseBtn", 5);
+        if (Find("ScoreDialog*/CloseBtn") != null) Click(UI + "ScoreDialog*/CloseBtn", 5);
+
+        Click(UI + "ActivityUI*/Tabs/WeeklyBtn", 5);
+        Click(UI + "ActivityUI*/Weekly/Grid/WeeklyQuestItem*/GetPrizeBtn", 5);
+        RowsShowTheirOwnClaims("ActivityUI*/Weekly/Grid", GDM.WeeklyQuestSaveData.m_curQuestList.ConvertAll(q => q.hasGotPrize));
+        Click(UI + "GainItemDialog*/CloseBtn", 5);
+        Click(UI + "ActivityUI*/CloseBtn", 5);
+    }
+
     [Fact]
     public void BindingAPhoneInTheAccountCentreIsShownAsBound()
     {
