@@ -43,8 +43,8 @@ public class EffectControl : ISingleton<EffectControl>
     /// <summary>
     /// Always spawns a new instance at localOffset under parent (a world position when parent is
     /// null), on the parent's layer. With recycleTime &gt; 0 it is despawned after that many
-    /// seconds; otherwise the first such instance of the type is kept for RecycleEffect. Null
-    /// when the prefab cannot be loaded.
+    /// seconds; otherwise the first such instance of the type is kept for RecycleEffect, in place
+    /// of a kept one whose object is gone. Null when the prefab cannot be loaded.
     /// </summary>
     public Transform IgnoreExitCreateEffect(eEffectType type, Transform parent = null, float recycleTime = 0f, Vector3 localOffset = default(Vector3), Quaternion localRotation = default(Quaternion))
     {
@@ -69,9 +69,9 @@ public class EffectControl : ISingleton<EffectControl>
         {
             mRecycleRoutines[trans] = StartCoroutine(DespawnLater(type, trans, recycleTime));
         }
-        else if (!mPersistentEffects.ContainsKey(type))
+        else if (!mPersistentEffects.ContainsKey(type) || mPersistentEffects[type] == null)
         {
-            mPersistentEffects.Add(type, trans);
+            mPersistentEffects[type] = trans;
         }
         return trans;
     }

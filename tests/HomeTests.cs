@@ -251,11 +251,27 @@ public class HomeTests : IClassFixture<StartedGame>, System.IDisposable
         Home.At(HomeSceneMgr.instance, "Bedroom(Clone)/beizi_2(Clone)");
     }
 
+    // The dirt effect on the elf, whichever instance of the pool it is.
+    static bool Dirt
+    {
+        get
+        {
+            foreach (Transform child in Home.Model)
+                if (child.name.StartsWith("canyingfei_EF")) return true;
+            return false;
+        }
+    }
+
     [Fact]
     public void SoapBubblesWashOffWithTheShakeAndLeaveTheElfClean()
     {
+        Home.Role.Values[(int)HOME_ROLE_VALUE_TYPE.CLEAN] = 500;
         Home.Enter();
-        Home.Role.Values[(int)HOME_ROLE_VALUE_TYPE.CLEAN] = 2000;
+        Assert.True(Dirt);
+        // A look at the outfits on the way swaps the model, and the dirt with it.
+        Home.Click(Home.UI, "Bottom/ShopBtn/DressBtn");
+        Home.Click(Home.UI, "Dressingroom/ReturnBtn");
+        Assert.True(Dirt);
         Home.Click(Home.UI, "Bottom/BathroomBtn");
         Home.Drag(Home.At(Home.UI, "Bathroom/Soap"), Home.At(Home.UI, "Bathroom/Bubble1"));
         Assert.NotNull(Home.Model.Find("jiayuan_pp001"));
@@ -265,6 +281,7 @@ public class HomeTests : IClassFixture<StartedGame>, System.IDisposable
         Home.Click(Home.Model, "Head");
         PlayerHost.RunFrames(45);
         Assert.True(Home.Model.Find("jiayuan_pp001") == null);
+        Assert.False(Dirt);
         Assert.Equal(HomeDataMgr.MAX_ROLE_VALUE, Home.Value(HOME_ROLE_VALUE_TYPE.CLEAN));
         Assert.Contains("<int>10000</int>", SavedHome);
     }
