@@ -1,12 +1,12 @@
-// Part of the Unity engine stand-in: UnityEngine.Random, the engine's random numbers. Seeded with a
-// fixed seed, so that runs repeat.
+// Part of the Unity engine stand-in: UnityEngine.Random, the engine's random numbers. Seeded afresh
+// at each start, as the engine does.
 using System;
 
 namespace UnityEngine
 {
     public static class Random
     {
-        private static readonly System.Random s_Random = new System.Random(12345);
+        private static readonly System.Random s_Random = new System.Random();
 
         // A float in [0, 1], both ends included.
         public static float value
