@@ -4,6 +4,5 @@ using UnityEngine;
 
 public class UIRoot : MonoBehaviour
 {
-    public bool fitWidth;
     public bool fitHeight = true;
 }

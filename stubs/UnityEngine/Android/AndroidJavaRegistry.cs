@@ -21,11 +21,6 @@ namespace UnityEngine
             lock (s_Handlers) s_Handlers[className] = handler;
         }
 
-        public static void Unregister(string className)
-        {
-            lock (s_Handlers) s_Handlers.Remove(className);
-        }
-
         // The Java side's UnitySendMessage: GameObject.Find(name).SendMessage(method, message).
         public static void UnitySendMessage(string gameObjectName, string methodName, string message)
         {

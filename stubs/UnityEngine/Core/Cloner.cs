@@ -51,7 +51,6 @@ namespace UnityEngine
         {
             GameObject dst = new GameObject(src.name, false);
             dst.layer = src.layer;
-            dst.tag = src.tag;
             dst.m_ClickMethod = src.m_ClickMethod;
             if (!src.activeSelf) dst.SetActive(false);
             map[src] = dst;

@@ -349,11 +349,6 @@ namespace UnityEngine
             s_Invokes.RemoveAll(i => ReferenceEquals(i.owner, owner) && (method == null || i.method == method));
         }
 
-        internal static bool IsInvoking(MonoBehaviour owner, string method)
-        {
-            return s_Invokes.Exists(i => ReferenceEquals(i.owner, owner) && (method == null || i.method == method));
-        }
-
         static void RunInvokes()
         {
             foreach (InvokeCall call in s_Invokes.ToArray())

@@ -44,19 +44,13 @@ namespace UnityEngine
             return list.ToArray();
         }
 
-        public static ResourceRequest LoadAsync(string path) { return LoadAsync(path, typeof(Object)); }
-
-        public static ResourceRequest LoadAsync<T>(string path) where T : Object { return LoadAsync(path, typeof(T)); }
-
-        public static ResourceRequest LoadAsync(string path, Type type)
+        public static ResourceRequest LoadAsync(string path)
         {
             ResourceRequest request = new ResourceRequest();
-            request.m_Asset = Load(path, type);
+            request.m_Asset = Load(path, typeof(Object));
             request.m_DoneFrame = Time.frameCount + 1;
             return request;
         }
-
-        public static void UnloadUnusedAssets() { }
 
         static Object LoadAsset(string path)
         {
@@ -119,7 +113,6 @@ namespace UnityEngine
         readonly byte[] m_Bytes;
 
         public TextAsset() : this(new byte[0]) { }
-        public TextAsset(string text) : this(System.Text.Encoding.UTF8.GetBytes(text)) { }
         internal TextAsset(byte[] bytes) { m_Bytes = bytes; }
 
         public byte[] bytes { get { return m_Bytes; } }

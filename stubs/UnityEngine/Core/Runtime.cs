@@ -14,10 +14,7 @@ namespace UnityEngine
         public static float time { get; private set; }
         public static float deltaTime { get; private set; }
         public static float unscaledTime { get; private set; }
-        public static float unscaledDeltaTime { get { return Step; } }
         public static float realtimeSinceStartup { get { return unscaledTime; } }
-        public static float fixedDeltaTime { get { return Step; } }
-        public static float timeSinceLevelLoad { get { return time; } }
 
         public static float timeScale
         {
@@ -36,20 +33,11 @@ namespace UnityEngine
 
     public static class Debug
     {
-        public static bool isDebugBuild { get { return true; } }
-
         public static void Log(object message) { Write("Log", message); }
-        public static void Log(object message, Object context) { Write("Log", message); }
-        public static void LogFormat(string format, params object[] args) { Write("Log", string.Format(format, args)); }
         public static void LogWarning(object message) { Write("Warning", message); }
-        public static void LogWarning(object message, Object context) { Write("Warning", message); }
-        public static void LogWarningFormat(string format, params object[] args) { Write("Warning", string.Format(format, args)); }
         public static void LogError(object message) { Write("Error", message); }
-        public static void LogError(object message, Object context) { Write("Error", message); }
         public static void LogErrorFormat(string format, params object[] args) { Write("Error", string.Format(format, args)); }
         public static void LogException(Exception exception) { Write("Exception", exception); }
-        public static void LogException(Exception exception, Object context) { Write("Exception", exception); }
-        public static void DrawLine(Vector3 start, Vector3 end, Color color) { }
 
         // Each message is one line on standard output.
         static void Write(string kind, object message)
@@ -83,17 +71,12 @@ namespace UnityEngine
         public static string dataPath { get { return s_DataPath; } }
         public static string persistentDataPath { get { return s_PersistentDataPath; } }
         public static string streamingAssetsPath { get { return s_StreamingAssetsPath; } }
-        public static string temporaryCachePath { get { return Path.Combine(s_PersistentDataPath, "cache"); } }
         public static RuntimePlatform platform { get { return RuntimePlatform.Android; } }
         public static bool isEditor { get { return false; } }
         public static bool isPlaying { get { return true; } }
-        public static bool isMobilePlatform { get { return true; } }
         public static string version { get; internal set; } = "1.0.0";
-        public static string identifier { get; internal set; } = "com.game";
         public static SystemLanguage systemLanguage { get { return SystemLanguage.ChineseSimplified; } }
         public static NetworkReachability internetReachability { get; internal set; } = NetworkReachability.ReachableViaLocalAreaNetwork;
-        public static int targetFrameRate { get; set; }
-        public static bool runInBackground { get; set; }
         internal static bool QuitRequested { get; private set; }
 
         public static void OpenURL(string url) { Debug.Log("Application.OpenURL " + url); }
@@ -117,14 +100,6 @@ namespace UnityEngine
     {
         public static int width { get { return 1280; } }
         public static int height { get { return 720; } }
-        public static float dpi { get { return 320f; } }
-        public static int sleepTimeout { get; set; }
-    }
-
-    public static class SleepTimeout
-    {
-        public const int NeverSleep = -1;
-        public const int SystemSetting = -2;
     }
 
     public static class SystemInfo
@@ -145,8 +120,6 @@ namespace UnityEngine
 
         public static bool supportsImageEffects { get { return false; } }
         public static string deviceModel { get { return "Android Device"; } }
-        public static string operatingSystem { get { return "Android OS"; } }
-        public static int systemMemorySize { get { return 4096; } }
     }
 
     public enum KeyCode
@@ -166,8 +139,6 @@ namespace UnityEngine
         public static bool GetMouseButtonDown(int button) { return button == 0 && s_Down && !s_WasDown; }
         public static bool GetMouseButtonUp(int button) { return button == 0 && !s_Down && s_WasDown; }
         public static bool GetKeyDown(KeyCode key) { return key != KeyCode.None && s_Key == key; }
-        public static bool GetKey(KeyCode key) { return GetKeyDown(key); }
-        public static bool GetKeyUp(KeyCode key) { return false; }
 
         // The host's finger: position on screen and whether it touches.
         internal static void SetPointer(bool down, Vector3 position)

@@ -36,7 +36,6 @@ namespace UnityEngine
             if (parent != null) go.transform.SetParent(parent, false);
             if (node.TryGetProperty("active", out value) && !value.GetBoolean()) go.SetActive(false);
             if (node.TryGetProperty("layer", out value)) go.layer = value.GetInt32();
-            if (node.TryGetProperty("tag", out value)) go.tag = value.GetString();
             if (node.TryGetProperty("onClick", out value)) go.m_ClickMethod = value.GetString();
             if (node.TryGetProperty("position", out value)) go.transform.localPosition = (Vector3)Convert(value, typeof(Vector3), null);
             if (node.TryGetProperty("rotation", out value)) go.transform.localEulerAngles = (Vector3)Convert(value, typeof(Vector3), null);

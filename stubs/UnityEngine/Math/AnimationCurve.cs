@@ -63,8 +63,6 @@ namespace UnityEngine
             }
         }
 
-        public int length { get { return m_Keys.Length; } }
-
         // The curve's value at time: 0 with no keys; the first or last key's value before the first
         // key or after the last; between two keys the cubic Hermite through their values with the
         // left key's outTangent and the right key's inTangent; a step (the left key's value) when

@@ -100,12 +100,6 @@ namespace UnityEngine
         readonly Dictionary<string, AnimationState> m_States = new Dictionary<string, AnimationState>();
         readonly List<string> m_Queue = new List<string>();
 
-        public AnimationClip clip
-        {
-            get { return m_Animation; }
-            set { m_Animation = value; }
-        }
-
         public AnimationState this[string name]
         {
             get
@@ -124,13 +118,6 @@ namespace UnityEngine
                     if (s.m_Playing) return true;
                 return false;
             }
-        }
-
-        public bool IsPlaying(string name)
-        {
-            Advance();
-            AnimationState s;
-            return m_States.TryGetValue(name, out s) && s.m_Playing;
         }
 
         public bool Play()

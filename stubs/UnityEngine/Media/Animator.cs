@@ -85,12 +85,7 @@ namespace UnityEngine
         // A trigger stays set: there is no transition to consume it.
         public void SetTrigger(string name) { m_Bools[name] = true; }
 
-        public float GetFloat(string name) { float v; return m_Floats.TryGetValue(name, out v) ? v : 0f; }
-        public int GetInteger(string name) { int v; return m_Ints.TryGetValue(name, out v) ? v : 0; }
-        public bool GetBool(string name) { bool v; return m_Bools.TryGetValue(name, out v) && v; }
-
         public void Play(string stateName) { Play(stateName, -1, float.NegativeInfinity); }
-        public void Play(string stateName, int layer) { Play(stateName, layer, float.NegativeInfinity); }
 
         // Enters the state; without a normalized time a state already playing keeps its time.
         public void Play(string stateName, int layer, float normalizedTime)
@@ -102,8 +97,6 @@ namespace UnityEngine
             m_Layers[index] = new AnimatorStateInfo(stateName, time);
         }
 
-        public void CrossFade(string stateName, float transitionDuration) { Play(stateName, -1, float.NegativeInfinity); }
-        public void CrossFade(string stateName, float transitionDuration, int layer) { Play(stateName, layer, float.NegativeInfinity); }
         public void CrossFade(string stateName, float transitionDuration, int layer, float normalizedTime) { Play(stateName, layer, normalizedTime); }
 
         public AnimatorStateInfo GetCurrentAnimatorStateInfo(int layerIndex)

@@ -28,12 +28,6 @@ namespace UnityEngine
         }
 
         public static void SetGlobalFloat(string name, float value) { s_GlobalFloats[name] = value; }
-
-        public static float GetGlobalFloat(string name)
-        {
-            float v;
-            return s_GlobalFloats.TryGetValue(name, out v) ? v : 0f;
-        }
     }
 
     public sealed class Material : Object
@@ -71,7 +65,6 @@ namespace UnityEngine
         public Vector4 GetVector(string name) { Vector4 v; return m_Vectors.TryGetValue(name, out v) ? v : new Vector4(0f, 0f, 0f, 0f); }
 
         public void SetFloat(string name, float value) { m_Floats[name] = value; }
-        public float GetFloat(string name) { float v; return m_Floats.TryGetValue(name, out v) ? v : 0f; }
 
         public void SetTexture(string name, Texture value) { m_Textures[name] = value; }
         public Texture GetTexture(string name) { Texture t; return m_Textures.TryGetValue(name, out t) ? t : null; }

@@ -81,8 +81,6 @@ namespace UnityEngine
         // The mesh copy this filter made for itself through `mesh`; not copied by Instantiate.
         readonly List<Mesh> m_Owned = new List<Mesh>();
 
-        public Mesh sharedMesh { get { return m_Mesh; } set { m_Mesh = value; } }
-
         // This filter's own copy of its mesh, made on first use (a new empty mesh when it has none).
         public Mesh mesh
         {

@@ -28,12 +28,6 @@ namespace UnityEngine
     public sealed class RenderTexture : Texture
     {
         RenderTexture() { }
-
-        public RenderTexture(int width, int height, int depth)
-        {
-            this.width = width;
-            this.height = height;
-        }
     }
 
     public sealed class Texture2D : Texture
@@ -52,8 +46,6 @@ namespace UnityEngine
             this.height = height;
             m_Format = format;
         }
-
-        public TextureFormat format { get { return m_Format; } }
 
         // Reads the screen's pixels into the texture: the screen shows nothing, so they are blank.
         public void ReadPixels(Rect source, int destX, int destY) { m_Image = null; }

@@ -36,8 +36,6 @@ namespace UnityEngine
 
         public Object LoadAsset(string name) { return LoadAsset(name, typeof(Object)); }
 
-        public T LoadAsset<T>(string name) where T : Object { return (T)LoadAsset(name, typeof(T)); }
-
         public Object LoadAsset(string name, Type type)
         {
             if (m_Destroyed || name == null) return null;
@@ -52,8 +50,6 @@ namespace UnityEngine
             }
             return null;
         }
-
-        public Object[] LoadAllAssets() { return LoadAllAssets(typeof(Object)); }
 
         public T[] LoadAllAssets<T>() where T : Object
         {

@@ -19,15 +19,6 @@ namespace UnityEngine
 
         byte[] Bytes { get { return m_Bytes ?? new byte[16]; } }
 
-        public bool isValid
-        {
-            get
-            {
-                foreach (byte b in Bytes) if (b != 0) return true;
-                return false;
-            }
-        }
-
         // Reads up to 32 hex digits; a string that is not hex gives the zero hash.
         public static Hash128 Parse(string hashString)
         {

@@ -12,8 +12,6 @@ namespace UnityEngine.Experimental.Networking
     {
         internal byte[] m_Data;
 
-        public byte[] data { get { return m_Data; } }
-
         public string text
         {
             get { return m_Data == null ? null : Encoding.UTF8.GetString(m_Data); }
@@ -79,18 +77,14 @@ namespace UnityEngine.Experimental.Networking
             return new UnityWebRequest(uri, formData.data, formData.headers, new DownloadHandlerBuffer());
         }
 
-        public static UnityWebRequest GetAssetBundle(string uri) { return GetAssetBundle(uri, 0u); }
-
-        public static UnityWebRequest GetAssetBundle(string uri, uint crc)
+        public static UnityWebRequest GetAssetBundle(string uri)
         {
             return new UnityWebRequest(uri, null, null, new DownloadHandlerAssetBundle());
         }
 
         // The hash names a cached version; there is no cache, so the bundle is always fetched.
-        public static UnityWebRequest GetAssetBundle(string uri, Hash128 hash, uint crc) { return GetAssetBundle(uri, crc); }
+        public static UnityWebRequest GetAssetBundle(string uri, Hash128 hash, uint crc) { return GetAssetBundle(uri); }
 
-        public string url { get { return m_Url; } }
-        public string method { get { return m_Body == null ? "GET" : "POST"; } }
         public DownloadHandler downloadHandler { get; set; }
 
         public bool isDone

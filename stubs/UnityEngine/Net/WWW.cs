@@ -8,23 +8,18 @@ namespace UnityEngine
 {
     public class WWW : CustomYieldInstruction, IDisposable
     {
-        readonly string m_Url;
         readonly HttpJob m_Job;
         Texture2D m_Texture;
 
         public WWW(string url) : this(url, null, null) { }
 
-        public WWW(string url, WWWForm form) : this(url, form.data, form.headers) { }
-
         public WWW(string url, byte[] postData) : this(url, postData, null) { }
 
         public WWW(string url, byte[] postData, Dictionary<string, string> headers)
         {
-            m_Url = url;
             m_Job = HttpJob.Start(url, postData, headers);
         }
 
-        public string url { get { return m_Url; } }
         public bool isDone { get { return m_Job.done; } }
         public float progress { get { return m_Job.progress; } }
         public override bool keepWaiting { get { return !isDone; } }
@@ -74,8 +69,6 @@ namespace UnityEngine
         readonly List<KeyValuePair<string, string>> m_Fields = new List<KeyValuePair<string, string>>();
 
         public void AddField(string fieldName, string value) { m_Fields.Add(new KeyValuePair<string, string>(fieldName, value ?? string.Empty)); }
-
-        public void AddField(string fieldName, int i) { AddField(fieldName, i.ToString(System.Globalization.CultureInfo.InvariantCulture)); }
 
         public Dictionary<string, string> headers
         {
