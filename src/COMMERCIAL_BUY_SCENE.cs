@@ -78,12 +78,13 @@ public enum COMMERCIAL_BUY_SCENE
     Turn_Not_Enough,
 
     /// <summary>
-    /// This is the last member. Its value is its position counted from None = 0.
+    /// Its value is its position counted from None = 0.
     /// </summary>
     Home_Shop_Not_Enouth,
 
     /// <summary>
-    /// Buying an elf for money (ElfMgr.BuyElf tracks every such purchase under this scene).
+    /// This is the last member. Buying an elf for money (ElfMgr.BuyElf tracks every such purchase
+    /// under this scene).
     /// </summary>
     Everyday_Dress_Opoen,
 }

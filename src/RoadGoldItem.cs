@@ -21,11 +21,6 @@ public class RoadGoldItem : RoadPropItem
         s_bMagicGold = false;
     }
 
-    public static bool IsMagicGold
-    {
-        get { return s_bMagicGold; }
-    }
-
     public RoadGoldItem()
     {
         m_eTriggerType = TriggerType.Gold;

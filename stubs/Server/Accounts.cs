@@ -9,7 +9,6 @@ public partial class GameServer
     {
         public string Uid;
         public string Nickname = "";
-        public int Logins;
         public int BestScore;
         public readonly List<object> Mails = new List<object>();
         // gold, diamond, doubleGold, freeRevive: bought or not, until when, last reward taken.
@@ -44,7 +43,6 @@ public partial class GameServer
             account = new Account { Uid = uid };
             m_Accounts[uid] = account;
         }
-        account.Logins++;
         Welcome(account);
         return Reply.Ok(new Dictionary<string, object> { { "uid", uid }, { "nickname", account.Nickname } });
     }
