@@ -236,7 +236,8 @@ public class CardPanelHandle : BaseUI
 
     /// <summary>
     /// A tap on a face-down card: a free flip, or the VIP card while the month card runs, turns it
-    /// up with a prize drawn from the pack's contents and grants it. Once no flip is left, the other
+    /// up with a prize drawn from the pack's contents and grants it; the free flip's day is kept in
+    /// the save, so that it is one a day. Once no flip is left, the other
     /// cards show the pack's contents and the buy button its price.
     /// </summary>
     public void OnClickCard(CardItemHandle card)
@@ -255,6 +256,11 @@ public class CardPanelHandle : BaseUI
         if (!card.Vip)
         {
             m_dRestFreeCount--;
+            System.DateTime now = System.DateTime.Now;
+            GDM.GameData.m_iLotteryYear = now.Year;
+            GDM.GameData.m_iLotteryMonth = now.Month;
+            GDM.GameData.m_iLotteryDay = now.Day;
+            GDM.SaveGameData();
         }
         UIMgr.Get<GainItemDialog>(UIPage.GainItemDialog).OpenGainItemDialog(prize.Key, prize.Value, FlowReason.LotteryOne);
         ShowBuyWhenNoFlipLeft();

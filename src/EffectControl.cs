@@ -24,8 +24,8 @@ public class EffectControl : ISingleton<EffectControl>
     }
 
     /// <summary>
-    /// With recycleTime &lt;= 0 an effect of this type that is already out is moved to the new
-    /// offset and rotation and returned (the parent is not changed); otherwise as
+    /// With recycleTime &lt;= 0 an effect of this type that is already out is moved under the
+    /// given parent (if any) at the new offset and rotation and returned; otherwise as
     /// IgnoreExitCreateEffect.
     /// </summary>
     public Transform CreateEffect(eEffectType type, Transform parent = null, float recycleTime = 0f, Vector3 localOffset = default(Vector3), Quaternion localRotation = default(Quaternion))
@@ -33,6 +33,10 @@ public class EffectControl : ISingleton<EffectControl>
         Transform trans;
         if (recycleTime <= 0 && mPersistentEffects.TryGetValue(type, out trans) && trans != null)
         {
+            if (parent != null)
+            {
+                trans.parent = parent;
+            }
             trans.localPosition = localOffset;
             trans.localRotation = localRotation != default(Quaternion) ? localRotation : Quaternion.identity;
             return trans;

@@ -44,6 +44,8 @@ public class GameResultDataManager
             GDM.GameData.nServiceBestScore = Score;
         }
         GDM.SaveGameData();
+        GDM.SaveDailyQuestData();
+        GDM.SaveWeeklyQuestData();
         RankNetwork.s_Instance.UploadRankScore(Score, null, Distance, (int)PlayTime, GoldNum, GameRoundInfo.CollectPropNum.Value);
         FriendSysNetwork.Instance.UploadFriendReward(Distance);
     }

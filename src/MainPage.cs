@@ -226,20 +226,13 @@ public class MainPage : BaseUI
     {
         CardPanelHandle lottery = UIMgr.Get<CardPanelHandle>(UIPage.Lottery);
         lottery.Open(null);
-        // The free flip is one a day: the day it was given is kept in the save, as the video
-        // prizes keep theirs.
+        // The free flip is one a day: the day it was taken is kept in the save (by the card's
+        // flip), as the video prizes keep theirs.
         System.DateTime now = System.DateTime.Now;
         GameData data = GDM.GameData;
         if (now.Year == data.m_iLotteryYear && now.Month == data.m_iLotteryMonth && now.Day == data.m_iLotteryDay)
         {
             CardPanelHandle.m_dRestFreeCount = 0;
-        }
-        else
-        {
-            data.m_iLotteryYear = now.Year;
-            data.m_iLotteryMonth = now.Month;
-            data.m_iLotteryDay = now.Day;
-            GDM.SaveGameData();
         }
         lottery.SetBuyProduct(ConfigProductInfo.GetByKey(LOTTERY_PRODUCT_ID));
     }

@@ -268,8 +268,9 @@ public class HomeTests : IClassFixture<StartedGame>, System.IDisposable
         Home.Role.Values[(int)HOME_ROLE_VALUE_TYPE.CLEAN] = 500;
         Home.Enter();
         Assert.True(Dirt);
-        // A look at the outfits on the way swaps the model, and the dirt with it.
+        // A look at the outfits on the way swaps the model three times, and the dirt with it.
         Home.Click(Home.UI, "Bottom/ShopBtn/DressBtn");
+        Home.Click(Home.UI, "Dressingroom/RightArrowBtn");
         Home.Click(Home.UI, "Dressingroom/ReturnBtn");
         Assert.True(Dirt);
         Home.Click(Home.UI, "Bottom/BathroomBtn");

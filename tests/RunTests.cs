@@ -32,9 +32,10 @@ public class RunTests : IClassFixture<StartedGame>
     static bool ResultShown { get { return PlayerHost.Find(UI + "NewGameResultUI*/HomeBtn") != null; } }
 
     [Fact]
-    public void ARunFromTheStartButtonEndsInTheResultWithTheCoinsSavedAndTheScoreUploaded()
+    public void ARunFromTheStartButtonEndsInTheResultWithTheCoinsAndQuestsSavedAndTheScoreUploaded()
     {
         int iBeans = GDM.GameData.BeanNum;
+        int iWeekBeans = GDM.WeeklyQuestSaveData.m_curQuestList.Find(q => q.questType == (int)DAILY_QUEST_TYPE.Addive_Get_Bean).currentValue;
         StartRun();
         Assert.Equal("BaseGamingUI(Clone)", UIMgr.m_kFrontUI.name);
         Swipe(-60, 0);
@@ -51,6 +52,8 @@ public class RunTests : IClassFixture<StartedGame>
         Assert.Equal(iBeans + 5, GDM.GameData.BeanNum);
         using (FileStream saved = File.OpenRead(Path.Combine(m_Game.Persistent, "GameData.xml")))
             Assert.Equal(iBeans + 5, ((GameData)new XmlSerializer(typeof(GameData)).Deserialize(saved)).BeanNum);
+        using (FileStream saved = File.OpenRead(Path.Combine(m_Game.Persistent, "WeeklyQuestSaveData.xml")))
+            Assert.Equal(iWeekBeans + 5, ((WeeklyQuestSaveData)new XmlSerializer(typeof(WeeklyQuestSaveData)).Deserialize(saved)).m_curQuestList.Find(q => q.questType == (int)DAILY_QUEST_TYPE.Addive_Get_Bean).currentValue);
         RunUntil(() => m_Game.ServerLog.ToString().Contains("user/updateEndlessScore"), 60);
         Assert.Contains("endlessScore=" + iScore + ",", m_Game.ServerLog.ToString());
         Assert.True(GDM.GameData.nServiceBestScore >= iScore);

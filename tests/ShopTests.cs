@@ -140,9 +140,15 @@ public class ShopTests : IClassFixture<StartedGame>
     [Fact]
     public void ACardTapFlipsItGrantsItsPrizeAndShowsTheRestWithTheBuyPrice()
     {
+        // No month card, no flip yet today; an opening with no flip leaves the day's free flip.
+        UserServiceManager.Instance.m_uiUserServiceEndTime = 0;
+        GDM.GameData.m_iLotteryDay = 0;
+        CloseWindows();
+        Click(Main + "Buttons/LotteryBtn", 3);
         CloseWindows();
         Click(Main + "Buttons/LotteryBtn", 3);
         const string Panel = "UIRoot/UIMgr/LotteryPanel(Clone)/";
+        Assert.Equal("点击任意卡片进行翻牌", Label(Panel + "ClickTips"));
         int before = Holdings();
         Click(Panel + "Grid/CardItem*", 3);
         string count = Label(Panel + "Grid/CardItem*/Front/Count");

@@ -2,6 +2,7 @@
 // the server stand-in on loopback; the error paths the game handles for each.
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using UnityEngine;
 using Xunit;
 using static GameHost;
@@ -271,8 +272,17 @@ public class SocialTests : IClassFixture<StartedGame>, IDisposable
         Assert.Equal(diamonds - 10, GDM.GameData.DiamondNum);
         Assert.Equal((int.Parse(left) - 1).ToString(), Label(UI + "ActivityUI*/Daily/RefreshBtn/Num"));
 
+        // The week's six quests, one of each weekly kind in the data; a run's distance moves its row.
         Click(UI + "ActivityUI*/Tabs/WeeklyBtn", 5);
-        Assert.Equal(2, RowLabels("ActivityUI*/Weekly/Grid", "Title").FindAll(t => t.Length > 0).Count);
+        Assert.Equal(6, RowLabels("ActivityUI*/Weekly/Grid", "Title").FindAll(t => t.Length > 0).Count);
+        Assert.Equal(6, RowLabels("ActivityUI*/Weekly/Grid", "PrizeNum").FindAll(t => t.Length > 0).Count);
+        WeeklyQuestItemSaveData week = GDM.WeeklyQuestSaveData.m_curQuestList.Find(q => q.questType == (int)DAILY_QUEST_TYPE.Addive_Run_Distance);
+        before = week.currentValue;
+        DailyQuestData.Instance.FinishQuest(DAILY_QUEST_TYPE.Addive_Run_Distance, 300);
+        Assert.Equal(before + 300, week.currentValue);
+        // No elf-upgrade goal asks for more upgrades than the elves' levels allow.
+        int upgrades = ConfigElfInitData.datas.Sum(elf => elf.LevelLimit - 1);
+        Assert.All(ConfigTask.datas.Where(t => t.ConditionType == (int)DAILY_QUEST_TYPE.Addive_Level_Up_Elf), t => Assert.InRange(int.Parse(t.ConditionValue), 1, upgrades));
         Click(UI + "ActivityUI*/CloseBtn", 5);
     }
 
