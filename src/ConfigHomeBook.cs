@@ -3,7 +3,7 @@ using System.Collections.Generic;
 /// <summary>
 /// Story-book texts with a draw weight. BookID is the lookup key.
 /// </summary>
-public class ConfigHomeBook : IBaseDataObject
+public class ConfigHomeBook : IBaseDataObject, RandomObject
 {
 	private int _bookid;
 	public int BookID{ 
@@ -20,6 +20,11 @@ public class ConfigHomeBook : IBaseDataObject
 		set{ _weight = DataLock.Instance.getintLockedValue(value); } 
 	}
 	public string Content{ get; set; }
+
+	public int GetWeight()
+	{
+		return Weight;
+	}
 	
 	public static ConfigHomeBook[] datas;
 	public static Dictionary<int,ConfigHomeBook> map;

@@ -4,7 +4,7 @@ using System.Collections.Generic;
 /// Weighted rewards for feeding the favourite food. Weights across all rows sum to 10000, so each
 /// weight reads directly as parts per ten thousand.
 /// </summary>
-public class ConfigHomeFavoriteFoodAward : IBaseDataObject
+public class ConfigHomeFavoriteFoodAward : IBaseDataObject, RandomObject
 {
 	private int _awardid;
 	public int AwardId{ 
@@ -27,6 +27,11 @@ public class ConfigHomeFavoriteFoodAward : IBaseDataObject
 	/// Five semicolon-separated fields, all 0 in the weighted rows.
 	/// </summary>
 	public string Status{ get; set; }
+
+	public int GetWeight()
+	{
+		return Weight;
+	}
 	
 	public static ConfigHomeFavoriteFoodAward[] datas;
 	public static Dictionary<int,ConfigHomeFavoriteFoodAward> map;

@@ -2,6 +2,7 @@
  * The home's book, opened from the living room: one ConfigHomeBook text, drawn by its weight each
  * time the book opens.
  */
+using System.Collections.Generic;
 using UnityEngine;
 
 public class HomeBookUI : BaseUI
@@ -11,23 +12,10 @@ public class HomeBookUI : BaseUI
 
     public override void UpdateUI()
     {
-        ConfigHomeBook[] books = ConfigHomeBook.datas;
-        int total = 0;
-        for (int i = 0; i < books.Length; i++)
+        ConfigHomeBook book = RandomUtil.GetOneRandomItem(new List<ConfigHomeBook>(ConfigHomeBook.datas));
+        if (book != null)
         {
-            total += Mathf.Max(0, books[i].Weight);
-        }
-
-        int r = Random.Range(0, total);
-        for (int i = 0; i < books.Length; i++)
-        {
-            int weight = Mathf.Max(0, books[i].Weight);
-            if (r < weight)
-            {
-                m_contentLabel.text = books[i].Content;
-                return;
-            }
-            r -= weight;
+            m_contentLabel.text = book.Content;
         }
     }
 

@@ -7,6 +7,7 @@
  * that food gives a weighted ConfigHomeFavoriteFoodAward.
  */
 using System;
+using System.Collections.Generic;
 using UnityEngine;
 
 public class HomeDataMgr
@@ -270,27 +271,10 @@ public class HomeDataMgr
         {
             return;
         }
-        int total = 0;
-        for (int i = 0; i < ConfigHomeFavoriteFoodAward.datas.Length; i++)
+        ConfigHomeFavoriteFoodAward award = RandomUtil.GetOneRandomItem(new List<ConfigHomeFavoriteFoodAward>(ConfigHomeFavoriteFoodAward.datas));
+        if (award != null)
         {
-            total += Mathf.Max(0, ConfigHomeFavoriteFoodAward.datas[i].Weight);
-        }
-        if (total <= 0)
-        {
-            return;
-        }
-
-        int r = UnityEngine.Random.Range(0, total);
-        for (int i = 0; i < ConfigHomeFavoriteFoodAward.datas.Length; i++)
-        {
-            ConfigHomeFavoriteFoodAward award = ConfigHomeFavoriteFoodAward.datas[i];
-            int weight = Mathf.Max(0, award.Weight);
-            if (r < weight)
-            {
-                AddItems(award.Items, FlowReason.HomeFavoriteFood);
-                return;
-            }
-            r -= weight;
+            AddItems(award.Items, FlowReason.HomeFavoriteFood);
         }
     }
     #endregion
