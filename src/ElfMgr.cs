@@ -440,6 +440,7 @@ public class ElfMgr
                 callback(true);
                 GDM.SaveGameData();
                 GDM.SaveDailyQuestData();
+                GDM.SaveWeeklyQuestData();
 
                 //埋点
                 // 如果升级消耗金豆，E3打2
@@ -818,6 +819,7 @@ public class ElfMgr
         DailyQuestData.Instance.FinishQuest(DAILY_QUEST_TYPE.Addive_Level_Up_Elf, data.LevelLimit - oldLevel);
         GDM.SaveGameData();
         GDM.SaveDailyQuestData();
+        GDM.SaveWeeklyQuestData();
         AudioManager.Instance.PlayGameEffectsMusic(Sound.Upgrade);
     }
 
