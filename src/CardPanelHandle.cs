@@ -256,10 +256,7 @@ public class CardPanelHandle : BaseUI
         if (!card.Vip)
         {
             m_dRestFreeCount--;
-            System.DateTime now = System.DateTime.Now;
-            GDM.GameData.m_iLotteryYear = now.Year;
-            GDM.GameData.m_iLotteryMonth = now.Month;
-            GDM.GameData.m_iLotteryDay = now.Day;
+            GDM.GameData.m_iLotteryDay = ShopPurchaseUtil.GetTime();
             GDM.SaveGameData();
         }
         UIMgr.Get<GainItemDialog>(UIPage.GainItemDialog).OpenGainItemDialog(prize.Key, prize.Value, FlowReason.LotteryOne);

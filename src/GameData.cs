@@ -1,8 +1,9 @@
 /*
  * The player's main save (GDM.GameData): currencies and counters, the item counts, account ids
  * and nickname, unlocked skins, settings switches, privilege purchases and their dates, the prize
- * wheel's daily counters, the card flip's day, rank snapshots and assorted timestamps. Timestamps are Unix seconds as
- * ServerTime.CurrentTimeStamp gives them; privilege dates are yyyyMMdd numbers.
+ * wheel's daily counters, the card flip's day, rank snapshots and assorted timestamps. Timestamps
+ * are Unix seconds as ServerTime.CurrentTimeStamp gives them; privilege dates and the card flip's
+ * day are yyyyMMdd numbers.
  */
 using System;
 using System.Collections.Generic;
@@ -81,10 +82,8 @@ public class GameData : SaveAble
 
     #region 翻牌
     /// <summary>
-    /// The day of the last free card flip.
+    /// The day of the last free card flip, as ShopPurchaseUtil.GetTime gives it.
     /// </summary>
-    public int m_iLotteryYear;
-    public int m_iLotteryMonth;
     public int m_iLotteryDay;
     #endregion
 

@@ -227,10 +227,8 @@ public class MainPage : BaseUI
         CardPanelHandle lottery = UIMgr.Get<CardPanelHandle>(UIPage.Lottery);
         lottery.Open(null);
         // The free flip is one a day: the day it was taken is kept in the save (by the card's
-        // flip), as the video prizes keep theirs.
-        System.DateTime now = System.DateTime.Now;
-        GameData data = GDM.GameData;
-        if (now.Year == data.m_iLotteryYear && now.Month == data.m_iLotteryMonth && now.Day == data.m_iLotteryDay)
+        // flip), as the privileges keep the day of their daily claim.
+        if (ShopPurchaseUtil.GetTime() == GDM.GameData.m_iLotteryDay)
         {
             CardPanelHandle.m_dRestFreeCount = 0;
         }

@@ -196,7 +196,7 @@ public class ShopTests : IClassFixture<StartedGame>
 
         // A next start on another device of the same account: the server's privilege list says
         // bought and taken today.
-        string persistent = Path.Combine(Path.GetTempPath(), "game-tests", Guid.NewGuid().ToString("N"), "persistent");
+        string persistent = NewFolder();
         Directory.CreateDirectory(persistent);
         File.Copy(Path.Combine(m_Game.Persistent, "guest_account"), Path.Combine(persistent, "guest_account"));
         string output = RunHost(persistent,

@@ -224,7 +224,6 @@ public partial class GameServer
 
     // Upload (awardCount): the gold of the sender's run, for each friend to take once.
     // Take (type 4): the friend's gold not yet taken.
-    // A run's upload (the gold it leaves for the friends to take), or a friend's gold taken.
     Reply FriendsAward(Dictionary<string, string> p)
     {
         Account account = Find(p);
