@@ -17,12 +17,12 @@ public class AbilityComponent : MonoBehaviour {
     private UISprite abilityIcon;//图标
 
     /// <summary>
-    /// Both bars take maxValue * 15 px as their width. cuttentValue is not read.
+    /// The max bar takes maxValue * 15 px as its width; the value bar takes cuttentValue * 15 px.
     /// </summary>
     public void SetValue(float maxValue,float cuttentValue)
     {
         abilityMax.SetDimensions((int)(maxValue * abilityWidth), (int)abilityMax.localSize.y);
 
-        abilityValue.SetDimensions((int)(maxValue * abilityWidth), (int)abilityValue.localSize.y);
+        abilityValue.SetDimensions((int)(cuttentValue * abilityWidth), (int)abilityValue.localSize.y);
     }
 }
