@@ -21,6 +21,7 @@ public class AudioManager : PreLoadBase
     private float TimeSinceLastCoin = 0;
     private int CoinSequenceID = 0;
     float coinPlaySoundInterval = 0;
+    private bool isMuted = false;
 
     public override IEnumerator LoadData()
     {
@@ -283,6 +284,7 @@ public class AudioManager : PreLoadBase
         if (gameEffectSource == null)
         {
             gameEffectSource = this.gameObject.AddComponent<AudioSource>();
+            gameEffectSource.mute = isMuted;
             gameEffectSourceList.Add(gameEffectSource);
         }
 
@@ -435,6 +437,7 @@ public class AudioManager : PreLoadBase
     /// <param name="isMute"></param>
     public void Mute(bool isMute)
     {
+        isMuted = isMute;
         if (BGMusicSource != null)
         {
             BGMusicSource.mute = isMute;
@@ -550,9 +553,9 @@ public class AudioManager : PreLoadBase
             && BGMusicSource.isPlaying
         )
         {
-            // The settlement clip's length is read but not used; this throws if that clip failed
+            // The settlement clip's length is read but not used; it is 0 if that clip failed
             // to load.
-            var length = dicSound[Sound.Bg_Settlement].length;
+            var length = dicSound.TryGetValue(Sound.Bg_Settlement, out var settlementClip) && settlementClip != null ? settlementClip.length : 0f;
             StopMusic(Sound.Max, SettingType.BackgroundMusic);
             EnvironmentMgr.instance.PlayEnvironmentBGM(false);
         }
