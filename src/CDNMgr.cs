@@ -74,9 +74,10 @@ public class CDNMgr : PreLoadBase
         }
         else
         {
+            AssetBundle ab = null;
             try
             {
-                AssetBundle ab = ((DownloadHandlerAssetBundle)www.downloadHandler).assetBundle;
+                ab = ((DownloadHandlerAssetBundle)www.downloadHandler).assetBundle;
                 if (ab != null)
                 {
                     AssetBundleManifest abmanifest = (AssetBundleManifest)ab.LoadAsset("AssetBundleManifest");
@@ -92,7 +93,6 @@ public class CDNMgr : PreLoadBase
                             }
                         }
                         LocalCDNData.Save();
-                        ab.Unload(true);
                     }
                     else
                     {
@@ -108,6 +108,11 @@ public class CDNMgr : PreLoadBase
             catch (Exception e)
             {
                 Debug.LogError("严重bug,解析assetbundle时失败:" + e);
+            }
+            finally
+            {
+                if (ab != null)
+                    ab.Unload(true);
             }
         }
         InitDownloadQueue();
@@ -273,7 +278,11 @@ public class CDNMgr : PreLoadBase
         string path = string.Empty;
         if (isLoadFromFile)
         {
+#if UNITY_ANDROID && !UNITY_EDITOR
             path = Application.dataPath + "!assets/";
+#else
+            path = Application.streamingAssetsPath + "/";
+#endif
         }
         else
         {
@@ -338,7 +347,13 @@ public class CDNMgr : PreLoadBase
         if(dataBytes.TryGetValue(keyValue,out value))
         {
             dataBytes.Remove(keyValue);
-            dic = SetupConfig<T>(value, keyValue);
+            Dictionary<int, T> newDic = SetupConfig<T>(value, keyValue);
+            if (newDic == null)
+            {
+                GlobalConfig.MyDebugLog("[CDN] Setup failed, key :" + keyValue, Log_Type.Error);
+                return;
+            }
+            dic = newDic;
             list = GenList<T>(dic).ToArray();
           
             GlobalConfig.MyDebugLog(string.Format("[CDN] Setup success, key : {0}", keyValue), Log_Type.Normal);
@@ -494,10 +509,11 @@ public class CDNMgr : PreLoadBase
 
     private IEnumerator LoadLocalManifest()
     {
+        AssetBundle manifest = null;
         try
         {
             string manifestkPath = System.IO.Path.Combine(LocalAssetBundlePath, ManifestName);
-            AssetBundle manifest = AssetBundle.LoadFromFile(manifestkPath);
+            manifest = AssetBundle.LoadFromFile(manifestkPath);
             if (manifest != null)
             {
                 AssetBundleManifest abmanifest = (AssetBundleManifest)manifest.LoadAsset("AssetBundleManifest");
@@ -513,7 +529,6 @@ public class CDNMgr : PreLoadBase
                         }
                     }
                 }
-                manifest.Unload(true);
             }
             else
             {
@@ -523,6 +538,11 @@ public class CDNMgr : PreLoadBase
         catch (Exception e)
         {
             Debug.LogError("致命bug,读取本地配置失败:" + e);
+        }
+        finally
+        {
+            if (manifest != null)
+                manifest.Unload(true);
         }
         yield return null;
     }
