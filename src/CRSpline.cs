@@ -12,11 +12,12 @@ public class CRSpline
 	public int length;
 
 	/// <summary>
-	/// Allocates an empty array of the same size; the passed points are not copied in.
+	/// Allocates an array of the same size and copies the passed points into it.
 	/// </summary>
 	public CRSpline(ref Vector3[] pts)
 	{
 		this.pts = new Vector3[pts.Length];
+		Array.Copy(pts, this.pts, pts.Length);
 		length = pts.Length;
 	}
 
