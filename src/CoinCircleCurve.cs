@@ -32,7 +32,7 @@ public class CoinCircleCurve : IRoadObject
 		for (int i = 0; i < numberOfCoins; ++i)
 		{
 			RoadPropItem coinItem = RoadPackage.GenerateItem<RoadPropItem>(coinPrefabName, m_kBelongTrackPiece, this);
-			Transform coin = coinItem.transform;
+			Transform coin = coinItem != null ? coinItem.transform : null;
 			if (coin != null)
 			{
 				coin.parent = transform;
