@@ -19,7 +19,7 @@ public class CoinHeartCurve : CoinCircleCurve
 		for (int i = 0; i < numberOfCoins; ++i)
 		{
 			RoadPropItem coinItem = RoadPackage.GenerateItem<RoadPropItem>(coinPrefabName, m_kBelongTrackPiece, this);
-			Transform coin = coinItem.transform;
+			Transform coin = coinItem != null ? coinItem.transform : null;
 			if (coin != null)
 			{
 				coin.parent = transform;
