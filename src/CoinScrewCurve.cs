@@ -37,7 +37,7 @@ public class CoinScrewCurve : CoinCircleCurve
 				// covers 20 units and 3 laps cover 0 to 58.
 				z += mZSpacing;
 				RoadPropItem coinItem = RoadPackage.GenerateItem<RoadPropItem>(coinPrefabName, m_kBelongTrackPiece, this);
-				Transform coin = coinItem.transform;
+				Transform coin = coinItem != null ? coinItem.transform : null;
 				if (coin != null)
 				{
 					coin.parent = transform;
