@@ -23,8 +23,9 @@ public class CollectLetterIngameUI : MonoBehaviour {
 
     public void GenerateCurrentLetters(int charId)
     {
-        NGUITools.SetActive(m_kQMaskLetterModel.gameObject, CollectLetterSaveData.CurrentElfFinished);
-        NGUITools.SetActive(mFinishLabel.gameObject, CollectLetterSaveData.CurrentElfFinished);
+        bool bFinished = CollectLetterSaveData.m_uiCurrentCollectElfId != -1 && CollectLetterSaveData.CurrentElfFinished;
+        NGUITools.SetActive(m_kQMaskLetterModel.gameObject, bFinished);
+        NGUITools.SetActive(mFinishLabel.gameObject, bFinished);
         ClearGeneratedLetters();
 
         // -1 means no pet is being collected: the previous letters are cleared and nothing is
@@ -57,7 +58,10 @@ public class CollectLetterIngameUI : MonoBehaviour {
                 // The key is the sprite name plus the slot index, so repeated letters stay
                 // distinct. Recycling removes the last character to get the name back, which works
                 // only for slot indices 0 to 9.
-                m_arrGeneratedLetters.Add(strLetterName + i, kLetter);
+                if (kLetter != null)
+                {
+                    m_arrGeneratedLetters.Add(strLetterName + i, kLetter);
+                }
             }
             else
             {
