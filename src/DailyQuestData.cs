@@ -212,13 +212,14 @@ public class DailyQuestData
                     }
                 }
                 // Draws one new type for each replaced task: with two tasks kept, four types are
-                // drawn. Types held by the kept tasks may be drawn again.
+                // drawn. Types held by the kept tasks are not drawn again.
                 List<int> generateTypeList = GenerateTypeList(_IdNeedRefreshList.Count, true);
 
                 //实际上添加任务只在在这里，添加新任务前只需要生成相对应的新的淘汰的任务type列表
                 GDM.DailyQuestSaveData.m_curQuestList = _finishTaskDataList;
                 // The kept tasks become the new list, so new tasks are appended after them. The
-                // excluded ids keep a reroll from handing back the same tasks.
+                // excluded ids keep a reroll from handing back the same tasks, unless a type has no
+                // other task.
                 generateDailyQuestItemData(generateTypeList, _IdNeedRefreshList);
                 
                 //==================================调整刷新以后已经移除已完成任务
@@ -251,9 +252,10 @@ public class DailyQuestData
             int type = generateTypeList[i];
             int randomNumer = 0;
             int taskId = 0;
-            // Keeps drawing until the roll gives a non-zero id that is not on the exclusion list;
-            // 0 means no configured range matched.
-            while (taskId == 0 || (needRefreshIdList != null && needRefreshIdList.Contains(taskId)))
+            // Keeps drawing until the roll gives a non-zero id that is not on the exclusion list,
+            // unless every id of the type is on it; 0 means no configured range matched.
+            List<int> excludeIdList = (needRefreshIdList != null && hasTaskIdOutside(type, needRefreshIdList)) ? needRefreshIdList : null;
+            while (taskId == 0 || (excludeIdList != null && excludeIdList.Contains(taskId)))
             {
                 // Range(int, int) excludes its upper bound, so rolls run from 0 to 9999.
                 randomNumer = UnityEngine.Random.Range(0, 10000);
@@ -276,6 +278,19 @@ public class DailyQuestData
                 GDM.DailyQuestSaveData.m_curQuestList.Add(data);
             }
         }
+    }
+
+    private bool hasTaskIdOutside(int type, List<int> idList)
+    {
+        for (int i = 0; i < ConfigTask.datas.Length; i++)
+        {
+            ConfigTask cfg = ConfigTask.datas[i];
+            if (cfg.ConditionType == type && cfg.TaskType == (int)TASK_TYPE.DAILY && !idList.Contains(cfg.TaskID))
+            {
+                return true;
+            }
+        }
+        return false;
     }
 
     /// <summary>
@@ -400,6 +415,18 @@ public class DailyQuestData
             if (!exit)
             {
                 typeList.Add(type);
+            }
+        }
+
+        if (activeRefresh)
+        {
+            for (int i = 0; i < GDM.DailyQuestSaveData.m_curQuestList.Count; i++)
+            {
+                DailyQuestItemSaveData item = GDM.DailyQuestSaveData.m_curQuestList[i];
+                if (item.currentProgress >= 1f && !item.hasGotPrize)
+                {
+                    typeList.Remove(item.questType);
+                }
             }
         }
 
