@@ -271,6 +271,7 @@ public class DatacontrollerMgr : BaseDataController
         {
             if (reqDelegate != null)
             {
+                bool delivered = false;
                 try
                 {
                     string jsons = www.downloadHandler.text;
@@ -291,11 +292,15 @@ public class DatacontrollerMgr : BaseDataController
 
                     Hashtable jsonHt = (Hashtable)MiniJSON2.jsonDecode(container.ResponseString);
 
+                    delivered = true;
                     reqDelegate(jsonHt);
                 }
                 catch (Exception e)
                 {
-                    reqDelegate(null);
+                    if (!delivered)
+                    {
+                        reqDelegate(null);
+                    }
                     Debug.LogError("严重bug,解析服务器数据异常,e:" + e);
                 }
 
