@@ -9,6 +9,7 @@
  */
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.IO;
 using ProtoBuf;
 using UnityEngine;
@@ -197,8 +198,8 @@ public class LFloatArr
         string[] arr = txt.Split(';');
         foreach (var str in arr)
         {
-            // Tokens parse with the current culture's decimal separator.
-            Add(float.Parse(str));
+            // Tokens parse with the invariant culture's decimal separator.
+            Add(float.Parse(str, CultureInfo.InvariantCulture));
         }
     }
 
@@ -393,7 +394,7 @@ public class floatArr
         float floatValue = 0.0f;
         // Tokens that fail to parse are dropped, so "1;x;2" stores [1, 2], and later indexes shift
         // down.
-        if(float.TryParse(value, out floatValue))
+        if(float.TryParse(value, NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out floatValue))
         {
             values.Add(floatValue);
         }
