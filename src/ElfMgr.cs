@@ -524,8 +524,7 @@ public class ElfMgr
 
             // Get the elf product data
             ConfigProductInfo kShopItemProductInfo = ConfigProductInfo.GetByKey(buyElfData);
-            // When the product row is missing, no payment starts and the callback is never
-            // invoked.
+            // When the product row is missing, no payment starts and the caller gets false.
             if (kShopItemProductInfo != null)
             {
                 // This runs only after the confirm dialog returns true, or is called directly when
@@ -549,14 +548,19 @@ public class ElfMgr
                                 ShopMgr.ShopData.RecordProductIDPurchase(kShopItemProductInfo.CostID);
                             }
 
-                            if (mBuyElfCallBack != null)
+                            Action<bool> buyCallBack = mBuyElfCallBack;
+                            mBuyElfCallBack = null;
+                            if (buyCallBack != null)
                             {
-                                // On success the caller can be notified twice: once here, and once
-                                // by kt when AddItemsByProductInfo invokes it. Callers must
-                                // tolerate a repeated true.
-                                mBuyElfCallBack(success);
+                                // The cached callback is cleared before it runs, so whichever of
+                                // this call and kt comes first is the only one that notifies.
+                                buyCallBack(success);
                             }
                         }, 100001, 100);
+                    }
+                    else if (callBack != null)
+                    {
+                        callBack(false);
                     }
                 };
 
@@ -582,6 +586,10 @@ public class ElfMgr
                 int hunterFlag = 119;
                 DsTrack.MyCustomEventFlow(        hunterFlag.ToString(), ((int)COMMERCIAL_BUY_SCENE.Everyday_Dress_Opoen).ToString(),
                                                 kShopItemProductInfo.CostID.ToString(),  kShopItemProductInfo.CostPrice.ToString());
+            }
+            else if (callBack != null)
+            {
+                callBack(false);
             }
         }
         // no needed to buy for rmb
@@ -621,9 +629,11 @@ public class ElfMgr
             // the moment it runs, not the callback that was set when the delegate was created.
             kt = delegate
             {
-                if (mBuyElfCallBack != null)
+                Action<bool> buyCallBack = mBuyElfCallBack;
+                mBuyElfCallBack = null;
+                if (buyCallBack != null)
                 {
-                    mBuyElfCallBack(true);
+                    buyCallBack(true);
                 }
             };
         }
@@ -727,14 +737,19 @@ public class ElfMgr
 
         // Get full grade products 
         ConfigProductInfo kLatestProduct = GetMaxLevelProductInfo();
-        // If the one-key max-level product is missing, this returns without invoking the callback,
-        // so a caller waiting on it gets no answer.
+        // If the one-key max-level product is missing, the caller gets false and no payment
+        // starts.
         if (kLatestProduct == null)
         {
             GlobalConfig.MyDebugLog("没有找到一键满级产品！", Log_Type.Error);
+            if (callBack != null)
+            {
+                callBack(false);
+            }
             return;
         }
 
+        ConfigElfInitData maxLevelData = mMaxLevelData;
 
         Action<bool> okCallback = (obj) =>
         {
@@ -745,7 +760,7 @@ public class ElfMgr
                 {
                     if (success)
                     {
-                        OnBuyMaxLevelFinish(mMaxLevelData);
+                        OnBuyMaxLevelFinish(maxLevelData);
 
                         int hunterFlag = 120;
                         DsTrack.MyCustomEventFlow(hunterFlag.ToString(), ((int)commercialBuyScene).ToString(),
@@ -757,6 +772,10 @@ public class ElfMgr
                         callBack(success);
                     }
                 }, 100001, 100);
+            }
+            else if (callBack != null)
+            {
+                callBack(false);
             }
         };
 
