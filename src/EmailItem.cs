@@ -49,10 +49,11 @@ public class EmailItem : MonoBehaviour, IUtilityItem
     public int mMailId;
     bool      bIsChecking           = false;
     /// <summary>
-    /// Prize icons are built only on the first Setup, so a reused row keeps the prizes of the first
-    /// mail it showed.
+    /// Prize icons are built on the first Setup and rebuilt whenever the row is given a different
+    /// mail.
     /// </summary>
     bool      hadInit               = false;
+    int       mPrizeMailId          = -1;
     bool      IsGetting              = false;
 
     System.Collections.Generic.List<RecvEmailData>     allRecvData   = new System.Collections.Generic.List<RecvEmailData>();
@@ -87,8 +88,15 @@ public class EmailItem : MonoBehaviour, IUtilityItem
             SetEmailItemShape();
             mContentLab.text = mData.content;
             mGrid.gameObject.SetActive(true);
-            if (!hadInit)
+            if (!hadInit || mPrizeMailId != mData.id)
             {
+                for (int i = 0; i < allPrizeItems.Count; ++i)
+                {
+                    allPrizeItems[i].CloseSelf();
+                }
+                allPrizeItems.Clear();
+                allRecvData.Clear();
+                mPrizeMailId = mData.id;
                 initRecvDatas(mData.prize_count, mData.prize_id);
                 if (allRecvData != null && allRecvData.Count > 0)
                 {
