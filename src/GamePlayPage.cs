@@ -75,6 +75,7 @@ public class GamePlayPage : MonoBehaviour
 
     private bool IsNewGame;
     private bool IsNewGamePlaySkyEffect;
+    private int mLastShownDistance;
 
     /// <summary>
     /// Resolved through UIMgr on every access, so it depends on the BaseInGameUI page existing.
@@ -210,9 +211,14 @@ public class GamePlayPage : MonoBehaviour
     private void InitItemProcess()
     { 
         isEmptyItemPos = new int[10];
-        // Subscribed once from Start and never removed, so each new icon comes from this static
-        // event for the life of the page.
+        // Subscribed once from Start and removed in OnDestroy, so each new icon comes from this
+        // static event for the life of the page.
         PropItemEffectManager.m_kActOnAddItemEffect += OnAddItemEffect; 
+    }
+
+    void OnDestroy()
+    {
+        PropItemEffectManager.m_kActOnAddItemEffect -= OnAddItemEffect;
     }
 
     private void OnAddItemEffect(BasePropItemEffect kBasePropItem)
@@ -266,6 +272,7 @@ public class GamePlayPage : MonoBehaviour
 
         //默认距离不显示
         distanceLabel.gameObject.SetActive(false);
+        mLastShownDistance = 0;
 
         // During the level guide, the red packet, dragon boat, in-game prop bar and pre-run boost
         // bar are all kept hidden.
@@ -371,8 +378,9 @@ public class GamePlayPage : MonoBehaviour
 
         // Fires only when the truncated distance lands exactly on a multiple of 500, e.g. 500 or
         // 1000; a frame that jumps from 499.8 to 501.2 shows nothing.
-        if (distanceValue > 0 && distanceValue % 500 == 0)
+        if (distanceValue > 0 && distanceValue % 500 == 0 && distanceValue != mLastShownDistance)
         {
+            mLastShownDistance = distanceValue;
             ShowDistanceLabel(distanceValue);
         }
         
@@ -407,7 +415,7 @@ public class GamePlayPage : MonoBehaviour
         tween.ResetToBeginning();
         tween.Play();
         distanceLabel.text = dis + "米";
-        // Each call starts its own hide coroutine, so an older timer can hide a newer label early.
+        // Each milestone starts its own hide coroutine.
         HideDistanceLabel();
     }
 
