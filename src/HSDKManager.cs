@@ -324,12 +324,11 @@ public class HSDKManager
         sdk.BBS_StartBbsSdkMain();
     }
     /// <summary>
-    /// This forwards to BBS_StartBbsSdkMain and does not use callback, so the callback is never
-    /// invoked from here.
+    /// Forwards to the platform implementation, which delivers the notice count through callback.
     /// </summary>
     public static void BBS_GetBbsNoticeCount(BFCallback callback)
     {
-        sdk.BBS_StartBbsSdkMain();
+        sdk.BBS_GetBbsNoticeCount(callback);
     }
     public static void BBS_ShowGameStageComment(int gameStage)
     {
