@@ -56,6 +56,10 @@ public class HSDK_Android_SNS
 
     public void ShowTencentFloatAdView(int type)
     {
+        if (currentActivity == null)
+        {
+            currentActivity = new AndroidJavaClass("com.unity3d.player.UnityPlayer").GetStatic<AndroidJavaObject>("currentActivity");
+        }
         currentActivity.Call("ShowTencentFloatAdView", type);
     }
 
