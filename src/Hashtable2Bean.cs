@@ -1,6 +1,7 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Reflection;
 using System.Text;
 
@@ -71,7 +72,7 @@ public class Hashtable2Bean
     }
 
     /// <summary>
-    /// Converts each element; nested lists recurse with the same element type.
+    /// Converts each element; nested lists become arrays of the array element type's own element type.
     /// </summary>
     public static ArrayList toBeanArray(ArrayList arrayList, Type type)
     {
@@ -92,7 +93,13 @@ public class Hashtable2Bean
             else if (ob is ArrayList)
             {
                 // 递归本方法，由于是相同类型的数组，因此直接传数组元素类型即可
-                arrays.Add(toBeanArray((ArrayList)ob, type));
+                if (type != null && type.IsArray)
+                {
+                    Type innerType = type.GetElementType();
+                    arrays.Add(ConvertArry(toBeanArray((ArrayList)ob, innerType), innerType).ToArray(innerType));
+                }
+                else
+                    arrays.Add(toBeanArray((ArrayList)ob, type));
             }
             else
             {
@@ -179,8 +186,23 @@ public class Hashtable2Bean
         return ret;
     }
 
+    private static string EscapeJson(string s)
+    {
+        StringBuilder sb = new StringBuilder(s.Length + 2);
+        foreach (char c in s)
+        {
+            if (c == '"' || c == '\\')
+                sb.Append('\\').Append(c);
+            else if (c < ' ')
+                sb.Append("\\u").Append(((int)c).ToString("x4"));
+            else
+                sb.Append(c);
+        }
+        return sb.ToString();
+    }
+
     /// <summary>
-    /// Writes JSON text by hand: strings are quoted without escaping, and null gives an empty
+    /// Writes JSON text by hand: strings are quoted and escaped, and null gives an empty
     /// string.
     /// </summary>
     public static string toJsonString(object value)
@@ -190,15 +212,15 @@ public class Hashtable2Bean
             return string.Empty;
         }
         if (value is string)
-            return "\"" + value + "\"";
+            return "\"" + EscapeJson((string)value) + "\"";
 
         StringBuilder strBuild = new StringBuilder();
         Type type = value.GetType();
 
         if (value is double || value is bool || value is int || value is float || value is long)
         {
-            // Uses the current culture, so decimal separators may not be dots.
-            return value.ToString();
+            // Uses the invariant culture, so decimal separators are dots.
+            return Convert.ToString(value, CultureInfo.InvariantCulture);
         }
 
         if (type.IsArray)
