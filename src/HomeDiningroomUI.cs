@@ -144,9 +144,14 @@ public class HomeDiningroomUI : HomeRoomUIBase
     private void FoodChangeHandler(int itemId)
     {
         InitFoodList();
-        UpdateFoodList();
+        if (NewGuideMgr.Instance.IsTriggerNewGuide(EnumGuideType.Home))
+        {
+            m_foodList.Clear();
+            m_foodList.Add(ConfigHomeItem.GetByKey(HOME_TUTORIAL_FOODID));
+        }
 
         m_foodIndex = Mathf.Min(m_foodIndex, Mathf.Max(0, m_foodList.Count - FOOD_ITEM_COUNT - 1));
+        UpdateFoodList();
         UpdateArrowBtn();
     }
 
