@@ -323,6 +323,8 @@ public class HomeRoleController : MonoBehaviour
                 if (index == temp)
                 {
                     index = Random.Range(0, randomIdles.Length);
+                    m_idleAnimName = randomIdles[index];
+                    temp = index;
                 }
                 else
                 {
