@@ -591,7 +591,7 @@ public class HomeSceneMgr : MonoBehaviour
             if(decoratCfg != null)
             {
                 HomeDecorateData data = HomeDataMgr.instance.HomeData.GetDecorateData(decoratCfg.DecorateId);
-                if(data == null || data.ItemId == decoratCfg.DefaultItem)
+                if(data == null || data.ItemId == 0 || data.ItemId == decoratCfg.DefaultItem)
                 {
                     HomeDataMgr.instance.HomeData.DecorateItem(decoratCfg.DecorateId, itemId);
                     if((int)m_curSceneType == decoratCfg.Type)
