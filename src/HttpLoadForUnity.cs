@@ -65,7 +65,8 @@ public class HttpLoadForUnity : MonoBehaviour {
 		if ( _updateQueue.Count > 0 ) {
 			// Removing the entry here means a request cancelled with RemoveCallback gets no
 			// callback.
-			int count = _updateQueue.Dequeue();
+			int count;
+			lock(_lockObject) { count = _updateQueue.Dequeue(); }
 			AssetInfo info = PopAssetInfo( count, true );
 			if ( info != null && info.callback != null ) {
 				info.callback( info.arg, info.buffer );
@@ -75,7 +76,8 @@ public class HttpLoadForUnity : MonoBehaviour {
 			CheckThread();
 		}
 		if ( logQueue.Count > 0 ) {
-			string l = logQueue.Dequeue();
+			string l;
+			lock(_lockObject) { l = logQueue.Dequeue(); }
 			Debug.LogError(l);
 		}
 	}
@@ -98,8 +100,10 @@ public class HttpLoadForUnity : MonoBehaviour {
 		ai.savePath = savaPath;
 		ai.callback = callback;
 		ai.arg = arg;
-		_callbackMap.Add( _startIndex, ai );
-		_loadQueue.Enqueue(_startIndex);
+		lock(_lockObject) {
+			_callbackMap.Add( _startIndex, ai );
+			_loadQueue.Enqueue(_startIndex);
+		}
 		CheckThread();
 		return _startIndex;
 	}
@@ -121,7 +125,8 @@ public class HttpLoadForUnity : MonoBehaviour {
 	private Queue<string> logQueue = new Queue<string>();
 	private void ThreadProcess() {		
 		while ( !_stop && _loadQueue.Count > 0 ) {
-			int count = _loadQueue.Dequeue();
+			int count;
+			lock(_lockObject) { count = _loadQueue.Dequeue(); }
 
 			AssetInfo info = PopAssetInfo( count, false );
 			if ( info == null ) {
@@ -140,14 +145,14 @@ public class HttpLoadForUnity : MonoBehaviour {
 			}
 			info = null;
 			// Always queued, even on failure, so the callback still fires with a null buffer.
-			_updateQueue.Enqueue( count );
+			lock(_lockObject) { _updateQueue.Enqueue( count ); }
 		}
 
 		_isStart = false;
 		Console.WriteLine("++===  HttpLoadForUnity end ThreadProcess");
 		if(_isAndroid)
 		{
-			logQueue.Enqueue("++===  HttpLoadForUnity end ThreadProcess");
+			lock(_lockObject) { logQueue.Enqueue("++===  HttpLoadForUnity end ThreadProcess"); }
 		}
 	}
 
@@ -171,7 +176,7 @@ public class HttpLoadForUnity : MonoBehaviour {
 		Console.WriteLine("++=== : HttpLoadForUnity LoadAsset : {0}", url);
 		if(_isAndroid)
 		{
-			logQueue.Enqueue(string.Format("++=== : HttpLoadForUnity LoadAsset : {0}", url));
+			lock(_lockObject) { logQueue.Enqueue(string.Format("++=== : HttpLoadForUnity LoadAsset : {0}", url)); }
 		}
 		HttpWebRequest req = null;	
 		FileStream fs = null;
@@ -222,7 +227,7 @@ public class HttpLoadForUnity : MonoBehaviour {
 					Console.WriteLine("++=== : url = {0}   \nMessage:{1}  \nSource:{2}  \nStackTrace = {3}", url,ex.Message, ex.Source, ex.StackTrace);
 					if(_isAndroid)
 					{
-						logQueue.Enqueue(string.Format("++=== : url = {0}   \nMessage:{1}  \nSource:{2}  \nStackTrace = {3}", url,ex.Message, ex.Source, ex.StackTrace));
+						lock(_lockObject) { logQueue.Enqueue(string.Format("++=== : url = {0}   \nMessage:{1}  \nSource:{2}  \nStackTrace = {3}", url,ex.Message, ex.Source, ex.StackTrace)); }
 					}
 				}
 				rsp.Close();
@@ -239,7 +244,7 @@ public class HttpLoadForUnity : MonoBehaviour {
 					ex.Response.Close();
 					if(_isAndroid)
 					{
-						logQueue.Enqueue(string.Format("++=== : url = {0}   \nMessage:{1}  \nStatus:{2}  \nerrorcode = {3}   \nStackTrace = {4}", url,ex.Message, ex.Status, (ex.Response as HttpWebResponse).StatusCode, ex.StackTrace));
+						lock(_lockObject) { logQueue.Enqueue(string.Format("++=== : url = {0}   \nMessage:{1}  \nStatus:{2}  \nerrorcode = {3}   \nStackTrace = {4}", url,ex.Message, ex.Status, (ex.Response as HttpWebResponse).StatusCode, ex.StackTrace)); }
 					}
 				}
 				catch(Exception e)
@@ -247,7 +252,7 @@ public class HttpLoadForUnity : MonoBehaviour {
 					Console.WriteLine("++===******* url = {0}   \nMessage:{1}  \nStatus:{2}   \nStackTrace = {3}", url,e.Message, e.Source, e.StackTrace);
 					if(_isAndroid)
 					{
-						logQueue.Enqueue(string.Format("++===******* url = {0}   \nMessage:{1}  \nStatus:{2}   \nStackTrace = {3}", url,e.Message, e.Source, e.StackTrace));
+						lock(_lockObject) { logQueue.Enqueue(string.Format("++===******* url = {0}   \nMessage:{1}  \nStatus:{2}   \nStackTrace = {3}", url,e.Message, e.Source, e.StackTrace)); }
 					}
 				}
 			}
@@ -257,7 +262,7 @@ public class HttpLoadForUnity : MonoBehaviour {
 			Console.WriteLine("++===******* url = {0}   \nMessage:{1}  \nStatus:{2}   \nStackTrace = {3}", url,ex.Message, ex.Source, ex.StackTrace);
 			if(_isAndroid)
 			{
-				logQueue.Enqueue(string.Format("++===******* url = {0}   \nMessage:{1}  \nStatus:{2}   \nStackTrace = {3}", url,ex.Message, ex.Source, ex.StackTrace));
+				lock(_lockObject) { logQueue.Enqueue(string.Format("++===******* url = {0}   \nMessage:{1}  \nStatus:{2}   \nStackTrace = {3}", url,ex.Message, ex.Source, ex.StackTrace)); }
 			}
 		}
 		if ( req != null ) {
@@ -292,7 +297,7 @@ public class HttpLoadForUnity : MonoBehaviour {
 		Console.WriteLine("++=== : HttpLoadForUnity LoadAsset end : {0}", url);
 		if(_isAndroid)
 		{
-			logQueue.Enqueue(string.Format("++=== : HttpLoadForUnity LoadAsset end : {0}", url));
+			lock(_lockObject) { logQueue.Enqueue(string.Format("++=== : HttpLoadForUnity LoadAsset end : {0}", url)); }
 		}
 
 		return isSave;
