@@ -92,6 +92,7 @@ public class ImagePreLoader : SingletonOnAwake<ImagePreLoader>
                         callBack(url, www.texture);
                     m_dicImageLoader.Remove(url);
                 }
+                m_strCurrentURL = string.Empty;
                 SkyNet.SkyNetDebugLog("成功加载图片：" + url);
             }
             else
@@ -100,6 +101,7 @@ public class ImagePreLoader : SingletonOnAwake<ImagePreLoader>
                 // texture and drops the url.
                 if(m_strCurrentURLAddiveFailCount >= 3)
                 {
+                    m_strCurrentURL = string.Empty;
                     if (m_dicImageLoader.ContainsKey(url))
                     {
                         Action<string,Texture2D> callBack = m_dicImageLoader[url];
