@@ -103,7 +103,7 @@ public class MainPagePushGiftMgr
     {
         List<KeyValuePair<int, int>> arrPushList = new List<KeyValuePair<int, int>>();
         string s = item.list;
-        var Opps = s.Split(';');
+        var Opps = s.Split(new char[] { ';' }, System.StringSplitOptions.RemoveEmptyEntries);
 
         foreach (string Opp in Opps)
         {
