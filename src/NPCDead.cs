@@ -1,6 +1,5 @@
 using UnityEngine;
 
-[SharedBetweenAnimatorsAttribute]
 public class NPCDead : NPCActionBase
 {
     private void Awake()
