@@ -157,13 +157,13 @@ public class NewBossBullet : MonoBehaviour
         }
         CurPos.y = posY;
 
-        // A PointBullet is despawned once it passes Length, yet without a return it is still moved
-        // this frame unless it is also past destroyDistance.
+        // A PointBullet is despawned once it passes Length and is not moved again.
         if (bulletType == BulletType.PointBullet)
         {
             if (DistanceToStart > Length)
             {
                 ISingleton<SkillControl>.Instance.DespawnSkill(bulletPath, transform);
+                return;
             }
         }
         // Every bullet is despawned after destroyDistance and not moved again.
