@@ -28,6 +28,10 @@ public class PetManager
                 instance = new PetManager();
                 instance.InitData();
             }
+            else if (instance.petData == null)
+            {
+                instance.InitData();
+            }
             return instance;
         }
     }
@@ -120,8 +124,8 @@ public class PetManager
                 break;
             case PetOpeationType.UpgradeMax:
                 var productPrice = ElfMgr.GetPetMaxLevelProductInfo();
-                // The callback gets the purchase's result; a refusal in the confirm dialog never
-                // calls it.
+                // The callback gets the purchase's result; a refusal in the confirm dialog gives
+                // false.
                 Action<bool> yesCallBack = obj =>
                 {
                     if (obj)
@@ -130,6 +134,10 @@ public class PetManager
                         {
                             callback(success);
                         }, 100001, 100, false);
+                    }
+                    else
+                    {
+                        callback(false);
                     }
                 };
                 // When the switch is on, the player confirms the price first; when it is off, the
