@@ -35,7 +35,7 @@ public class PlaneMgr : MonoBehaviour {
         // Moves along the plane's own forward axis, since Translate defaults to local space.
         if (null != plane)
         {
-            plane.Translate(plane.forward * speed * Time.deltaTime);
+            plane.Translate(Vector3.forward * speed * Time.deltaTime);
 
         }
         curTime += Time.deltaTime;
