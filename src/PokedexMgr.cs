@@ -32,7 +32,7 @@ public class PokedexMgr
             ConfigElfhandbook config = configs[i];
             if (IsLock(config.ElfhandbookID)) { continue; }
             if (IsActive(config.ElfhandbookID)) { continue; }
-            return IsFull(config.ElfhandbookID);
+            if (IsFull(config.ElfhandbookID)) { return true; }
         }
         return false;
     }
@@ -44,10 +44,13 @@ public class PokedexMgr
         // enough owned pieces.
         if (IsActive(ElfhandbookID)) { return; }
         if (IsLock(ElfhandbookID)) { return; }
-        if (IsFull(ElfhandbookID)) { RealActiveElfhandBook(ElfhandbookID); }
+        if (IsFull(ElfhandbookID))
+        {
+            RealActiveElfhandBook(ElfhandbookID);
 
-        // 加一张图鉴后打点
-        DataStatisticsMgr.Instance.ReportedData(DataStatisticsType.CardID, ElfhandbookID);
+            // 加一张图鉴后打点
+            DataStatisticsMgr.Instance.ReportedData(DataStatisticsType.CardID, ElfhandbookID);
+        }
     }
 
     ///<summary>真正的激活图鉴处理函数</summary>
@@ -264,6 +267,7 @@ public class PokedexMgr
     {
         // 先找到有多少个heandBook
         int totalUnlockCnt = GDM.PokedexData.Unlocks.Keys.Count;
+        if (totalUnlockCnt == 0) { return; }
         // The keys are copied into an array so one can be picked by a random index.
         int[] heandBookArry = new int[totalUnlockCnt];
         GDM.PokedexData.Unlocks.Keys.CopyTo(heandBookArry, 0);
