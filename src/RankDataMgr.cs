@@ -89,7 +89,7 @@ public class RankDataMgr
 	{
 		// The rank counts as "up" only when there was an earlier positive rank and the new rank
 		// number is smaller. A first rank, or a stored rank of 0, is never "up".
-		if (GDM.GameData.MyLocalRankData.rank > 0 && data.rank < GDM.GameData.MyLocalRankData.rank)
+		if (GDM.GameData.MyLocalRankData.rank > 0 && data.rank > 0 && data.rank < GDM.GameData.MyLocalRankData.rank)
 		{
 			data.bIsRankUP = true;
 		}
@@ -105,6 +105,7 @@ public class RankDataMgr
 	public void UpdateMyLastRankData(RankData data)
 	{
 		GDM.GameData.MyLastLocalRankData = data;
+		m_myLastRankData = data;
 		GDM.GameData.Save();
 	}
 
