@@ -172,8 +172,12 @@ public class RankNetwork
         }
         else
         {
-            // On a server error the callback never fires, so callers waiting on it are not told.
+            // On a server error the callback reports failure.
             GlobalConfig.MyDebugLog("errorCode = " + resultCode, Log_Type.Error);
+            if (mOnRankListBack != null)
+            {
+                mOnRankListBack(false);
+            }
         }
     }
 
@@ -293,8 +297,12 @@ public class RankNetwork
         }
         else
         {
-            // As with the rank list, the callback is skipped on a server error.
+            // As with the rank list, the callback reports failure on a server error.
             GlobalConfig.MyDebugLog("errorCode = " + resultCode, Log_Type.Error);
+            if (m_onEndlessRankConfigBack != null)
+            {
+                m_onEndlessRankConfigBack(false);
+            }
         }
     }
 }
