@@ -112,8 +112,8 @@ public class RoadController : MonoBehaviour {
     private LinkedListNode<TrackpieceDefinedData> GetNextRoad(bool bTutorial)
 	{
 		// Uses queued roads first; when the queue is empty it fills it from road data and
-		// recurses. If no road data can be found, the queue stays empty and this recurses without
-		// end.
+		// recurses. If no road data can be found, the queue stays empty and this throws instead of
+		// recursing.
 		if (m_kQueueRoad.Count > 0) {
 			Road kResult = m_kQueueRoad.Dequeue ();
             TrackpieceDefinedData kTrackPiece = CreateTrackPiece(kResult);
@@ -139,6 +139,8 @@ public class RoadController : MonoBehaviour {
                 kRoadDataStruct = RoadPackage.GetNextRoadData(m_dCurrentShowingZ, kCurrentCreatedRoadNames);
             }
 			DecomposeRoadDataStruct(kRoadDataStruct);
+            if (m_kQueueRoad.Count <= 0)
+                throw new InvalidOperationException("No road data available to generate the next road.");
             return GetNextRoad(bTutorial);
 		}
 	}
