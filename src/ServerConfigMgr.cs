@@ -140,15 +140,21 @@ public class ServerConfigMgr : PreLoadBase
 			return -1;
 		}
 
-		// Only version1's segments are walked. Equal strings are skipped without parsing, so
+		// Only the segments both versions have are walked. Equal strings are skipped without parsing, so
 		// "1.10" against "1.9" parses only the differing pair and gives 10-9 = 1.
 		string[] v1s = version1.Split(ch);
 		string[] v2s = version2.Split(ch);
-		for (int i = 0; i < v1s.Length; ++i)
+		int n = Math.Min(v1s.Length, v2s.Length);
+		for (int i = 0; i < n; ++i)
 		{
 			if (v1s[i] != v2s[i])
 			{
-				return int.Parse(v1s[i]) - int.Parse(v2s[i]);
+				int a, b;
+				if (int.TryParse(v1s[i], out a) && int.TryParse(v2s[i], out b))
+				{
+					return a - b;
+				}
+				return string.CompareOrdinal(v1s[i], v2s[i]);
 			}
 		}
 		return 0;
