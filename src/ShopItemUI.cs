@@ -154,6 +154,9 @@ public class ShopItemUI : MonoBehaviour
         else
         {
             mRewardId = Mathf.Abs(codeIndex);
+            mShopItemProductInfo = null;
+            pType = PrivilegeType.None;
+            m_bRechargeRebating = false;
         }
 
         // Runs after mRewardId and pType are set, because the description, the price and the
@@ -182,6 +185,20 @@ public class ShopItemUI : MonoBehaviour
             }
             else
             {
+                if (!mRechargeRebateItem.activeSelf)
+                {
+                    uint times = RechargeRebateMgr.Instance.GetRewardNumByCostId(mShopItemProductInfo.CostID);
+                    Dictionary<int, int> itemListDict = PlayerItemManager.GetItemsListByPrizeId(this.mRewardId);
+                    if (times > 0 && itemListDict.Count == 1)
+                    {
+                        mRechargeRebateCanGetValue.text = string.Empty + (itemListDict.First().Value + times);
+                        NGUITools.SetActive(mRechargeRebateItem, true);
+                    }
+                    else if (itemListDict.Count != 1)
+                    {
+                        m_bRechargeRebating = false;
+                    }
+                }
                 mRechargeRebateRestTime.text = Utils.SecondToTimeStr(timenow,true, true);
             }
         }
@@ -493,8 +510,8 @@ public class ShopItemUI : MonoBehaviour
 			                    }
 			                });
 			            UIMgr.Get<NotEnoughDialogMgr>(UIPage.NotEnoughDialogPage)
-                            .OpenDialog(mShopItemProductInfo.CostPrice.ToString(),
-                                "购买" + mShopItemProductInfo.CostName +
+                            .OpenDialog(mShopItemProductInfo == null ? mShopItemData.CostValue.ToString() : mShopItemProductInfo.CostPrice.ToString(),
+                                "购买" + (mShopItemProductInfo == null ? ConfigUtil.getShopItemName(mShopItemData.GoodsId) : mShopItemProductInfo.CostName) +
                                 "?", "消费提示",
                                 "购买", "取消", okCallBack);
 			        }
