@@ -132,7 +132,7 @@ public class SkillControl : ISingleton<SkillControl>
 
         // default(Quaternion) is all zeros, not identity, so an omitted rotation is replaced with
         // Quaternion.identity.
-        trans.localRotation = localRotation != default(Quaternion) ? localRotation : Quaternion.identity;
+        trans.localRotation = !localRotation.Equals(default(Quaternion)) ? localRotation : Quaternion.identity;
         trans.localScale = Vector3.one;
 
         if (recycleTime > 0)
@@ -191,7 +191,7 @@ public class SkillControl : ISingleton<SkillControl>
         if (recycleTime <= 0 && mDelayRecycleEffcet.TryGetValue(path, out trans))
         {
             trans.localPosition = localOffset != default(Vector3) ? localOffset : Vector3.zero;
-            trans.localRotation = localRotation != default(Quaternion) ? localRotation : Quaternion.identity;
+            trans.localRotation = !localRotation.Equals(default(Quaternion)) ? localRotation : Quaternion.identity;
             return trans;
         }
         return IgnoreExitCreateEffect(path, parent, recycleTime, localOffset, localRotation);
