@@ -262,8 +262,8 @@ public  class SkyNet
     /// </summary>
     public static string GetChannelId()
     {
-        // Once set, the value is not queried again. An early call before the SDK is ready keeps
-        // TEST0000000 for the session unless the field is reset. A null or empty native answer is
+        // Once set, the value is not queried again. An early call before the SDK is ready returns
+        // TEST0000000 without caching it. A null or empty native answer is
         // queried again on the next call.
         if (string.IsNullOrEmpty(ChannelId))
         {
@@ -273,7 +273,7 @@ public  class SkyNet
             }
             else
             {
-                ChannelId = "TEST0000000";
+                return "TEST0000000";
             }
         }
         return ChannelId;
@@ -329,8 +329,8 @@ public  class SkyNet
 
     public static int GetSimCardType()
     {
-        // The first call fixes the value: -1 when the SDK is unavailable, otherwise the native
-        // answer. If that answer is 0, the next call queries again.
+        // The first call with the SDK available fixes the native answer; -1 is returned while the
+        // SDK is unavailable, without caching it. If that answer is 0, the next call queries again.
         if (0 == SimId)
         {
             if (IsEnabled())
@@ -339,7 +339,7 @@ public  class SkyNet
             }
             else
             {
-                SimId = -1;
+                return -1;
             }
         }
         return SimId;
