@@ -272,6 +272,7 @@ public class SkyNetSDKController : PreLoadBase
         tex.ReadPixels(new Rect(0, 0, Screen.width, Screen.height), 0, 0);
         tex.Apply();
         byte[] bytes = tex.EncodeToPNG();
+        Destroy(tex);
         print("screensho");
 
         SkyNet.PostSnSMessageBytes(1, score.ToString(), bytes);
