@@ -14,7 +14,8 @@ public class Thunder : MonoBehaviour
     void Start()
     {
         Ani = GetComponent<Animator>();
-        // OnEnable also starts Emission, so the first enable may run two loops at once.
+        // OnEnable also starts Emission, so stop that loop before starting it here.
+        StopCoroutine("Emission");
         StartCoroutine("Emission");
     }
 
