@@ -37,6 +37,7 @@ public class TurnTableUIMgr : BaseUI
     private Dictionary<TURN_ITEM_TYPE, Vector2> m_dicAngleRange;
 
     private bool m_bTurning = false;
+    private TURN_ITEM_TYPE m_eTurningItemType;
     private bool m_bHasTurnAgainChance = false;
     private bool m_bHasFreeTurnChance = false;
     private bool m_bFreeTurnCountOverTime = false;
@@ -299,13 +300,19 @@ public class TurnTableUIMgr : BaseUI
     }
 
     /// <summary>
-    /// Stops a wheel that is still spinning. A closed window never pays out that spin, and
-    /// m_bTurning stays true.
+    /// Stops a wheel that is still spinning. That spin is paid out at once and m_bTurning is
+    /// cleared.
     /// </summary>
     public override void Close()
     {
         //停止运行中的协程
         StopAllCoroutines();
+        if (m_bTurning)
+        {
+            m_bTurning = false;
+            AddPrizeByItemType(m_eTurningItemType);
+            UpdateButtonState();
+        }
         base.Close();
     }
 
@@ -320,6 +327,7 @@ public class TurnTableUIMgr : BaseUI
         float dTargetAnlge = UnityEngine.Random.Range(angleRange[0], angleRange[1]) + 360 * 4;
 
         m_bTurning = true;
+        m_eTurningItemType = selectedItemType;
         StartCoroutine(RotateTurnTable(dStartAngle, dTargetAnlge, TURN_TIME,selectedItemType));
     }
 
