@@ -99,7 +99,7 @@ public class UIMoveHelper : MonoBehaviour
         }
         if (Target)
         {
-            Target.localPosition = m_rawContentVec2 - Offset * (page - CurrentPage);
+            Target.localPosition = m_rawContentVec2 - Offset * page;
         }
         CurrentPage = page;
 
@@ -125,6 +125,10 @@ public class UIMoveHelper : MonoBehaviour
         }
         else
         {
+            if (CurrentPage == 0)
+            {
+                return;
+            }
             CurrentPage--;
         }
         m_curDuration = Duration;
@@ -189,11 +193,19 @@ public class UIMoveHelper : MonoBehaviour
 
     public void DragLeft(GameObject go)
     {
+        if (m_isDraging)
+        {
+            return;
+        }
         Drag(true);
     }
 
     public void DragRight(GameObject go)
     {
+        if (m_isDraging)
+        {
+            return;
+        }
         Drag(false);
     }
 }
