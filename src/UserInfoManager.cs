@@ -147,7 +147,7 @@ public class UserInfoManager : PreLoadBase
     {
 
         Dictionary<int, ConfigUserNameData> arrUserNameCfg = ConfigUserNameData.map;
-        int index = UnityEngine.Random.Range(1, arrUserNameCfg.Count - 1);
+        int index = UnityEngine.Random.Range(1, arrUserNameCfg.Count + 1);
         return arrUserNameCfg[index].name;
     }
 
@@ -217,6 +217,10 @@ public class UserInfoManager : PreLoadBase
                 OnLoginSuccessGameServer();
             }
         }
+        else if (OnLoginFailGameServer != null)
+        {
+            OnLoginFailGameServer();
+        }
     }
 
     private void RegistUserInfoBack(Hashtable ht)
@@ -236,6 +240,7 @@ public class UserInfoManager : PreLoadBase
             if (!string.IsNullOrEmpty(_uid))
             {
                 SaveUID(_uid);
+                UserUID = _uid;
             }
         }
     }
