@@ -186,12 +186,12 @@ public class WeeklyQuestData
                         needRefreshIdList.Add(itemData.questId);
                     }
                 }
+                GDM.WeeklyQuestSaveData.m_curQuestList = list;
                 //根据需要刷新的任务来随机生成id列表
                 List<int> generateTypeList = GenerateTypeList(needRefreshIdList.Count, true);
                 // Kept quests form the new list and the fresh draws are appended after them.
                 // Example: with 2 finished-unclaimed and 4 other quests, 4 types are drawn, and
-                // none of the new ids matches the 4 that were replaced.
-                GDM.WeeklyQuestSaveData.m_curQuestList = list;
+                // none of the new ids matches the 4 that were replaced unless its type has no other task.
                 generateDailyQuestItemData(generateTypeList, needRefreshIdList);
 
                 // Counted only after the payment succeeded.
@@ -212,7 +212,8 @@ public class WeeklyQuestData
 
     /// <summary>
     /// For each type, rolls 0–9999 until generateTaskIdByTypeAndRandom returns a nonzero id that is
-    /// not in needRefreshIdList, so a reroll never hands back a quest it has just replaced. Appends
+    /// not in needRefreshIdList, so a reroll hands back a quest it has just replaced only when its
+    /// type has no other task. Appends
     /// to m_curQuestList, which the caller must have set up. Every roll is sent as an analytics
     /// event.
     /// </summary>
@@ -224,7 +225,10 @@ public class WeeklyQuestData
             int type = generateTypeList[i];
             int randomNumber = 0;
             int generateId = 0;
-            while (generateId == 0 || (needRefreshIdList != null && needRefreshIdList.Contains(generateId)))
+            List<int> excludeIdList = needRefreshIdList;
+            if (excludeIdList != null && !HasTaskOutside(type, excludeIdList))
+                excludeIdList = null;
+            while (generateId == 0 || (excludeIdList != null && excludeIdList.Contains(generateId)))
             {
                 randomNumber = UnityEngine.Random.Range(0, 10000);
                 generateId = generateTaskIdByTypeAndRandom(type, randomNumber);
@@ -247,6 +251,17 @@ public class WeeklyQuestData
             }
         }
     }
+    private bool HasTaskOutside(int type, List<int> excludeIdList)
+    {
+        for (int i = 0; i < ConfigTask.datas.Length; i++)
+        {
+            ConfigTask config = ConfigTask.datas[i];
+            if (config.ConditionType == type && config.TaskType == 2 && !excludeIdList.Contains(config.TaskID))
+                return true;
+        }
+        return false;
+    }
+
     /// <summary>
     /// Claims the reward of the quest with questId. Returns false when the quest isn't complete,
     /// was already claimed, or isn't in the list. Otherwise it marks the quest claimed, opens the
@@ -372,6 +387,9 @@ public class WeeklyQuestData
                 continue;
 
             int type = config.ConditionType;
+            // On a reroll, types of the kept quests stay out of the pool so no two quests share a type.
+            if (activeRefresh && GDM.WeeklyQuestSaveData.m_curQuestList.Exists(q => q.questType == type))
+                continue;
             bool isExit = false;
             // Each type enters the pool once, so a type's chance doesn't depend on how many tasks
             // it has.

@@ -283,6 +283,27 @@ public class SocialTests : IClassFixture<StartedGame>, IDisposable
         // No elf-upgrade goal asks for more upgrades than the elves' levels allow.
         int upgrades = ConfigElfInitData.datas.Sum(elf => elf.LevelLimit - 1);
         Assert.All(ConfigTask.datas.Where(t => t.ConditionType == (int)DAILY_QUEST_TYPE.Addive_Level_Up_Elf), t => Assert.InRange(int.Parse(t.ConditionValue), 1, upgrades));
+
+        // A quest finished and left unclaimed stays through each reroll and the new ones take the
+        // other kinds: a second row of its kind would never move.
+        WeeklyQuestItemSaveData keptWeek = GDM.WeeklyQuestSaveData.m_curQuestList.Find(q => q.currentProgress < 1f);
+        DailyQuestData.Instance.FinishQuest((DAILY_QUEST_TYPE)keptWeek.questType, 1000000);
+        DailyQuestItemSaveData keptDay = GDM.DailyQuestSaveData.m_curQuestList.Find(q => q.currentProgress < 1f);
+        DailyQuestData.Instance.FinishQuest((DAILY_QUEST_TYPE)keptDay.questType, 1000000);
+        PlayerItemManager.AddItem(12001, 100, FlowReason.GameResult);
+        for (int i = GDM.WeeklyQuestSaveData.m_uiCurrentRefreshNum; i < WeeklyQuestData.WEEKLY_REFRESH_QUEST_NUM; i++)
+        {
+            Click(UI + "ActivityUI*/Weekly/RefreshBtn", 5);
+            Assert.Contains(keptWeek, GDM.WeeklyQuestSaveData.m_curQuestList);
+            Assert.Equal(6, GDM.WeeklyQuestSaveData.m_curQuestList.Select(q => q.questType).Distinct().Count());
+        }
+        Click(UI + "ActivityUI*/Tabs/DailyBtn", 5);
+        for (int i = GDM.DailyQuestSaveData.m_uiCurrentRefreshNum; i < DailyQuestData.DAILY_REFRESH_QUEST_NUM; i++)
+        {
+            Click(UI + "ActivityUI*/Daily/RefreshBtn", 5);
+            Assert.Contains(keptDay, GDM.DailyQuestSaveData.m_curQuestList);
+            Assert.Equal(6, GDM.DailyQuestSaveData.m_curQuestList.Select(q => q.questType).Distinct().Count());
+        }
         Click(UI + "ActivityUI*/CloseBtn", 5);
     }
 
