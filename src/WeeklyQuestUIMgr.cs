@@ -50,11 +50,11 @@ public class WeeklyQuestUIMgr : MonoBehaviour
         // the end, then higher progress comes first, then the higher questId.
         weeklyQuestListTemp.Sort((WeeklyQuestItemSaveData x, WeeklyQuestItemSaveData y) =>
         {
-            if (x.hasGotPrize == true)
+            if (x.hasGotPrize == true && y.hasGotPrize == false)
             {
                 return 1;
             }
-            else if (y.hasGotPrize == true)
+            else if (y.hasGotPrize == true && x.hasGotPrize == false)
             {
                 return -1;
             }
