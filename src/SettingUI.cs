@@ -136,9 +136,15 @@ public class SettingUI : BaseUI
         nickNameInputBox.characterLimit = 12;
 
         // Redeem results arrive through static SDK events; subscriptions are added in Awake and
-        // never removed in this class, so the static events keep a reference to this instance.
+        // removed in OnDestroy.
         SkyNetSDKController.RedeemSuccessEvent += OnRedeemSuccess;
 		SkyNetSDKController.RedeemFailedEvent += OnRedeemFail;
+    }
+
+    void OnDestroy()
+    {
+        SkyNetSDKController.RedeemSuccessEvent -= OnRedeemSuccess;
+        SkyNetSDKController.RedeemFailedEvent -= OnRedeemFail;
     }
 
     public void OnRedeemSuccess(String featureID)
