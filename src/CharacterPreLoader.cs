@@ -336,7 +336,7 @@ public class CharacterPreLoader : PreLoadBase
                 // value means "not given". An explicit zero scale therefore becomes Vector3.one,
                 // and an all-zero quaternion becomes identity.
                 temp.localPosition = localPos != new Vector3() ? localPos : Vector3.zero;
-                temp.localRotation = localRotation != new Quaternion() ? localRotation : Quaternion.identity;
+                temp.localRotation = !localRotation.Equals(new Quaternion()) ? localRotation : Quaternion.identity;
                 temp.localScale = localScale != new Vector3() ? localScale : Vector3.one;
 
 

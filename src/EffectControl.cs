@@ -38,7 +38,7 @@ public class EffectControl : ISingleton<EffectControl>
                 trans.parent = parent;
             }
             trans.localPosition = localOffset;
-            trans.localRotation = localRotation != default(Quaternion) ? localRotation : Quaternion.identity;
+            trans.localRotation = !localRotation.Equals(default(Quaternion)) ? localRotation : Quaternion.identity;
             return trans;
         }
         return IgnoreExitCreateEffect(type, parent, recycleTime, localOffset, localRotation);
@@ -66,7 +66,7 @@ public class EffectControl : ISingleton<EffectControl>
             NGUITools.SetLayer(trans.gameObject, parent.gameObject.layer);
         }
         // default(Quaternion) is all zeros, so an omitted rotation becomes identity.
-        trans.localRotation = localRotation != default(Quaternion) ? localRotation : Quaternion.identity;
+        trans.localRotation = !localRotation.Equals(default(Quaternion)) ? localRotation : Quaternion.identity;
         trans.localScale = Vector3.one;
 
         if (recycleTime > 0)

@@ -39,7 +39,7 @@ public class LetterModelPool : SingleTon<LetterModelPool>
             NGUITools.SetLayer(ts.gameObject, parent.gameObject.layer);
         }
         ts.localPosition = localPos;
-        ts.localRotation = localRotation != default(Quaternion) ? localRotation : Quaternion.identity;
+        ts.localRotation = !localRotation.Equals(default(Quaternion)) ? localRotation : Quaternion.identity;
         ts.localScale = localScale != default(Vector3) ? localScale : Vector3.one;
         LetterModelController kLetter = ts.GetComponent<LetterModelController>();
         if (kLetter == null)
