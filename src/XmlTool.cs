@@ -60,7 +60,7 @@ public class XmlTool
         }
         else if (type.Equals(typeof(float)))
         {
-            return float.Parse(str);
+            return float.Parse(str, System.Globalization.CultureInfo.InvariantCulture);
         }
         else if (type.Equals(typeof(bool)))
         {
