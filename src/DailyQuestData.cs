@@ -266,7 +266,7 @@ public class DailyQuestData
             data.questId = taskId;
             data.hasGotPrize = false;
             //我玩过了：任务值直接设为1
-            if (type==19)
+            if (type==(int)DAILY_QUEST_TYPE.Single_Login)
             {
                 data.currentProgress=1f;
                 data.currentValue = 1;

@@ -749,13 +749,13 @@ public class PlayerItemManager
         {
             //钻石比较特殊 只有一个计费点
 
-            configs = ShopMgr.ShopData.GetShopItemDataToShow(eShopDataState.eShopDataState_Diamond, 100001);
+            configs = ShopMgr.ShopData.GetShopItemDataToShow(eShopDataState.eShopDataState_Diamond, ThirdPaymentMgr.DEFAULT_PAYMENT_ID);
 
         }
         else if (itemId == 11001)
         {
             //金币比较特殊 只有一个计费点
-            configs = ShopMgr.ShopData.GetShopItemDataToShow(eShopDataState.eShopDataState_Bean, 100001);
+            configs = ShopMgr.ShopData.GetShopItemDataToShow(eShopDataState.eShopDataState_Bean, ThirdPaymentMgr.DEFAULT_PAYMENT_ID);
         }
         if (configs != null)
         {

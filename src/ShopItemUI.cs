@@ -143,7 +143,7 @@ public class ShopItemUI : MonoBehaviour
                 }
                 // Only payment id 100001 sends this tracking event, with a fixed scene id of 118,
                 // a count of 1, and the product's cost id and price.
-                if (paymentId == 100001)
+                if (paymentId == ThirdPaymentMgr.DEFAULT_PAYMENT_ID)
                 {
                     int sceneId = 118;
                     DsTrack.MyCustomEventFlow(sceneId.ToString(), 1.ToString(),

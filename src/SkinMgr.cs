@@ -136,7 +136,7 @@ public class SkinMgr : MonoBehaviour {
             }
             // The tracking event is sent whenever this path runs, before the player answers and
             // whatever the payment result is.
-            DsTrack.MyCustomEventFlow("" + 119, "" + (int)15, "" + kSkinProductInfo.CostID, "" + kSkinProductInfo.CostPrice);
+            DsTrack.MyCustomEventFlow("" + 119, "" + (int)COMMERCIAL_BUY_SCENE.Skin_Page, "" + kSkinProductInfo.CostID, "" + kSkinProductInfo.CostPrice);
         }
         else
         {

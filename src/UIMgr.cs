@@ -122,7 +122,7 @@ public class UIMgr : MonoBehaviour
 
         Remove(ui);
         ui.CameraDepth = depth;
-        ui.transform.localPosition = new Vector3(-depth * 10000, 0, 0);
+        ui.transform.localPosition = new Vector3(-depth * Z_OFFSET, 0, 0);
         openedUIs.AddFirst(ui);
         Instance.SortCamera(ui);
         m_kFrontUI = ui;
@@ -190,7 +190,7 @@ public class UIMgr : MonoBehaviour
             index = node.Value.CameraDepth - instance.camerDepthValue;
         }
         ui.CameraDepth = index;
-        ui.transform.localPosition = new Vector3(-index * 10000, 0, 0);
+        ui.transform.localPosition = new Vector3(-index * Z_OFFSET, 0, 0);
         openedUIs.AddLast(ui);
 
         LinkedListNode<BaseUI> first = openedUIs.First;

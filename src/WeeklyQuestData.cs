@@ -157,7 +157,7 @@ public class WeeklyQuestData
     /// </summary>
     public void RefreshQuest(Action<bool> callBack)
     {
-        if (GDM.WeeklyQuestSaveData.m_uiCurrentRefreshNum >= 4)
+        if (GDM.WeeklyQuestSaveData.m_uiCurrentRefreshNum >= WEEKLY_REFRESH_QUEST_NUM)
         {
             GlobalConfig.MyDebugLog("今日刷新次数已达到上限", Log_Type.Error);
             if (callBack != null)
