@@ -983,7 +983,7 @@ public class ElfMgr
     // In side the skin of the function of self additional beans
     public static float GetBeanPlusOnDress(int elfId)
     {
-        int skillType = 1;
+        int skillType = (int)ENUM_DRESS_SKILL_TYPE.CoinPlus;
         float plusBean = 0;
 
         ElfData.ElfStatus status = GetElfStatus(elfId);
@@ -1042,7 +1042,7 @@ public class ElfMgr
     /// <returns></returns>
     public static float GetPointPlusOnDress(int elfId)
     {
-        int skillType = 4;
+        int skillType = (int)ENUM_DRESS_SKILL_TYPE.PointPlus;
         float plusPointPercent = 0;
 
         ElfData.ElfStatus status = GetElfStatus(elfId);

@@ -66,7 +66,7 @@ public class HomeShopRoomItem : MonoBehaviour, IUtilityItem
 
             // Type 3 uses the medicine layout with name and description and a larger buy area; any
             // other type uses the food layout.
-            if (m_homeItemInfo.Type == 3)
+            if (m_homeItemInfo.Type == (int)HOME_ITEM_TYPE.MEDICINE)
             {
                 m_medicinePanel.SetActive(true);
                 m_plane.SetActive(false);

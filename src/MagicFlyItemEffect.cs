@@ -30,7 +30,7 @@ public class MagicFlyItemEffect : BasePropItemEffect
 			ISingleton<GameControl>.Instance.ChangeMode(GAME_MODE_TYPE.MagicFly, m_dEffectRestTime, null, nModeSubType);
 		}
 		
-		ISingleton<AirGoldsManager>.Instance.Init(dBeginZ, dEnd, 10.5f);
+		ISingleton<AirGoldsManager>.Instance.Init(dBeginZ, dEnd, MagicFlyMode.MAGIC_FLY_HEIGHT);
 	}
 
 	public override void OnEndEffect()

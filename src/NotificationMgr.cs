@@ -64,13 +64,13 @@ public class NotificationMgr : MonoBehaviour
                 // Type 0 entries are generic reminders and Type 1 entries are home reminders
                 // matched by SubType. SubType 4 is the clean reminder, and only the last such
                 // entry is kept; other types are ignored.
-                if (configNotification.Type == 0)
+                if (configNotification.Type == (int)NotificationType.NORMAL)
                 {
                     m_normalNtfList.Add(configNotification);
                 }
-                else if (configNotification.Type == 1)
+                else if (configNotification.Type == (int)NotificationType.HOME)
                 {
-                    if (configNotification.SubType == 4)
+                    if (configNotification.SubType == (int)HOME_ROLE_VALUE_TYPE.CLEAN)
                     {
                         m_homeCleanNtf = configNotification;
                     }
@@ -219,7 +219,7 @@ public class NotificationMgr : MonoBehaviour
                     // 3800 at a slot 600 minutes away and 2600 at 1200 minutes, which counts as a
                     // need.
                     value -= (int)(downValues[(int)checkTypes[j]] * (dateList[i] - currentTime).TotalMinutes);
-                    if (value < 3000)
+                    if (value < HomeDataMgr.NEED_ROLE_VALUE)
                     {
                         needList.Add(checkTypes[j]);
                     }
@@ -251,7 +251,7 @@ public class NotificationMgr : MonoBehaviour
                 {
                     int value = homeRoleData.Values[(int)HOME_ROLE_VALUE_TYPE.CLEAN];
                     value -= (int)(downValues[(int)HOME_ROLE_VALUE_TYPE.CLEAN] * (dateList[i] - currentTime).TotalMinutes);
-                    if (value < 3000)
+                    if (value < HomeDataMgr.NEED_ROLE_VALUE)
                     {
                         ntf = m_homeCleanNtf;
                     }
@@ -286,12 +286,12 @@ public class NotificationMgr : MonoBehaviour
                     continue;
                 }
                 int value = homeRoleData.Values[(int)checkTypes[i]];
-                if (value >= 3000)
+                if (value >= HomeDataMgr.NEED_ROLE_VALUE)
                 {
                     // Minutes until the value reaches 3000, rounded up: 3500 falling 2 per minute
                     // gives 250 minutes. A value of exactly 3000 gives the current time and is not
                     // taken.
-                    DateTime changedTime = currentTime.AddMinutes(Mathf.CeilToInt((value - 3000) * 1f / downValues[(int)checkTypes[i]]));
+                    DateTime changedTime = currentTime.AddMinutes(Mathf.CeilToInt((value - HomeDataMgr.NEED_ROLE_VALUE) * 1f / downValues[(int)checkTypes[i]]));
                     if (changedTime > currentTime)
                     {
                         // Keeps the earliest crossing; when two times are equal, the type checked
