@@ -89,22 +89,22 @@ public class ServerConfigMgr : PreLoadBase
 				{
 					return;
 				}
-				Dictionary<string, object> dd = root["data"] as Dictionary<string, object>;
+				Dictionary<string, object> savedData = root["data"] as Dictionary<string, object>;
 
-				object ci;
-				dd.TryGetValue("key", out ci);
-				saved_key = ci.ToString();
+				object value;
+				savedData.TryGetValue("key", out value);
+				saved_key = value.ToString();
 
-				dd.TryGetValue("Version", out ci);
-				string version = ci.ToString();
-				dd.TryGetValue("ServerConfigData", out ci);
-				if (ci != null) {
-					string ji = ci.ToString();
+				savedData.TryGetValue("Version", out value);
+				string version = value.ToString();
+				savedData.TryGetValue("ServerConfigData", out value);
+				if (value != null) {
+					string serverConfigJson = value.ToString();
 					// Cached data is used only when it was written by this app version or a newer
 					// one. Example: cache "1.2.0" against app "1.1.5" returns 1 and is applied.
 					if (CompareVersion(version, GlobalConfig.GetVersion) >= 0)
 					{
-						ht = (Hashtable)MiniJSON2.jsonDecode(ji);
+						ht = (Hashtable)MiniJSON2.jsonDecode(serverConfigJson);
 					}
 				}
 			}
@@ -213,9 +213,9 @@ public class ServerConfigMgr : PreLoadBase
 						} else {
 							// When the response has no shop array, the shop list saved by an
 							// earlier HandleShopInfo is reused.
-							ConfigShopData xx = SaveAble.Load(typeof(ConfigShopData)) as ConfigShopData;
-							if(xx != null) {
-								HandleShopInfo (xx.dataList);
+							ConfigShopData savedShopData = SaveAble.Load(typeof(ConfigShopData)) as ConfigShopData;
+							if(savedShopData != null) {
+								HandleShopInfo (savedShopData.dataList);
 								ThirdPaymentMgr.m_isConfigShopNull = false;
 							} else {
 								ThirdPaymentMgr.m_isConfigShopNull = true;
@@ -234,18 +234,18 @@ public class ServerConfigMgr : PreLoadBase
 								isChange = true;
 								GiftPopConfMgr.Instance.AddGiftsConfig(tmpGiftConfig);
 								
-								ConfigGiftData xx = new ConfigGiftData();
-								if (xx.dataList == null)
+								ConfigGiftData giftData = new ConfigGiftData();
+								if (giftData.dataList == null)
 								{
-									xx.dataList = new List<ConfigGift>();
+									giftData.dataList = new List<ConfigGift>();
 								}
-								xx.dataList.AddRange(tmpGiftConfig.Cast<ConfigGift>());
-								xx.Save();
+								giftData.dataList.AddRange(tmpGiftConfig.Cast<ConfigGift>());
+								giftData.Save();
 							}
 						} else {
-							ConfigGiftData xx = SaveAble.Load(typeof(ConfigGiftData)) as ConfigGiftData;
-							if(xx != null) {
-								ArrayList arr = new ArrayList(xx.dataList);
+							ConfigGiftData savedGiftData = SaveAble.Load(typeof(ConfigGiftData)) as ConfigGiftData;
+							if(savedGiftData != null) {
+								ArrayList arr = new ArrayList(savedGiftData.dataList);
 								GiftPopConfMgr.Instance.AddGiftsConfig(arr);
 							}
 						}
@@ -364,8 +364,8 @@ public class ServerConfigMgr : PreLoadBase
 
 		// SaveLoad.Save wraps the root, and Deserialize unwraps it with SaveLoad.Load before
 		// reading "data".
-		Dictionary<string, object> mita = SaveLoad.Save(root);
-		string str = MiniJSON.Json.Serialize(mita);
+		Dictionary<string, object> wrapped = SaveLoad.Save(root);
+		string str = MiniJSON.Json.Serialize(wrapped);
 		string filePath = GetFullSaveFilePath(SaveFilePath);
 		GlobalConfig.MyDebugLog("Saving ServerConfig to: " + filePath);
 
