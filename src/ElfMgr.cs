@@ -19,7 +19,7 @@ public class ElfMgr
     // Data of game spirits you need to reach   
     private static ConfigElfInitData mMaxLevelData;
 
-    private static Action kt;
+    private static Action mNotifyBuyElfCallBack;
 
     #endregion
 
@@ -553,7 +553,8 @@ public class ElfMgr
                             if (buyCallBack != null)
                             {
                                 // The cached callback is cleared before it runs, so whichever of
-                                // this call and kt comes first is the only one that notifies.
+                                // this call and mNotifyBuyElfCallBack comes first is the only one
+                                // that notifies.
                                 buyCallBack(success);
                             }
                         }, 100001, 100);
@@ -623,11 +624,11 @@ public class ElfMgr
         ConfigProductInfo configById = kConfigProductInfo;
         FlowReason flowReason = reason;
         bool flag = true;
-        if (kt == null)
+        if (mNotifyBuyElfCallBack == null)
         {
             // The delegate is built once and cached. It calls whatever mBuyElfCallBack holds at
             // the moment it runs, not the callback that was set when the delegate was created.
-            kt = delegate
+            mNotifyBuyElfCallBack = delegate
             {
                 Action<bool> buyCallBack = mBuyElfCallBack;
                 mBuyElfCallBack = null;
@@ -637,7 +638,7 @@ public class ElfMgr
                 }
             };
         }
-        PlayerItemManager.AddItemsByProductInfo(configById, flowReason, flag, kt);
+        PlayerItemManager.AddItemsByProductInfo(configById, flowReason, flag, mNotifyBuyElfCallBack);
     }
 
     /// <summary>

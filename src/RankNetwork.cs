@@ -32,15 +32,15 @@ public class RankNetwork
 
     private bool bNeedShowTip = false;
 
-    private const string Login_Succeed = "user/endlessRankAward";
+    private const string ENDLESS_RANK_AWARD = "user/endlessRankAward";
 
     public void ReqCheckReward()
     {
         Hashtable ht = new Hashtable();
-        DatacontrollerMgr.shareInstance().PostMessage(Login_Succeed, new DelegatePesponse(LoginCallBack), ht, false);
+        DatacontrollerMgr.shareInstance().PostMessage(ENDLESS_RANK_AWARD, new DelegatePesponse(CheckRewardBack), ht, false);
     }
 
-    void LoginCallBack(Hashtable ht)
+    void CheckRewardBack(Hashtable ht)
     {
 
     }

@@ -346,7 +346,7 @@ public class ShopItemUI : MonoBehaviour
         UILabel RwdName = obj.transform.FindChild("RwdName").GetComponent<UILabel>();
         if (RwdName != null)
         {
-            RwdName.text = getItemNameName(rewardID);
+            RwdName.text = getItemName(rewardID);
         }
 
         UISprite Icon = obj.transform.FindChild("Icon").GetComponent<UISprite>();
@@ -680,7 +680,7 @@ public class ShopItemUI : MonoBehaviour
         }
     }
 
-    string getItemNameName(int itemID)
+    string getItemName(int itemID)
     {
         ConfigItem configData = ConfigItem.GetByKey(itemID);
         if (configData == null)

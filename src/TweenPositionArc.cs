@@ -14,7 +14,7 @@ public class TweenPositionArc : MonoBehaviour {
 	float mF2;
 	float mFloat;
 	float durationtime;
-	bool isYes;
+	bool isPlaying;
 	float PassTime;
 
 	public void startPlay(Vector3 toPos, float duration)
@@ -29,19 +29,19 @@ public class TweenPositionArc : MonoBehaviour {
 		mF2 = Random.Range(0.0f, 5.0f);
 		from = this.transform.localPosition;
 		to = toPos;
-		isYes = true;
+		isPlaying = true;
 	}
 
 	void Update()
 	{
-		if (isYes)
+		if (isPlaying)
 		{
 			if(PassTime < durationtime)
 			{
 				PassTime += Time.deltaTime;
 				// The last step can overshoot the duration, so t is clamped. The effect fires on
 				// the frame after t reaches 1.
-				float t = Mathf.Clamp01(PassTime / (float)durationtime);
+				float t = Mathf.Clamp01(PassTime / durationtime);
 				this.transform.localPosition = Vector3.Lerp (from, to, t) + new Vector3(curve.Evaluate(t) * 200f, 0, 0);
 			}
 			else

@@ -49,7 +49,7 @@ public class WeeklyQuestData
             GDM.WeeklyQuestSaveData.m_uiCurrentRefreshNum = 0;
             GDM.WeeklyQuestSaveData.m_curQuestList = new List<WeeklyQuestItemSaveData>();
             // Passing null means no id is excluded from the draw.
-            generateDailyQuestItemData(list, null);
+            generateWeeklyQuestItemData(list, null);
         }
 
         // Saves even without a draw, so the day and flag written by checkTime persist.
@@ -192,7 +192,7 @@ public class WeeklyQuestData
                 // Kept quests form the new list and the fresh draws are appended after them.
                 // Example: with 2 finished-unclaimed and 4 other quests, 4 types are drawn, and
                 // none of the new ids matches the 4 that were replaced unless its type has no other task.
-                generateDailyQuestItemData(generateTypeList, needRefreshIdList);
+                generateWeeklyQuestItemData(generateTypeList, needRefreshIdList);
 
                 // Counted only after the payment succeeded.
                 GDM.WeeklyQuestSaveData.m_uiCurrentRefreshNum += 1;
@@ -217,7 +217,7 @@ public class WeeklyQuestData
     /// to m_curQuestList, which the caller must have set up. Every roll is sent as an analytics
     /// event.
     /// </summary>
-    private void generateDailyQuestItemData(List<int> generateTypeList, List<int> needRefreshIdList)
+    private void generateWeeklyQuestItemData(List<int> generateTypeList, List<int> needRefreshIdList)
     {
         for (int i = 0; i < generateTypeList.Count; i++)
         {
@@ -439,7 +439,7 @@ public class WeeklyQuestData
                 return config.TaskID;
         }
         GlobalConfig.MyDebugLog("cannot generate task id by type is " + type + " randomNumber is " + randomNumer, Log_Type.Error);
-        // Returning 0 makes generateDailyQuestItemData roll again.
+        // Returning 0 makes generateWeeklyQuestItemData roll again.
         return 0;
     }
 }
