@@ -191,8 +191,7 @@ public class CardPanelHandle : BaseUI
                      {
                          if (success)
                          {
-                             int ax = (int)TD_Account_prefab_Enum.Account_lotterybuy;
-                             DsTrack.MyCustomEventFlow(((int)ax).ToString(), ((int)TD_Account_prefab_Enum.ChildAccount_lottery).ToString(), m_kBuyProductInfo.CostID.ToString(), m_kBuyProductInfo.CostPrice.ToString());
+                             DsTrack.MyCustomEventFlow(((int)TD_Account_prefab_Enum.Account_lotterybuy).ToString(), ((int)TD_Account_prefab_Enum.ChildAccount_lottery).ToString(), m_kBuyProductInfo.CostID.ToString(), m_kBuyProductInfo.CostPrice.ToString());
 
                              Dictionary<int, int> items = PlayerItemManager.GetItemsListByPrizeId(m_kBuyProductInfo.RewardID);
                              List<KeyValuePair<int, int>> listItem = new List<KeyValuePair<int, int>>();
@@ -227,8 +226,7 @@ public class CardPanelHandle : BaseUI
             {
                 // Logged on every click, before the user confirms and regardless of whether
                 // payment succeeds.
-                int ax = (int)TD_Account_prefab_Enum.Account_lottery;
-                DsTrack.MyCustomEventFlow(((int)ax).ToString(), ((int)TD_Account_prefab_Enum.ChildAccount_lottery).ToString(), m_kBuyProductInfo.CostID.ToString(), m_kBuyProductInfo.CostPrice.ToString());
+                DsTrack.MyCustomEventFlow(((int)TD_Account_prefab_Enum.Account_lottery).ToString(), ((int)TD_Account_prefab_Enum.ChildAccount_lottery).ToString(), m_kBuyProductInfo.CostID.ToString(), m_kBuyProductInfo.CostPrice.ToString());
             }
         }
     }

@@ -60,7 +60,7 @@ public class DailyQuestData
         {
             // Draws six distinct types. The last-generation stamp is then set to today's, so
             // checkTime treats the day as handled, and the reroll count and list are reset.
-            List<int> generateTypeList = GenerateTypeList((int)(DAILY_TOTAL_QUEST_NUM),false);
+            List<int> generateTypeList = GenerateTypeList(DAILY_TOTAL_QUEST_NUM,false);
             //生成任务后的时间戳
             GDM.DailyQuestSaveData.m_uiGetLastQuestTimeStamp = GDM.DailyQuestSaveData.m_uiGetQuestTimeStamp;
             //重置刷新次数

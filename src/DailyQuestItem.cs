@@ -51,7 +51,7 @@ public class DailyQuestItem : MonoBehaviour
         m_dNeedFinishCount = int.Parse(m_kQuestCfg.ConditionValue);
         // Every "&" in the name is replaced by the target value, so "Win & games" with a target of
         // 5 becomes "Win 5 games".
-        mTitle.text = m_kQuestCfg.TaskName.Replace("&", m_kQuestCfg.ConditionValue.ToString());
+        mTitle.text = m_kQuestCfg.TaskName.Replace("&", m_kQuestCfg.ConditionValue);
         mDes.text = m_kQuestCfg.Description;
     }
 

@@ -28,7 +28,7 @@ public class DailyQuestUIMgr : MonoBehaviour
         {
             // Rows are created once at the full daily count; UpdateUI indexes them by list
             // position, so the task list must not be longer.
-            GameObject item = NGUITools.AddChild(mGrid.gameObject, Resources.Load(DailyItemPrefabPath, typeof(GameObject)) as GameObject as GameObject);
+            GameObject item = NGUITools.AddChild(mGrid.gameObject, Resources.Load(DailyItemPrefabPath, typeof(GameObject)) as GameObject);
             DailyQuestItem luckyItem = item.GetComponent<DailyQuestItem>();
             mDailyItemList.Add(luckyItem);
         }

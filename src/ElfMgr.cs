@@ -109,7 +109,7 @@ public class ElfMgr
             {
                 ElfData.ElfStatus elfStatus = ElfData.unlockElfs[lv];
                 //计算数据刷新
-                elfStatus.lv = Mathf.Max((int)Math.Floor(Convert.ToDouble(elfStatus.lv / 5)), 1);
+                elfStatus.lv = Mathf.Max(elfStatus.lv / 5, 1);
             }
 
             GDM.GameData.elfNewVersonFisrtLogin = false;

@@ -113,8 +113,8 @@ public class EmailNetwork
             if (appError == (int)MessageErrorCode.MessageSuccess)
             {
                 JSONReader jr = new JSONReader();
-                ArrayList oldEmailList = (ArrayList)ht["data"] as ArrayList;
-                ArrayList emailList = jr.GetArrayFromRawArrayWithType(oldEmailList, typeof(EmailData)) as ArrayList;
+                ArrayList oldEmailList = (ArrayList)ht["data"];
+                ArrayList emailList = jr.GetArrayFromRawArrayWithType(oldEmailList, typeof(EmailData));
                 EmailDataMgr.s_Instance.UpdateEmailDataList(emailList);
             }
             else if (appError == (int)MessageErrorCode.MessageEmailListIsEmpty)
@@ -188,8 +188,8 @@ public class EmailNetwork
             if (appError == (int)MessageErrorCode.MessageSuccess)
             {
                 JSONReader jr = new JSONReader();
-                ArrayList oldEmailList = (ArrayList)ht["data"] as ArrayList;
-                ArrayList emailList = jr.GetArrayFromRawArrayWithType(oldEmailList, typeof(RecvEmailData)) as ArrayList;
+                ArrayList oldEmailList = (ArrayList)ht["data"];
+                ArrayList emailList = jr.GetArrayFromRawArrayWithType(oldEmailList, typeof(RecvEmailData));
                 EmailDataMgr.s_Instance.UpdateRecvEmailDataList(emailList);
 
                 if (mReceiveMailCallBack != null)

@@ -241,7 +241,7 @@ public class EmailUI : BaseUI
     {
         if (sourceItemGo != null)
         {
-            GameObject itemTemp = GameObject.Instantiate(sourceItemGo) as GameObject;
+            GameObject itemTemp = GameObject.Instantiate(sourceItemGo);
             if (itemTemp != null)
             {
                 itemTemp.transform.parent = root;

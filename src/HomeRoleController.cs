@@ -654,7 +654,7 @@ public class HomeRoleController : MonoBehaviour
         var roleValue = HomeDataMgr.instance.GetRoleData(m_roleId).Values[1];
         // The same value is passed as both arguments, the current fullness.
         HomeDataMgr.instance.CheckHungryFavoriteFood(m_roleId, roleValue, roleValue);    //有特殊的饱食显示才会播放最爱出现的特效
-        m_hungryFlag = GameObject.Instantiate(Resources.Load<GameObject>("Prefabs/Home/HungryFlag")) as GameObject;
+        m_hungryFlag = GameObject.Instantiate(Resources.Load<GameObject>("Prefabs/Home/HungryFlag"));
         // The flag is parented to the right hand bone found in Init or ChangeDress, so it follows
         // the hand and is removed on the next PlayIdle or special animation.
         m_hungryFlag.transform.parent = m_roleRightHand;

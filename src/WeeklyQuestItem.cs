@@ -53,7 +53,7 @@ public class WeeklyQuestItem : MonoBehaviour
         m_dNeedFinishCount = int.Parse(m_kQuestCfg.ConditionValue);
         // Every "&" in the task name is replaced by the target, so a name "Win & games" with
         // ConditionValue "5" reads "Win 5 games".
-        mTitle.text = m_kQuestCfg.TaskName.Replace("&", m_kQuestCfg.ConditionValue.ToString());
+        mTitle.text = m_kQuestCfg.TaskName.Replace("&", m_kQuestCfg.ConditionValue);
         mDes.text = m_kQuestCfg.Description;
     }
 

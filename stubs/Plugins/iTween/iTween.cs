@@ -198,7 +198,7 @@ public class iTween : MonoBehaviour
     // Numbers of any type become float; vectors and colours stay as they are.
     static object Numeric(object o)
     {
-        return o is IConvertible && !(o is string) && !(o is bool) ? (object)ToFloat(o) : o;
+        return o is IConvertible && !(o is string) && !(o is bool) ? ToFloat(o) : o;
     }
 
     static Vector3 ToVector3(object o, Vector3 fallback)

@@ -36,7 +36,7 @@ namespace UnityEngine
             if (parent != null) copy.transform.SetParent(parent, worldPositionStays);
             Engine.AddToScene(copy);
             Engine.AwakeTree(copy);
-            return srcComp == null ? (Object)copy : map[srcComp];
+            return srcComp == null ? copy : map[srcComp];
         }
 
         static Object CloneAsset(Object original)

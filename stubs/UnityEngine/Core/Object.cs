@@ -60,8 +60,7 @@ namespace UnityEngine
 
         public static Object Instantiate(Object original, Transform parent, bool instantiateInWorldSpace)
         {
-            Object copy = Cloner.Clone(original, parent, instantiateInWorldSpace);
-            return copy;
+            return Cloner.Clone(original, parent, instantiateInWorldSpace);
         }
 
         public static Object Instantiate(Object original, Vector3 position, Quaternion rotation)
