@@ -3,7 +3,7 @@ public class MagicJumpItemEffect : BasePropItemEffect
 {
 	public const float SHINNING_TOTAL_DURATION = 3;
 	/// <summary>
-	/// Static and true from the start; nothing shown here changes it.
+	/// Static and true from the start; nothing changes it.
 	/// </summary>
 	public static bool m_bHasLandAfterMagicJump = true;
 	

@@ -5,7 +5,7 @@ using UnityEngine;
 public class PetManager
 {
     /// <summary>
-    /// Not used in the code shown here.
+    /// Not read anywhere.
     /// </summary>
     public const int BREAK_EGG_NEED_TIME = 3600;
     public const int defaultpetId = 75001;
