@@ -284,6 +284,6 @@ public class HomeTests : IClassFixture<StartedGame>, System.IDisposable
         Assert.True(Home.Model.Find("jiayuan_pp001") == null);
         Assert.False(Dirt);
         Assert.Equal(HomeDataMgr.MAX_ROLE_VALUE, Home.Value(HOME_ROLE_VALUE_TYPE.CLEAN));
-        Assert.Contains("<int>10000</int>", SavedHome);
+        Assert.Contains("<int>" + HomeDataMgr.MAX_ROLE_VALUE + "</int>", SavedHome);
     }
 }

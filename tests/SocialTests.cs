@@ -244,7 +244,7 @@ public class SocialTests : IClassFixture<StartedGame>, IDisposable
     public void TheQuestWindowListsTheDayRowsFollowsProgressClaimsOnceAndRerollsForDiamonds()
     {
         Click(UI + "MainPage*/Buttons/TaskBtn", 5);
-        Assert.Equal(6, RowLabels("ActivityUI*/Daily/Grid", "Title").Count);
+        Assert.Equal(DailyQuestData.DAILY_TOTAL_QUEST_NUM, RowLabels("ActivityUI*/Daily/Grid", "Title").Count);
 
         // What a run's end reports: the distance quests rise, and 10000 m finishes the single-run one.
         DailyQuestItemSaveData total = GDM.DailyQuestSaveData.m_curQuestList.Find(q => q.questType == (int)DAILY_QUEST_TYPE.Addive_Run_Distance);
@@ -265,17 +265,17 @@ public class SocialTests : IClassFixture<StartedGame>, IDisposable
         Click(UI + "GainItemDialog*/CloseBtn", 5);
         if (Find("ScoreDialog*/CloseBtn") != null) Click(UI + "ScoreDialog*/CloseBtn", 5);
 
-        PlayerItemManager.AddItem(12001, 10, FlowReason.GameResult);
+        PlayerItemManager.AddItem(DailyQuestData.DAILY_REFRESH_PRICE_TYPE_ID, DailyQuestData.DAILY_REFRESH_PRICE, FlowReason.GameResult);
         int diamonds = GDM.GameData.DiamondNum;
         string left = Label(UI + "ActivityUI*/Daily/RefreshBtn/Num");
         Click(UI + "ActivityUI*/Daily/RefreshBtn", 5);
-        Assert.Equal(diamonds - 10, GDM.GameData.DiamondNum);
+        Assert.Equal(diamonds - DailyQuestData.DAILY_REFRESH_PRICE, GDM.GameData.DiamondNum);
         Assert.Equal((int.Parse(left) - 1).ToString(), Label(UI + "ActivityUI*/Daily/RefreshBtn/Num"));
 
         // The week's six quests, one of each weekly kind in the data; a run's distance moves its row.
         Click(UI + "ActivityUI*/Tabs/WeeklyBtn", 5);
-        Assert.Equal(6, RowLabels("ActivityUI*/Weekly/Grid", "Title").FindAll(t => t.Length > 0).Count);
-        Assert.Equal(6, RowLabels("ActivityUI*/Weekly/Grid", "PrizeNum").FindAll(t => t.Length > 0).Count);
+        Assert.Equal(WeeklyQuestData.WEEKLY_TOTAL_QUEST_NUM, RowLabels("ActivityUI*/Weekly/Grid", "Title").FindAll(t => t.Length > 0).Count);
+        Assert.Equal(WeeklyQuestData.WEEKLY_TOTAL_QUEST_NUM, RowLabels("ActivityUI*/Weekly/Grid", "PrizeNum").FindAll(t => t.Length > 0).Count);
         WeeklyQuestItemSaveData week = GDM.WeeklyQuestSaveData.m_curQuestList.Find(q => q.questType == (int)DAILY_QUEST_TYPE.Addive_Run_Distance);
         before = week.currentValue;
         DailyQuestData.Instance.FinishQuest(DAILY_QUEST_TYPE.Addive_Run_Distance, 300);
@@ -295,14 +295,14 @@ public class SocialTests : IClassFixture<StartedGame>, IDisposable
         {
             Click(UI + "ActivityUI*/Weekly/RefreshBtn", 5);
             Assert.Contains(keptWeek, GDM.WeeklyQuestSaveData.m_curQuestList);
-            Assert.Equal(6, GDM.WeeklyQuestSaveData.m_curQuestList.Select(q => q.questType).Distinct().Count());
+            Assert.Equal(WeeklyQuestData.WEEKLY_TOTAL_QUEST_NUM, GDM.WeeklyQuestSaveData.m_curQuestList.Select(q => q.questType).Distinct().Count());
         }
         Click(UI + "ActivityUI*/Tabs/DailyBtn", 5);
         for (int i = GDM.DailyQuestSaveData.m_uiCurrentRefreshNum; i < DailyQuestData.DAILY_REFRESH_QUEST_NUM; i++)
         {
             Click(UI + "ActivityUI*/Daily/RefreshBtn", 5);
             Assert.Contains(keptDay, GDM.DailyQuestSaveData.m_curQuestList);
-            Assert.Equal(6, GDM.DailyQuestSaveData.m_curQuestList.Select(q => q.questType).Distinct().Count());
+            Assert.Equal(DailyQuestData.DAILY_TOTAL_QUEST_NUM, GDM.DailyQuestSaveData.m_curQuestList.Select(q => q.questType).Distinct().Count());
         }
         Click(UI + "ActivityUI*/CloseBtn", 5);
     }
