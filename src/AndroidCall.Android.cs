@@ -48,13 +48,13 @@ public static class AndroidCall
     /// </summary>
     public static T CallAndroidStaticT<T>(string className, string methodName, params object[] args)
     {
-        AndroidJavaClass jo = null;
+        AndroidJavaClass jc = null;
         try
         {
             // The return inside try still runs finally, so the class handle is disposed whether
             // the call returns a value or throws.
-            jo = new AndroidJavaClass(className);
-            return jo.CallStatic<T>(methodName, args);
+            jc = new AndroidJavaClass(className);
+            return jc.CallStatic<T>(methodName, args);
         }
         catch (Exception e)
         {
@@ -62,9 +62,9 @@ public static class AndroidCall
         }
         finally
         {
-            if (jo != null)
+            if (jc != null)
             {
-                jo.Dispose();
+                jc.Dispose();
             }
         }
 
@@ -80,11 +80,11 @@ public static class AndroidCall
     /// </summary>
     public static void CallAndroidStati(string className, string methodName, params object[] args)
     {
-        AndroidJavaClass jo = null;
+        AndroidJavaClass jc = null;
         try
         {
-            jo = new AndroidJavaClass(className);
-            jo.CallStatic(methodName, args);
+            jc = new AndroidJavaClass(className);
+            jc.CallStatic(methodName, args);
         }
         catch (Exception e)
         {
@@ -92,9 +92,9 @@ public static class AndroidCall
         }
         finally
         {
-            if (jo != null)
+            if (jc != null)
             {
-                jo.Dispose();
+                jc.Dispose();
             }
         }
     }
@@ -107,26 +107,26 @@ public static class AndroidCall
     /// </summary>
     public static T CallAndroidT<T>(string className, string methodName, params object[] args)
     {
-        AndroidJavaClass jo = null;
-        AndroidJavaObject jc = null;
+        AndroidJavaClass jc = null;
+        AndroidJavaObject jo = null;
         try
         {
-            jo = new AndroidJavaClass(className);
+            jc = new AndroidJavaClass(className);
             // UnityPlayer exposes the activity as a static field. Other classes are expected to
             // provide a static getInstance that returns the singleton to call.
             if (className.Equals(JAVA_CLASS_UNITY))
             {
-                jc = jo.GetStatic<AndroidJavaObject>(JAVA_VALUE_UNITY);
+                jo = jc.GetStatic<AndroidJavaObject>(JAVA_VALUE_UNITY);
             }
             else
             {
-                jc = jo.CallStatic<AndroidJavaObject>(JAVA_CLASS_FUN_INSTANCE);
+                jo = jc.CallStatic<AndroidJavaObject>(JAVA_CLASS_FUN_INSTANCE);
             }
-            if (jc != null)
+            if (jo != null)
             {
                 // Returning here still runs finally, which disposes both handles before the value
                 // reaches the caller.
-                return jc.Call<T>(methodName, args);
+                return jo.Call<T>(methodName, args);
             }
             else
             {
@@ -144,13 +144,13 @@ public static class AndroidCall
         }
         finally
         {
-            if (jo != null)
-            {
-                jo.Dispose();
-            }
             if (jc != null)
             {
                 jc.Dispose();
+            }
+            if (jo != null)
+            {
+                jo.Dispose();
             }
         }
         return default(T);
@@ -165,21 +165,21 @@ public static class AndroidCall
     public static void CallAndroid(string className, string methodName, params object[] args)
     {
         // Same way of finding the target as CallAndroidT, but the result of the call is discarded.
-        AndroidJavaClass jo = null;
-        AndroidJavaObject jc = null;
+        AndroidJavaClass jc = null;
+        AndroidJavaObject jo = null;
         try
         {
-            jo = new AndroidJavaClass(className);
+            jc = new AndroidJavaClass(className);
             if (className.Equals(JAVA_CLASS_UNITY))
             {
-                jc = jo.GetStatic<AndroidJavaObject>(JAVA_VALUE_UNITY);
+                jo = jc.GetStatic<AndroidJavaObject>(JAVA_VALUE_UNITY);
             }
             else {
-                jc = jo.CallStatic<AndroidJavaObject>(JAVA_CLASS_FUN_INSTANCE);
+                jo = jc.CallStatic<AndroidJavaObject>(JAVA_CLASS_FUN_INSTANCE);
             }
-            if (jc != null)
+            if (jo != null)
             {
-                jc.Call(methodName, args);
+                jo.Call(methodName, args);
             }
             else {
                 Debug.LogErrorFormat("-----------------找不到方法 ： {0}", methodName);
@@ -191,13 +191,13 @@ public static class AndroidCall
         }
         finally
         {
-            if (jo != null)
-            {
-                jo.Dispose();
-            }
             if (jc != null)
             {
                 jc.Dispose();
+            }
+            if (jo != null)
+            {
+                jo.Dispose();
             }
         }
     }

@@ -120,16 +120,16 @@ class HUDTextData
 	/// <returns><c>true</c>, if the fly has finished, <c>false</c> otherwise.</returns>
 	public bool Fly()
 	{
-		float instantive = 0f;
+		float progress = 0f;
 		if (Time.time - startTime <= flyTime)
 		{
 			// Normalised progress from 0 to 1; at 0.5 s into a 1 s fly the curves are sampled at
 			// 0.5. A flyTime of 0 makes this divide by zero on the first frame.
-			instantive = (Time.time - startTime) / flyTime;
-			label.alpha = alphaCurve.Evaluate(instantive);
+			progress = (Time.time - startTime) / flyTime;
+			label.alpha = alphaCurve.Evaluate(progress);
 			// Scale is twice the curve value, so a curve value of 1 gives a scale of 2.
-			label.transform.localScale = Vector3.one * scaleCurve.Evaluate(instantive) * 2f;
-			label.transform.position = startFlyPos + Vector3.up * offsetCurve.Evaluate(instantive);
+			label.transform.localScale = Vector3.one * scaleCurve.Evaluate(progress) * 2f;
+			label.transform.position = startFlyPos + Vector3.up * offsetCurve.Evaluate(progress);
 			return false;
 		}
 		else

@@ -164,28 +164,28 @@ public class HomeSceneMgr : MonoBehaviour
     }
     public void DsTrackBtnEventInHomeScene(string BtnID)
     {
-        string c1r2 = string.Empty;
+        string roomCode = string.Empty;
         // Each room maps to a tracking code: living 1, dining 2, bedroom 3, bathroom 4, every
         // other type 8.
         switch (instance.CurSceneType)
         {
             case HOME_SCENE_TYPE.LIVINGROOM:
-                c1r2 = "1";
+                roomCode = "1";
                 break;
             case HOME_SCENE_TYPE.DININGROOM:
-                c1r2 = "2";
+                roomCode = "2";
                 break;
             case HOME_SCENE_TYPE.BEDROOM:
-                c1r2 = "3";
+                roomCode = "3";
                 break;
             case HOME_SCENE_TYPE.BATHROOM:
-                c1r2 = "4";
+                roomCode = "4";
                 break;
             default:
-                c1r2 = "8";
+                roomCode = "8";
                 break;
         }
-        GarfieldDsTrack.CustomEventFlow("homewnd_click", c1r2, BtnID, string.Empty);
+        GarfieldDsTrack.CustomEventFlow("homewnd_click", roomCode, BtnID, string.Empty);
     }
     /// <summary>
     /// Switching to the current type is a no-op. A room is created on first visit and cached even

@@ -9,7 +9,7 @@ public class ImagePreLoader : SingletonOnAwake<ImagePreLoader>
     private Dictionary<string, Action<string,Texture2D>> m_dicImageLoader;
     private IEnumerator m_kDownLoadThread;
     private string m_strCurrentURL = string.Empty;
-    private int m_strCurrentURLAddiveFailCount = 0;
+    private int m_iCurrentURLAddiveFailCount = 0;
     public override void Awake()
     {
         base.Awake();
@@ -65,12 +65,12 @@ public class ImagePreLoader : SingletonOnAwake<ImagePreLoader>
             {
                 // Consecutive attempts on the same url are counted. The count is 0 on the first
                 // try.
-                m_strCurrentURLAddiveFailCount += 1;
+                m_iCurrentURLAddiveFailCount += 1;
             }
             else
             {
                 m_strCurrentURL = url;
-                m_strCurrentURLAddiveFailCount = 0;
+                m_iCurrentURLAddiveFailCount = 0;
             }
 
 
@@ -99,7 +99,7 @@ public class ImagePreLoader : SingletonOnAwake<ImagePreLoader>
             {
                 // The fourth consecutive failure (count 3) gives up, calls back with a null
                 // texture and drops the url.
-                if(m_strCurrentURLAddiveFailCount >= 3)
+                if(m_iCurrentURLAddiveFailCount >= 3)
                 {
                     m_strCurrentURL = string.Empty;
                     if (m_dicImageLoader.ContainsKey(url))

@@ -21,7 +21,7 @@ public class DizzyController
 {
 			public const float DIZZY_TIME = 3f;
 			public static bool m_bDizzy = false;
-			public static float m_bDizzyRestTime = DIZZY_TIME;
+			public static float m_fDizzyRestTime = DIZZY_TIME;
 			public static void OnStartGame()
 			{
 				ResetDizzyState();
@@ -45,7 +45,7 @@ public class DizzyController
 				
 				
 				m_bDizzy = true;
-				m_bDizzyRestTime = DIZZY_TIME;
+				m_fDizzyRestTime = DIZZY_TIME;
 				
 				PlayerController.Instance.AddGameEffect( eEffectType.XuanYun_EF );
 				AudioManager.Instance.PlayGameEffectsMusic(Sound.sound_4_02);
@@ -58,8 +58,8 @@ public class DizzyController
 				{
 					// Counts down by frame time; with 0.5-second steps, the state ends on the
 					// sixth update (3 - 6 × 0.5 = 0).
-					m_bDizzyRestTime -= dDeltaTime;
-					if (m_bDizzyRestTime <= 0)
+					m_fDizzyRestTime -= dDeltaTime;
+					if (m_fDizzyRestTime <= 0)
 					{
 						m_bDizzy = false;
 						PlayerController.Instance.RemoveGameEffect( eEffectType.XuanYun_EF );
@@ -70,6 +70,6 @@ public class DizzyController
 			static void ResetDizzyState()
 			{
 				m_bDizzy = false;
-				m_bDizzyRestTime = DIZZY_TIME;
+				m_fDizzyRestTime = DIZZY_TIME;
 			}
 }

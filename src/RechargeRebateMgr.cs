@@ -159,11 +159,11 @@ public class RechargeRebateMgr : PreLoadBase
 
                         if (mArr != null && mArr.Count > 0)
                         {
-                            foreach (RechargeRebateStruct _udea in mArr)
+                            foreach (RechargeRebateStruct rebate in mArr)
                             {
-                                if (_udea != null)
+                                if (rebate != null)
                                 {
-                                    m_arrRechargeRebateData.Add(_udea);
+                                    m_arrRechargeRebateData.Add(rebate);
                                 }
                             }
                         }
