@@ -256,7 +256,7 @@ public class HomeRoleController : MonoBehaviour
         CheckRevertChilliOrBad();
     }
 
-    int temp;
+    int m_lastRandomIdleIndex;
     /// <summary>
     /// 这里是播放状态
     /// </summary>
@@ -320,16 +320,16 @@ public class HomeRoleController : MonoBehaviour
             {
                 var randomIdles = new[] { HomeRoleAnimName.IDLE3, HomeRoleAnimName.IDLESay1, HomeRoleAnimName.IDLESay2, HomeRoleAnimName.IDLESay3 };
                 int index = Random.Range(0, randomIdles.Length);
-                if (index == temp)
+                if (index == m_lastRandomIdleIndex)
                 {
                     index = Random.Range(0, randomIdles.Length);
                     m_idleAnimName = randomIdles[index];
-                    temp = index;
+                    m_lastRandomIdleIndex = index;
                 }
                 else
                 {
                     m_idleAnimName = randomIdles[index];
-                    temp = index;
+                    m_lastRandomIdleIndex = index;
                 }
             }
             // m_unhappyCheckTime is drawn when an unhappy run starts, so the random unhappy

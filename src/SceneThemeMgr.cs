@@ -191,7 +191,3 @@ public class SceneThemeMgr : ISingleton<SceneThemeMgr> {
 			GameObject.Destroy(_themeScene);
 	}
 }
-
-/// <summary>
-/// The integer values are the themeType codes read from the switch data.
-/// </summary>

@@ -1,3 +1,6 @@
+/// <summary>
+/// The integer values are the themeType codes read from the switch data.
+/// </summary>
 public enum SceneThemeType
 {
     /// <summary>
