@@ -211,13 +211,13 @@ public class DailyQuestData
                         _IdNeedRefreshList.Add(item.questId);
                     }
                 }
+                //实际上添加任务只在在这里，添加新任务前只需要生成相对应的新的淘汰的任务type列表
+                GDM.DailyQuestSaveData.m_curQuestList = _finishTaskDataList;
                 // Draws one new type for each replaced task: with two tasks kept, four types are
                 // drawn. Types held by the kept tasks are not drawn again.
                 List<int> generateTypeList = GenerateTypeList(_IdNeedRefreshList.Count, true);
 
-                //实际上添加任务只在在这里，添加新任务前只需要生成相对应的新的淘汰的任务type列表
-                GDM.DailyQuestSaveData.m_curQuestList = _finishTaskDataList;
-                // The kept tasks become the new list, so new tasks are appended after them. The
+                // The kept tasks are the new list, so new tasks are appended after them. The
                 // excluded ids keep a reroll from handing back the same tasks, unless a type has no
                 // other task.
                 generateDailyQuestItemData(generateTypeList, _IdNeedRefreshList);
@@ -404,6 +404,8 @@ public class DailyQuestData
             ConfigTask cfg = ConfigTask.datas[i];
             if (cfg.TaskType != (int)TASK_TYPE.DAILY) continue; 
             int type = cfg.ConditionType;
+            // On a reroll the list holds only the kept tasks; their types stay out of the pool.
+            if (activeRefresh && GDM.DailyQuestSaveData.m_curQuestList.Exists(q => q.questType == type)) continue;
             bool exit = false;
             for (int j = 0; j < typeList.Count; j++)
             {
@@ -415,18 +417,6 @@ public class DailyQuestData
             if (!exit)
             {
                 typeList.Add(type);
-            }
-        }
-
-        if (activeRefresh)
-        {
-            for (int i = 0; i < GDM.DailyQuestSaveData.m_curQuestList.Count; i++)
-            {
-                DailyQuestItemSaveData item = GDM.DailyQuestSaveData.m_curQuestList[i];
-                if (item.currentProgress >= 1f && !item.hasGotPrize)
-                {
-                    typeList.Remove(item.questType);
-                }
             }
         }
 

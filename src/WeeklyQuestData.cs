@@ -191,7 +191,8 @@ public class WeeklyQuestData
                 List<int> generateTypeList = GenerateTypeList(needRefreshIdList.Count, true);
                 // Kept quests form the new list and the fresh draws are appended after them.
                 // Example: with 2 finished-unclaimed and 4 other quests, 4 types are drawn, and
-                // none of the new ids matches the 4 that were replaced unless its type has no other task.
+                // none of the new ids matches the 4 that were replaced unless its type has no other
+                // task.
                 generateWeeklyQuestItemData(generateTypeList, needRefreshIdList);
 
                 // Counted only after the payment succeeded.
