@@ -120,14 +120,11 @@ public class HomeDiningroomUI : HomeRoomUIBase
         // Clamps the scroll start to at most Count - 4, or 0 when fewer items exist; for example,
         // 6 foods give at most 2.
         m_foodIndex = Mathf.Min(m_foodIndex, Mathf.Max(0, m_foodList.Count - FOOD_ITEM_COUNT - 1));
-        // During the home tutorial, only the tutorial food is offered, and one is granted if the
-        // player has none, so the guide can always be completed.
+        // During the home tutorial, only the tutorial food is offered (InitFoodList), and one is
+        // granted if the player has none, so the guide can always be completed.
         if (NewGuideMgr.Instance.IsTriggerNewGuide(EnumGuideType.Home))
         {
             m_foodIndex = 0;
-            m_foodList.Clear();
-            m_foodList.Add(ConfigHomeItem.GetByKey(HOME_TUTORIAL_FOODID));
-
             if (PlayerItemManager.getItemNumById(HOME_TUTORIAL_FOODID) == 0)
             {
                 PlayerItemManager.AddItem(HOME_TUTORIAL_FOODID, 1, FlowReason.HomeShop);
@@ -144,11 +141,6 @@ public class HomeDiningroomUI : HomeRoomUIBase
     private void FoodChangeHandler(int itemId)
     {
         InitFoodList();
-        if (NewGuideMgr.Instance.IsTriggerNewGuide(EnumGuideType.Home))
-        {
-            m_foodList.Clear();
-            m_foodList.Add(ConfigHomeItem.GetByKey(HOME_TUTORIAL_FOODID));
-        }
 
         m_foodIndex = Mathf.Min(m_foodIndex, Mathf.Max(0, m_foodList.Count - FOOD_ITEM_COUNT - 1));
         UpdateFoodList();
@@ -156,7 +148,8 @@ public class HomeDiningroomUI : HomeRoomUIBase
     }
 
     /// <summary>
-    /// Only milk and food items the player currently owns are listed, in config order.
+    /// Only milk and food items the player currently owns are listed, in config order; during the
+    /// home tutorial, the tutorial food alone.
     /// </summary>
     private void InitFoodList()
     {
@@ -171,6 +164,11 @@ public class HomeDiningroomUI : HomeRoomUIBase
                     m_foodList.Add(data);
                 }
             }
+        }
+        if (NewGuideMgr.Instance.IsTriggerNewGuide(EnumGuideType.Home))
+        {
+            m_foodList.Clear();
+            m_foodList.Add(ConfigHomeItem.GetByKey(HOME_TUTORIAL_FOODID));
         }
     }
 
