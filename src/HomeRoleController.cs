@@ -323,14 +323,9 @@ public class HomeRoleController : MonoBehaviour
                 if (index == m_lastRandomIdleIndex)
                 {
                     index = Random.Range(0, randomIdles.Length);
-                    m_idleAnimName = randomIdles[index];
-                    m_lastRandomIdleIndex = index;
                 }
-                else
-                {
-                    m_idleAnimName = randomIdles[index];
-                    m_lastRandomIdleIndex = index;
-                }
+                m_idleAnimName = randomIdles[index];
+                m_lastRandomIdleIndex = index;
             }
             // m_unhappyCheckTime is drawn when an unhappy run starts, so the random unhappy
             // variant appears after 3 to 7 seconds of clip time. While it is zero, no variant is
