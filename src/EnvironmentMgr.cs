@@ -298,8 +298,8 @@ public class EnvironmentMgr : MonoBehaviour
 
             if (_wintrvl <= 0)
             {
-                // Pauses the countdown until ChangeWeahter either resets it (no weather rolled) or
-                // stops this coroutine by starting WeatherShifting.
+                // Pauses the countdown until ChangeWeahter either resets it (no weather rolled, or
+                // a day/night fade in progress) or stops this coroutine by starting WeatherShifting.
                 _wintrvl = int.MaxValue;
                 ChangeWeahter();
             }
@@ -323,10 +323,10 @@ public class EnvironmentMgr : MonoBehaviour
             return;
         }
 
-        // No weather starts mid-transition, and _wintrvl stays at int.MaxValue, so this countdown
-        // stops until ApplyGameSetting runs again.
+        // No weather starts mid-transition; a new countdown is set, as for a roll of no weather.
         if (PresentedDaytime == EnvironmentDaytime.Shifting)
         {
+            _wintrvl = WeatherInterval;
             return;
         }
 
