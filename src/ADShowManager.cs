@@ -444,7 +444,7 @@ public class ADShowManager : SingletonOnAwake<ADShowManager>
     public void ShowInterstritialAd(Action<string> result, string blockID)
     {
         // For an empty ID the callback receives that same empty or null value. Otherwise the
-        // native manager is asked to show the ad by block ID.
+        // native manager shows the ad by block ID and passes the block ID on when it closes.
         if (String.IsNullOrEmpty(blockID))
         {
             if (result != null)
@@ -453,7 +453,7 @@ public class ADShowManager : SingletonOnAwake<ADShowManager>
             }
             return;
         }
-        _androidManager.ShowInterstitalAd(blockID);
+        _androidManager.ShowInterstitalAd(result, blockID);
     }
 
     /// <summary>

@@ -4,7 +4,9 @@
  * HSDK_Android does. The ad SDK is started (InitAdvertisement on the activity) on first use. A
  * video's result comes back either through the callback key passed to ShowVideo (STATUS OK means
  * watched to the end) or through SkyNetSDKController.OnVideoAdFinish; the first answer is passed
- * on, once. Off Android nothing is ready and a video reports false.
+ * on, once. An interstitial's closing comes through SkyNetSDKController.OnInterstitialAdFinish
+ * and passes its block ID on, once. Off Android nothing is ready, a video reports false and an
+ * interstitial passes its block ID on at once.
  */
 using System;
 using System.Collections.Generic;
@@ -30,6 +32,7 @@ public class AndroidAdManager
     private AndroidJavaObject m_kInterstitialAdManager;
     private bool m_bInited;
     private Action<bool> m_kVideoResult;
+    private Action<string> m_kInterstitialResult;
 
     private bool Init()
     {
@@ -52,6 +55,7 @@ public class AndroidAdManager
             m_kVideoAdManager = new AndroidJavaClass("np.dalnorex.horizonchase.VedioAdManager").CallStatic<AndroidJavaObject>("getInstance");
             m_kInterstitialAdManager = new AndroidJavaClass("np.dalnorex.horizonchase.InterstitalAdManager").CallStatic<AndroidJavaObject>("getInstance");
             SkyNetSDKController.OnVideoAdFinish += OnVideoFinish;
+            SkyNetSDKController.OnInterstitialAdFinish += OnInterstitialFinish;
             m_bInited = true;
         }
         catch (Exception e)
@@ -102,12 +106,20 @@ public class AndroidAdManager
         m_kVideoAdManager.Call("ShowVideo", callBackID, blockId);
     }
 
-    public void ShowInterstitalAd(string blockId)
+    /// <summary>
+    /// Shows the interstitial ad of blockId; result gets the block ID when it closes.
+    /// </summary>
+    public void ShowInterstitalAd(Action<string> result, string blockId)
     {
         if (!Init() || m_kInterstitialAdManager == null)
         {
+            if (result != null)
+            {
+                result(blockId);
+            }
             return;
         }
+        m_kInterstitialResult = result;
         m_kInterstitialAdManager.Call("ShowInterstitialAd", blockId);
     }
 
@@ -126,6 +138,16 @@ public class AndroidAdManager
         if (result != null)
         {
             result(watched);
+        }
+    }
+
+    private void OnInterstitialFinish(string blockId)
+    {
+        Action<string> result = m_kInterstitialResult;
+        m_kInterstitialResult = null;
+        if (result != null)
+        {
+            result(blockId);
         }
     }
 }

@@ -34,6 +34,8 @@ public class SkyNetSDKController : PreLoadBase
     public static event Action OnGetAdInfoFinish;
     //播放广告视频是否完成
     public static event Action<bool> OnVideoAdFinish;
+    //插屏广告关闭
+    public static event Action<string> OnInterstitialAdFinish;
 
     private string m_strLastOrderId;
     private int m_chectCount;
@@ -309,7 +311,10 @@ public class SkyNetSDKController : PreLoadBase
 
     public void OnInterstitialAdClose(string blockId)
     {
-
+        if (OnInterstitialAdFinish != null)
+        {
+            OnInterstitialAdFinish(blockId);
+        }
     }
 
     //SDK 更新广告信息完成
