@@ -275,12 +275,12 @@ public class PetManager
     {
         if (petID != 0)
         {
-            // Only the Unlock state counts; UpgradeMax returns false, just like an id of 0.
+            // An owned pet counts, at the maximum level too; an id of 0 returns false.
             if (AssignPetData(petID).PetState == PetState.Lock)
             {
                 return false;
             }
-            if (AssignPetData(petID).PetState == PetState.Unlock)
+            if (AssignPetData(petID).PetState == PetState.Unlock || AssignPetData(petID).PetState == PetState.UpgradeMax)
             {
                 return true;
             }
