@@ -174,9 +174,13 @@ public class EnvironmentModule : MonoBehaviour
         {
             foreach (ParticleSystem p in particleSystemSet)
             {
-                // Clear before Play restarts the effects without leftover particles.
-                p.Clear();
-                p.Play();
+                // Clear before Play restarts the effects without leftover particles. Destroyed
+                // particle systems are skipped, as in FullOff.
+                if (p)
+                {
+                    p.Clear();
+                    p.Play();
+                }
             }
         }
     }
