@@ -310,11 +310,10 @@ public class CharacterPreLoader : PreLoadBase
 
         public static int GetKeyWithElf(int iCharId, int dressID)
         {
-            // Operator precedence makes this (iCharId * 10) XOR (digit count of dressID +
-            // dressID), because * and + bind tighter than ^. For example, iCharId 5 and dressID 3
-            // give 50 ^ 4 = 54. A dressID of 0 or less returns iCharId unchanged, which matches
-            // the ElfId keys stored by the loaders.
-            int iKey = dressID > 0 ? iCharId * 10 ^ (dressID.ToString().Length ) + dressID : iCharId;
+            // The dressID's digits follow iCharId's: iCharId 5 and dressID 3 give 53, dressID 12
+            // gives 512. A dressID of 0 or less returns iCharId unchanged, which matches the ElfId
+            // keys stored by the loaders.
+            int iKey = dressID > 0 ? iCharId * (int)Mathf.Pow(10, dressID.ToString().Length) + dressID : iCharId;
             return iKey;
         }
 
