@@ -254,7 +254,7 @@ public class DailyQuestData
             int taskId = 0;
             // Keeps drawing until the roll gives a non-zero id that is not on the exclusion list,
             // unless every id of the type is on it; 0 means no configured range matched.
-            List<int> excludeIdList = (needRefreshIdList != null && hasTaskIdOutside(type, needRefreshIdList)) ? needRefreshIdList : null;
+            List<int> excludeIdList = (needRefreshIdList != null && hasTaskIdOutside((int)TASK_TYPE.DAILY, type, needRefreshIdList)) ? needRefreshIdList : null;
             while (taskId == 0 || (excludeIdList != null && excludeIdList.Contains(taskId)))
             {
                 // Range(int, int) excludes its upper bound, so rolls run from 0 to 9999.
@@ -280,12 +280,13 @@ public class DailyQuestData
         }
     }
 
-    private bool hasTaskIdOutside(int type, List<int> idList)
+    // Whether a task of taskType (daily or weekly) with the condition type has an id not in idList.
+    public static bool hasTaskIdOutside(int taskType, int type, List<int> idList)
     {
         for (int i = 0; i < ConfigTask.datas.Length; i++)
         {
             ConfigTask cfg = ConfigTask.datas[i];
-            if (cfg.ConditionType == type && cfg.TaskType == (int)TASK_TYPE.DAILY && !idList.Contains(cfg.TaskID))
+            if (cfg.ConditionType == type && cfg.TaskType == taskType && !idList.Contains(cfg.TaskID))
             {
                 return true;
             }

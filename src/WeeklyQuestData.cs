@@ -214,9 +214,8 @@ public class WeeklyQuestData
     /// <summary>
     /// For each type, rolls 0–9999 until generateTaskIdByTypeAndRandom returns a nonzero id that is
     /// not in needRefreshIdList, so a reroll hands back a quest it has just replaced only when its
-    /// type has no other task. Appends
-    /// to m_curQuestList, which the caller must have set up. Every roll is sent as an analytics
-    /// event.
+    /// type has no other task. Appends to m_curQuestList, which the caller must have set up. Every
+    /// roll is sent as an analytics event.
     /// </summary>
     private void generateWeeklyQuestItemData(List<int> generateTypeList, List<int> needRefreshIdList)
     {
@@ -226,9 +225,7 @@ public class WeeklyQuestData
             int type = generateTypeList[i];
             int randomNumber = 0;
             int generateId = 0;
-            List<int> excludeIdList = needRefreshIdList;
-            if (excludeIdList != null && !HasTaskOutside(type, excludeIdList))
-                excludeIdList = null;
+            List<int> excludeIdList = (needRefreshIdList != null && DailyQuestData.hasTaskIdOutside(2, type, needRefreshIdList)) ? needRefreshIdList : null;
             while (generateId == 0 || (excludeIdList != null && excludeIdList.Contains(generateId)))
             {
                 randomNumber = UnityEngine.Random.Range(0, 10000);
@@ -252,17 +249,6 @@ public class WeeklyQuestData
             }
         }
     }
-    private bool HasTaskOutside(int type, List<int> excludeIdList)
-    {
-        for (int i = 0; i < ConfigTask.datas.Length; i++)
-        {
-            ConfigTask config = ConfigTask.datas[i];
-            if (config.ConditionType == type && config.TaskType == 2 && !excludeIdList.Contains(config.TaskID))
-                return true;
-        }
-        return false;
-    }
-
     /// <summary>
     /// Claims the reward of the quest with questId. Returns false when the quest isn't complete,
     /// was already claimed, or isn't in the list. Otherwise it marks the quest claimed, opens the
